@@ -1,3 +1,4 @@
+using Firebase.Database.Query;
 using Sudoku16App.DAO;
 using Sudoku16App.VO;
 using System;

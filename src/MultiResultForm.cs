@@ -1,3 +1,4 @@
+using Sudoku16App.DAO;
 using Sudoku16App.VO;
 using Sudoku16App.Views;
 using Firebase.Database.Query;

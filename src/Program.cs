@@ -76,8 +76,9 @@ namespace Sudoku16App
         public static Font GetFont(float size, FontStyle style)
         {
             // Families[0] exists only after LoadEmbedFont has run, which is why the form and
-            // control helpers call it first.
-            return new Font(fonts.Families[0], size, style);
+            // control helpers call it first. The font is made by the family's name: libgdiplus
+            // (Mono) cannot measure a family held in a PrivateFontCollection.
+            return new Font(fonts.Families[0].Name, size, style);
         }
 
         public static void InitializeFormDesign(Form form, float fontSize)

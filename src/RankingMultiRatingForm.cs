@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Sudoku16App.Views;
 using Sudoku16App.DAO;
-using static Sudoku16App.ShareCode;
+using static ShareCode;
 
 namespace Sudoku16App
 {

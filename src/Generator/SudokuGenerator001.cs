@@ -220,7 +220,7 @@ namespace Sudoku16App.Generator
                 int cellValue = generatedSudoku.getCellValue(index % numCount, index / numCount);
                 if (cellValue > 0)
                 {
-                    cells.Add(index);
+                    cells.add(index);
                     loadedCellsCount[cellValue - 1]++;
                 }
             }

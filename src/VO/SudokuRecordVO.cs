@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-using static Sudoku16App.Share.ShareCode;
+using static ShareCode;
 
 namespace Sudoku16App.VO
 {

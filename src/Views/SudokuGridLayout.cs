@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using diuf.sudoku16.data;
-using diuf.sudoku16.gui;
 using diuf.sudoku16.solver;
 using java.util;
 using Sudoku16App.VO;

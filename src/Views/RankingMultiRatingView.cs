@@ -1,0 +1,116 @@
+// Written for this program: the row of src/RankingMultiRatingForm.cs; the first commit used it without holding its source.
+using Sudoku16App.DAO;
+using Sudoku16App.VO;
+using System;
+using System.Windows.Forms;
+using static ShareCode;
+
+namespace Sudoku16App.Views
+{
+    /// <summary>
+    /// 멀티플레이 Rating 랭킹 항목을 표현하는 UI 컨트롤
+    /// </summary>
+    public partial class RankingMultiRatingView : UserControl
+    {
+        /// <summary>
+        /// 유저정보 클릭 이벤트 델리게이트 선언
+        /// </summary>
+        public delegate void UserInfoEventHandler(UserReadVO user);
+
+        /// <summary>
+        /// 유저정보 클릭 이벤트
+        /// </summary>
+        public event UserInfoEventHandler UserInfoClick;
+
+        /// <summary> 랭킹 데이터 </summary>
+        private UserReadVO rankData;
+
+        /// <summary>
+        /// 생성자
+        /// </summary>
+        public RankingMultiRatingView()
+        {
+            InitializeComponent();
+            Program.InitializeControlDesign(this, 12);
+            SetControlsFont();
+            SetControlsDesign();
+        }
+
+        /// <summary>
+        /// 컨트롤의 폰트 설정
+        /// </summary>
+        private void SetControlsFont()
+        {
+            LblRank.Font = Program.GetFont(15, System.Drawing.FontStyle.Bold);
+            LblNickname.Font = Program.GetFont(12, System.Drawing.FontStyle.Bold);
+        }
+
+        /// <summary>
+        /// 컨트롤의 디자인을 설정
+        /// </summary>
+        private void SetControlsDesign()
+        {
+            // 컨트롤 배경색 설정
+            BtnUserInfo.BackColor = System.Drawing.Color.SkyBlue;
+        }
+
+        /// <summary>
+        /// 랭킹 데이터 설정
+        /// </summary>
+        /// <param name="rank">순위 (1부터)</param>
+        /// <param name="rankData">사용자 데이터</param>
+        public void SetRankData(int rank, UserReadVO rankData)
+        {
+            // 랭킹 데이터 저장
+            this.rankData = rankData;
+            GetUserDAO getUserDAO = new GetUserDAO();
+
+            // 포맷팅된 텍스트 설정
+            LblRank.Text = $"{rank:N0}위";
+            LblNickname.Text = rankData.nickname;
+            // The rating in its PvP level colour, as the lobby and the profile show it; the cast
+            // drops the fraction.
+            int level = getUserDAO.GetPvpRatingLevel(rankData.pvpRating, rankData.pvpMatched);
+            LblRating.Text = $"Rating: {(int)rankData.pvpRating}";
+            LblRating.ForeColor = ParseColorCode(0xFF, PVP_RATING_COLORS[level]);
+            LblMatched.Text = $"대전 {rankData.pvpMatched:N0}회";
+
+            // 컨트롤 배경색 설정
+            int bgColor = 0x00CC00;
+            // Places 1 to 3 get their own colours; later places alternate by parity so
+            // neighbouring rows differ.
+            if (rank == 1)
+            {
+                bgColor = 0xFFCC44;
+            }
+            else if (rank == 2)
+            {
+                bgColor = 0xAAAAAA;
+            }
+            else if (rank == 3)
+            {
+                bgColor = 0xCC8800;
+            }
+            else if (rank % 2 == 0)
+            {
+                bgColor = 0x00AA00;
+            }
+            BackColor = ParseColorCode(0x22, bgColor);
+        }
+
+        /// <summary>
+        /// 유저정보 클릭시 이벤트 핸들러
+        /// </summary>
+        /// <param name="sender">이벤트 수신자</param>
+        /// <param name="e">이벤트 인수</param>
+        private void BtnUserInfo_Click(object sender, EventArgs e)
+        {
+            if (rankData == null)
+            {
+                return;
+            }
+            // 유저정보 클릭 이벤트 콜백 호출
+            UserInfoClick?.Invoke(rankData);
+        }
+    }
+}
