@@ -99,6 +99,8 @@ namespace Sudoku16App {
                 if (await Register(email, password, nickname)) {
                     done = true;
                     ShowNoticeInfoMessageBox("사용자가 등록되었습니다. Email 인증을 진행해주세요.");
+                    // Mono ignores Close() on a disabled form.
+                    Enabled = true;
                     Close();
                 }
                 else {
@@ -118,8 +120,8 @@ namespace Sudoku16App {
 
         private async Task<bool> Register(string email, string password, string nickname) {
             bool result = false;
-            // Blocks repeat clicks while the awaits run. It is re-enabled only on failure, because
-            // success closes the form.
+            // Blocks repeat clicks while the awaits run. It is re-enabled here only on failure;
+            // success re-enables it just before closing the form.
             Enabled = false;
             try {
                 FirebaseAuthProvider firebaseAuthentication = new FirebaseAuthProvider(new FirebaseConfig(ShareCode.FIREBASE_API_KEY));

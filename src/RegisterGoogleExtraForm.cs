@@ -69,6 +69,8 @@ namespace Sudoku16App
                 {
                     this.done = true;
                     this.ShowNoticeInfoMessageBox("사용자가 등록되었습니다.");
+                    // Mono ignores Close() on a disabled form.
+                    this.Enabled = true;
                     this.Close();
                 }
                 else

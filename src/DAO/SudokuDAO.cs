@@ -234,9 +234,9 @@ namespace Sudoku16App.DAO
         }
 
         /// <summary>
-        /// Captures the first distinct hint and throws InterruptedException to stop gathering at
-        /// once. A fresh instance is made per call, so its lists start empty and the first new hint
-        /// always triggers the stop.
+        /// Captures the first distinct hint that places a value and throws InterruptedException to
+        /// stop gathering at once. A fresh instance is made per call, so its lists start empty and
+        /// the first new hint that places a value always triggers the stop.
         /// </summary>
         private class HintsAccumulator : diuf.sudoku16.solver.HintsAccumulator
         {
@@ -252,6 +252,11 @@ namespace Sudoku16App.DAO
             // Add hint
             public void add(Hint hint)
             {
+                // A hint that places no value is passed over; the search goes on to the next one.
+                if (hint.getCell() == null)
+                {
+                    return;
+                }
                 if (!buffer.contains(hint))
                 {
                     buffer.add(hint);

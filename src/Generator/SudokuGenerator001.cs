@@ -154,6 +154,8 @@ namespace Sudoku16App.Generator
             resultData.Rating = maxRating;
             resultData.TotalDiff = totalDiff;
             resultData.BlankCells = GetBlankCells(grid);
+            resultData.RandomSeed = ddRandom.GetSeed();
+            resultData.SudokuSeed = sudokuSeed;
 
             string shareCode = Convert.ToBase64String(
                 ShareCode.EncryptAES(ShareCode.CompressData(Encoding.UTF8.GetBytes(sudokuSeed)))

@@ -334,7 +334,6 @@ namespace Sudoku16App.Views
             for (int i = 0; i < SizeUnitRow; i++)
             {
                 groupBitSet[i] = new BitSet(NumCount);
-                groupBitSet[i].flip(1, NumCount + 1);
             }
             for (int i = 0; i < NumCount; i++)
             {
@@ -348,13 +347,23 @@ namespace Sudoku16App.Views
                 }
                 groupBitSet[i / SizeUnitColumn].set(i + 1);
             }
+            // After the flip each group set holds the values outside its group.
+            for (int i = 0; i < SizeUnitRow; i++)
+            {
+                groupBitSet[i].flip(1, NumCount + 1);
+            }
 
             for (int row = 0; row < NumCount; row++)
             {
                 for (int column = 0; column < NumCount; column++)
                 {
                     var constraint = SudokuVO.GetCellConstraints(row, column);
+                    // oddBitSet holds the even values and evenBitSet the odd ones.
                     if (constraint.Contains("oddOnly"))
+                    {
+                        grid.getCell(column, row).removePotentialValues(oddBitSet);
+                    }
+                    else if (constraint.Contains("evenOnly"))
                     {
                         grid.getCell(column, row).removePotentialValues(evenBitSet);
                     }

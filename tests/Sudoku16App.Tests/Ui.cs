@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Sudoku16App.Tests
+{
+    /// <summary>
+    /// Drives the forms as a user would: runs their message loop, answers the message boxes and
+    /// dialogs they open, and clicks and types through their own controls.
+    /// </summary>
+    public sealed class Ui : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+        private readonly HashSet<Form> seen = new HashSet<Form>();
+
+        /// <summary>The text of each message box shown, in order.</summary>
+        public List<string> Messages { get; } = new List<string>();
+
+        /// <summary>How a message box is answered: Yes for a question, else OK.</summary>
+        public Func<string, DialogResult> Answer { get; set; } = message => DialogResult.Yes;
+
+        /// <summary>Called once for each other modal dialog that opens, to fill it in and close it.</summary>
+        public Action<Form> OnDialog { get; set; } = form => { };
+
+        public Ui()
+        {
+            TestApp.Start();
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Application.ThreadException += OnThreadException;
+            timer.Tick += (s, e) => HandleDialogs();
+            timer.Start();
+        }
+
+        private void HandleDialogs()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!form.Modal || !form.Visible || !seen.Add(form))
+                {
+                    continue;
+                }
+                if (form.GetType().Name == "MessageBoxForm")
+                {
+                    string text = (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    Messages.Add(text);
+                    var buttons = (MessageBoxButtons)form.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    bool question = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel;
+                    form.DialogResult = question ? Answer(text) : DialogResult.OK;
+                }
+                else
+                {
+                    Messages.Add("[" + form.GetType().Name + "] " + form.Text);
+                    OnDialog(form);
+                }
+            }
+        }
+
+        /// <summary>Runs the message loop until the condition holds; fails after the timeout.</summary>
+        public void PumpUntil(Func<bool> condition, int timeoutMs = 30000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out; messages: " + string.Join(" | ", Messages));
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>Runs the message loop for a while.</summary>
+        public void Pump(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        public static T OpenForm<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
+        }
+
+        public static void Type(Control parent, string name, string text)
+        {
+            Find<Control>(parent, name).Text = text;
+        }
+
+        /// <summary>Clicks a button through its own Click handlers.</summary>
+        public static void Click(Control parent, string name)
+        {
+            Button button = Find<Button>(parent, name);
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        private void OnThreadException(object sender, ThreadExceptionEventArgs e)
+        {
+            Messages.Add("[exception] " + e.Exception);
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            Application.ThreadException -= OnThreadException;
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                form.Dispose();
+            }
+            Application.DoEvents();
+        }
+    }
+}
