@@ -6,20 +6,30 @@ namespace diuf.sudoku16
     /// <summary>
     /// Depth-first search over candidate bit sets. Each placement removes its value from the
     /// cell's peers; cells left with one candidate and values left with one place in a unit are
-    /// placed at once; then the empty cell with the fewest candidates is tried value by value.
-    /// One state (values, candidates, placed values per unit) is kept per depth.
+    /// placed at once, and locked candidates (a block meeting a row or column) are removed; then
+    /// the search splits two ways where it can (a cell with two candidates, or a value with two
+    /// places in a unit), otherwise on the empty cell with the fewest candidates. One state
+    /// (values, candidates, placed values per unit) is kept per depth.
     /// </summary>
     internal sealed class SolutionSearch
     {
         private readonly Layout layout;
-        private int[][] values;
-        private int[][] masks;
-        private int[][] placed;
+        private readonly int[][] values;
+        private readonly int[][] masks;
+        private readonly int[][] placed;
+
+        // Cells left with one candidate, waiting to be placed.
         private readonly int[] queue;
         private int queueHead;
         private int queueTail;
-        private bool loaded;
 
+        // Units whose candidates changed since they were last looked at for hidden singles.
+        private readonly int[] dirtyList;
+        private readonly int[] dirtyStamp;
+        private int dirtyCount;
+        private int stamp;
+
+        private bool loaded;
         private int[] preferred;
         private java.util.Random random;
         private long nodeLimit;
@@ -34,6 +44,8 @@ namespace diuf.sudoku16
             masks = new int[layout.CellCount + 2][];
             placed = new int[layout.CellCount + 2][];
             queue = new int[layout.CellCount];
+            dirtyList = new int[layout.UnitCount];
+            dirtyStamp = new int[layout.UnitCount];
         }
 
         /// <summary>
@@ -45,7 +57,7 @@ namespace diuf.sudoku16
         }
 
         /// <summary>
-        /// When set, each cell's values are tried in an order drawn from this generator.
+        /// When set, the branches of each split are tried in an order drawn from this generator.
         /// </summary>
         public java.util.Random Random
         {
@@ -53,11 +65,19 @@ namespace diuf.sudoku16
         }
 
         /// <summary>
-        /// Stops a Count after this many tried cells (0 = no limit); Aborted then tells.
+        /// Stops a Count after this many splits (0 = no limit); Aborted then tells.
         /// </summary>
         public long NodeLimit
         {
             set { nodeLimit = value; }
+        }
+
+        /// <summary>
+        /// Splits made by the last Count.
+        /// </summary>
+        public long Nodes
+        {
+            get { return nodes; }
         }
 
         public bool Aborted
@@ -90,8 +110,7 @@ namespace diuf.sudoku16
             {
                 return false;
             }
-            queueHead = 0;
-            queueTail = 0;
+            Begin();
             for (int cell = 0; cell < layout.CellCount; cell++)
             {
                 if (vals[cell] != 0)
@@ -109,6 +128,10 @@ namespace diuf.sudoku16
                 {
                     queue[queueTail++] = cell;
                 }
+            }
+            for (int unit = 0; unit < layout.UnitCount; unit++)
+            {
+                MarkUnit(unit);
             }
             loaded = Propagate(0);
             return loaded;
@@ -139,6 +162,43 @@ namespace diuf.sudoku16
             }
             int[] vals = values[level];
             int[] cands = masks[level];
+            EnsureLevel(level + 1);
+
+            // A cell with two candidates first (a cheap test: dropping the lowest bit leaves at
+            // most one bit).
+            bool anyEmpty = false;
+            for (int cell = 0; cell < layout.CellCount; cell++)
+            {
+                if (vals[cell] == 0)
+                {
+                    anyEmpty = true;
+                    int rest = cands[cell] & (cands[cell] - 1);
+                    if ((rest & (rest - 1)) == 0)
+                    {
+                        int low = Layout.LowestBit(cands[cell]);
+                        if (rest == 0)
+                        {
+                            return Try(level, limit, cell, low);
+                        }
+                        return Split(level, limit, cell, low, cell, Layout.LowestBit(rest));
+                    }
+                }
+            }
+            if (!anyEmpty)
+            {
+                if (solution == null)
+                {
+                    solution = (int[])vals.Clone();
+                }
+                return 1;
+            }
+
+            int[] pair = BilocalValue(level);
+            if (pair != null)
+            {
+                return Split(level, limit, pair[1], pair[0], pair[2], pair[0]);
+            }
+
             int best = -1;
             int bestCount = int.MaxValue;
             for (int cell = 0; cell < layout.CellCount; cell++)
@@ -150,42 +210,111 @@ namespace diuf.sudoku16
                     {
                         best = cell;
                         bestCount = count;
-                        if (count <= 2)
-                        {
-                            break;
-                        }
                     }
                 }
-            }
-            if (best < 0)
-            {
-                if (solution == null)
-                {
-                    solution = (int[])vals.Clone();
-                }
-                return 1;
             }
 
             int[] order = CandidateOrder(best, cands[best], bestCount);
             int found = 0;
-            EnsureLevel(level + 1);
             foreach (int value in order)
             {
-                Array.Copy(vals, values[level + 1], layout.CellCount);
-                Array.Copy(cands, masks[level + 1], layout.CellCount);
-                Array.Copy(placed[level], placed[level + 1], layout.UnitCount);
-                queueHead = 0;
-                queueTail = 0;
-                if (Assign(level + 1, best, value) && Propagate(level + 1))
+                found += Try(level, limit - found, best, value);
+                if (aborted || found >= limit)
                 {
-                    found += Search(level + 1, limit - found);
-                    if (aborted || found >= limit)
-                    {
-                        return found;
-                    }
+                    return found;
                 }
             }
             return found;
+        }
+
+        /// <summary>
+        /// Solutions with firstValue in firstCell, then those with secondValue in secondCell: the
+        /// two cases when a cell has only these two candidates, or a value has only these two
+        /// places in a unit.
+        /// </summary>
+        private int Split(int level, int limit, int firstCell, int firstValue, int secondCell, int secondValue)
+        {
+            bool swap = false;
+            if (random != null)
+            {
+                swap = random.nextInt(2) == 1;
+            }
+            if (preferred != null && preferred[secondCell] == secondValue)
+            {
+                swap = true;
+            }
+            if (swap)
+            {
+                int cell = firstCell;
+                int value = firstValue;
+                firstCell = secondCell;
+                firstValue = secondValue;
+                secondCell = cell;
+                secondValue = value;
+            }
+            int found = Try(level, limit, firstCell, firstValue);
+            if (aborted || found >= limit)
+            {
+                return found;
+            }
+            return found + Try(level, limit - found, secondCell, secondValue);
+        }
+
+        private int Try(int level, int limit, int cell, int value)
+        {
+            Array.Copy(values[level], values[level + 1], layout.CellCount);
+            Array.Copy(masks[level], masks[level + 1], layout.CellCount);
+            Array.Copy(placed[level], placed[level + 1], layout.UnitCount);
+            Begin();
+            if (Assign(level + 1, cell, value) && Propagate(level + 1))
+            {
+                return Search(level + 1, limit);
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// { value, first cell, second cell } for a value with exactly two places in a unit, or
+        /// null.
+        /// </summary>
+        private int[] BilocalValue(int level)
+        {
+            int[] cands = masks[level];
+            for (int unit = 0; unit < layout.UnitCount; unit++)
+            {
+                int[] cells = layout.Units[unit];
+                int once = 0;
+                int twice = 0;
+                int thrice = 0;
+                foreach (int cell in cells)
+                {
+                    int mask = cands[cell];
+                    thrice |= twice & mask;
+                    twice |= once & mask;
+                    once |= mask;
+                }
+                int two = twice & ~thrice;
+                if (two != 0)
+                {
+                    int bit = two & -two;
+                    int first = -1;
+                    foreach (int cell in cells)
+                    {
+                        if ((cands[cell] & bit) != 0)
+                        {
+                            if (first < 0)
+                            {
+                                first = cell;
+                            }
+                            else
+                            {
+                                return new[] { Layout.LowestBit(bit), first, cell };
+                            }
+                        }
+                    }
+                }
+            }
+            return null;
         }
 
         private int[] CandidateOrder(int cell, int mask, int count)
@@ -232,6 +361,31 @@ namespace diuf.sudoku16
             }
         }
 
+        private void Begin()
+        {
+            queueHead = 0;
+            queueTail = 0;
+            dirtyCount = 0;
+            stamp++;
+        }
+
+        private void MarkUnit(int unit)
+        {
+            if (dirtyStamp[unit] != stamp)
+            {
+                dirtyStamp[unit] = stamp;
+                dirtyList[dirtyCount++] = unit;
+            }
+        }
+
+        private void MarkCell(int cell)
+        {
+            int[] units = layout.CellUnits[cell];
+            MarkUnit(units[0]);
+            MarkUnit(units[1]);
+            MarkUnit(units[2]);
+        }
+
         private bool Assign(int level, int cell, int value)
         {
             int[] cands = masks[level];
@@ -251,6 +405,7 @@ namespace diuf.sudoku16
                 }
                 used[unit] |= bit;
             }
+            MarkCell(cell);
             foreach (int peer in layout.Peers[cell])
             {
                 int mask = cands[peer];
@@ -262,6 +417,7 @@ namespace diuf.sudoku16
                     {
                         return false;
                     }
+                    MarkCell(peer);
                     if ((mask & (mask - 1)) == 0)
                     {
                         queue[queueTail++] = peer;
@@ -276,72 +432,146 @@ namespace diuf.sudoku16
             int[] vals = values[level];
             int[] cands = masks[level];
             int[] used = placed[level];
+            int full = layout.Full;
             while (true)
             {
-                while (queueHead < queueTail)
+                if (queueHead < queueTail)
                 {
                     int cell = queue[queueHead++];
-                    if (vals[cell] != 0)
-                    {
-                        continue;
-                    }
-                    int mask = cands[cell];
-                    if (mask == 0 || !Assign(level, cell, Layout.LowestBit(mask)))
+                    if (vals[cell] == 0 && !Assign(level, cell, Layout.LowestBit(cands[cell])))
                     {
                         return false;
                     }
+                    continue;
                 }
-                queueHead = 0;
-                queueTail = 0;
-
-                // Values with a single place left in a unit; a value with no place at all means
-                // there is no solution.
-                bool progress = false;
-                for (int unit = 0; unit < layout.UnitCount; unit++)
+                if (dirtyCount == 0)
                 {
-                    int[] cells = layout.Units[unit];
-                    int once = 0;
-                    int twice = 0;
+                    bool removed;
+                    if (!LockedCandidates(level, out removed))
+                    {
+                        return false;
+                    }
+                    if (!removed)
+                    {
+                        return true;
+                    }
+                    continue;
+                }
+
+                // Values with a single place left in the unit are placed there; a value with no
+                // place at all means there is no solution. Locked candidates (above) are looked
+                // for only once nothing else is left to do.
+                int unit = dirtyList[--dirtyCount];
+                dirtyStamp[unit] = stamp - 1;
+                int[] cells = layout.Units[unit];
+                int once = 0;
+                int twice = 0;
+                foreach (int cell in cells)
+                {
+                    int mask = cands[cell];
+                    twice |= once & mask;
+                    once |= mask;
+                }
+                if ((once | used[unit]) != full)
+                {
+                    return false;
+                }
+                for (int singles = once & ~twice; singles != 0; singles &= singles - 1)
+                {
+                    int bit = singles & -singles;
+                    int target = -1;
                     foreach (int cell in cells)
                     {
-                        int mask = cands[cell];
-                        twice |= once & mask;
-                        once |= mask;
+                        if ((cands[cell] & bit) != 0)
+                        {
+                            target = cell;
+                            break;
+                        }
                     }
-                    if ((once | used[unit]) != layout.Full)
+                    if (target < 0 || !Assign(level, target, Layout.LowestBit(bit)))
                     {
                         return false;
                     }
-                    int singles = once & ~twice;
-                    while (singles != 0)
-                    {
-                        int bit = singles & -singles;
-                        singles &= singles - 1;
-                        if ((used[unit] & bit) != 0)
-                        {
-                            continue;
-                        }
-                        int target = -1;
-                        foreach (int cell in cells)
-                        {
-                            if ((cands[cell] & bit) != 0)
-                            {
-                                target = cell;
-                                break;
-                            }
-                        }
-                        if (target < 0 || !Assign(level, target, Layout.LowestBit(bit)))
-                        {
-                            return false;
-                        }
-                        progress = true;
-                    }
-                }
-                if (!progress && queueHead == queueTail)
-                {
-                    return true;
                 }
             }
+        }
+    
+        /// <summary>
+        /// Where a block meets a row or column: a value that the block (or the line) can hold
+        /// only in the shared cells is removed from the rest of the line (or the block). Sets
+        /// removed when anything was removed; returns false when a cell is left without
+        /// candidates.
+        /// </summary>
+        private bool LockedCandidates(int level, out bool removed)
+        {
+            int[] cands = masks[level];
+            removed = false;
+            for (int meet = 0; meet < layout.MeetCells.Length; meet++)
+            {
+                int shared = 0;
+                foreach (int cell in layout.MeetCells[meet])
+                {
+                    shared |= cands[cell];
+                }
+                if (shared == 0)
+                {
+                    continue;
+                }
+                int[] blockRest = layout.MeetBlockRest[meet];
+                int[] lineRest = layout.MeetLineRest[meet];
+                int inBlockRest = 0;
+                foreach (int cell in blockRest)
+                {
+                    inBlockRest |= cands[cell];
+                }
+                int inLineRest = 0;
+                foreach (int cell in lineRest)
+                {
+                    inLineRest |= cands[cell];
+                }
+                int pointing = shared & ~inBlockRest & inLineRest;
+                int claiming = shared & ~inLineRest & inBlockRest;
+                if (pointing != 0)
+                {
+                    if (!Remove(cands, lineRest, pointing))
+                    {
+                        return false;
+                    }
+                    removed = true;
+                }
+                if (claiming != 0)
+                {
+                    if (!Remove(cands, blockRest, claiming))
+                    {
+                        return false;
+                    }
+                    removed = true;
+                }
+            }
+            return true;
+        }
+
+        private bool Remove(int[] cands, int[] cells, int bits)
+        {
+            foreach (int cell in cells)
+            {
+                int mask = cands[cell];
+                if ((mask & bits) != 0)
+                {
+                    mask &= ~bits;
+                    cands[cell] = mask;
+                    if (mask == 0)
+                    {
+                        return false;
+                    }
+                    MarkCell(cell);
+                    if ((mask & (mask - 1)) == 0)
+                    {
+                        queue[queueTail++] = cell;
+                    }
+                }
+            }
+            return true;
         }
     }
 }

@@ -47,16 +47,6 @@ namespace diuf.sudoku16.solver
             }
         }
 
-        public int[] Values
-        {
-            get { return values; }
-        }
-
-        public int[] Masks
-        {
-            get { return masks; }
-        }
-
         /// <summary>
         /// The first hint of the easiest rule that has one, or null.
         /// </summary>
