@@ -266,7 +266,7 @@ namespace Sudoku16App
                 // +09:00 offset. For local date D, this is D 00:00+09:00, which is D−1 15:00 UTC.
                 // The reward boundary is that instant, not the exact moment of the last
                 // attendance.
-                long nowDateMs = new DateTimeOffset(now.LocalDateTime.Date, TimeSpan.FromHours(9)).ToUnixTimeMilliseconds();
+                long nowDateMs = new DateTimeOffset(now.LocalDateTime.Date.Ticks, TimeSpan.FromHours(9)).ToUnixTimeMilliseconds();
 
                 // A lastAttended of 0 always qualifies. Once RewardAttend stores a fresh network
                 // time, which is at or after nowDateMs, this check fails for the rest of that day,

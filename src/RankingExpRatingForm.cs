@@ -66,7 +66,7 @@ namespace Sudoku16App
 			{
 				UserReadVO rankUser = rankingList[i];
 				RankingExpRatingView rankView = new RankingExpRatingView();
-				rankView.Top = rankView.Height * i;
+				rankView.Top = rankView.Height * i + PnlRankingList.AutoScrollPosition.Y;
 				rankView.SetRankData(i + 1, rankUser);
 				rankView.UserInfoClick += ShowUserInfoDialog;
 				PnlRankingList.Controls.Add(rankView);

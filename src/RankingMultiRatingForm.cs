@@ -88,7 +88,7 @@ namespace Sudoku16App
                 var view = new RankingMultiRatingView();
                 // Rows are placed by their overall index, so appended pages continue below the
                 // earlier ones.
-                view.Top = view.Height * i;
+                view.Top = view.Height * i + PnlRankingList.AutoScrollPosition.Y;
                 view.SetRankData(i + 1, user);
                 view.UserInfoClick += new RankingMultiRatingView.UserInfoEventHandler(ShowUserInfoDialog);
                 PnlRankingList.Controls.Add(view);

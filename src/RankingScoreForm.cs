@@ -69,7 +69,7 @@ namespace Sudoku16App
                 SudokuRecordReadVO ur = rankingList[i];
 
                 RankingScoreView ranking = new RankingScoreView();
-                ranking.Top = ranking.Height * i;
+                ranking.Top = ranking.Height * i + PnlRankingList.AutoScrollPosition.Y;
                 ranking.SetRankData(i + 1, ur);
                 // The nickname was stored when the row was added and may be null if the user node
                 // was absent.

@@ -70,7 +70,7 @@ namespace Sudoku16App
                 RankingTotalExpView ranking = new RankingTotalExpView();
                 // Rows are stacked by absolute rank index, so row i sits i row-heights down the
                 // panel.
-                ranking.Top = ranking.Height * i;
+                ranking.Top = ranking.Height * i + PnlRankingList.AutoScrollPosition.Y;
                 ranking.SetRankData(i + 1, ur);
                 ranking.UserInfoClick += new RankingTotalExpView.UserInfoEventHandler(ShowUserInfoDialog);
 

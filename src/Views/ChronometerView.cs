@@ -92,11 +92,12 @@ namespace Sudoku16App.Views
                 timeDiff = -timeDiff;
                 isLessZero = true;
 
-                // Raised once per overrun; e is passed as null.
+                // Raised once per overrun; e is passed as null. The flag is set first, so a handler
+                // that starts a new countdown clears it for that one.
                 if (!mCountDownFinished)
                 {
-                    CountDownFinished?.Invoke(this, null);
                     mCountDownFinished = true;
+                    CountDownFinished?.Invoke(this, null);
                 }
             }
 

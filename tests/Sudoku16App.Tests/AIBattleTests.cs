@@ -1,0 +1,225 @@
+using Firebase.Database.Query;
+using Sudoku16App.Views;
+using Sudoku16App.VO;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Sudoku16App.Tests
+{
+    public class AIBattleTests
+    {
+        [Fact]
+        public void PlayerAndAIShareTheBoardAndTheWinAddsTheScoreToTheUser()
+        {
+            using (Ui ui = new Ui())
+            {
+                string uid = Accounts.SignIn(ui, Accounts.Register(ui, "battle@example.com", "배틀러"));
+                string[] result = null;
+                ui.OnDialog = form =>
+                {
+                    if (form.Text == "AI 대전 결과")
+                    {
+                        result = Descendants<Label>(form).Select(l => l.Text).ToArray();
+                        ClickButton(form, "확인");
+                    }
+                };
+                MainForm main = new MainForm();
+                main.Show();
+                AIBattlePlayForm battle = StartBattle(ui, main, "3단계");
+                SudokuGridLayout grid = Descendants<SudokuGridLayout>(battle).Single();
+                SudokuDataVO sudoku = grid.SudokuVO;
+                List<CellView> cells = Cells(grid);
+
+                // The AI fills a cell with its answer when the countdown ends; a wrong digit
+                // leaves the cell empty and pulls the AI's next move forward.
+                ui.PumpUntil(() => cells.Count(c => IsAIMove(sudoku, c)) == 1);
+                CellView first = cells.First(c => c.ValueIndex < 0);
+                Enter(grid, first, Answer(sudoku, first) % sudoku.NumCount + 1);
+                Assert.Equal(-1, first.ValueIndex);
+                ui.PumpUntil(() => cells.Count(c => IsAIMove(sudoku, c)) == 2);
+                foreach (CellView cell in cells.Where(c => IsAIMove(sudoku, c)))
+                {
+                    Assert.Equal(Answer(sudoku, cell), cell.ValueIndex + 1);
+                    Assert.True(cell.IsLocked);
+                }
+
+                // The player fills the rest through the digit pad; the last digit ends the game.
+                foreach (CellView cell in cells.Where(c => c.ValueIndex < 0).ToList())
+                {
+                    if (cell.ValueIndex < 0)
+                    {
+                        Enter(grid, cell, Answer(sudoku, cell));
+                    }
+                }
+                ui.PumpUntil(() => main.Visible);
+                Assert.True(battle.IsDisposed);
+                Assert.Equal(ShareCode.AIBattleDifficulty.NONE, ShareCode.AIBattleIntent.Difficulty);
+
+                double aiWeight = cells.Where(c => IsAIMove(sudoku, c)).Sum(c => c.ModifiedWeight);
+                double defenseRate = 1 - aiWeight / sudoku.TotalDiff;
+                // The base score of the chosen difficulty (3단계: ×1.2), cut by the defense rate and by 1% per wrong digit.
+                double ratingScore = (sudoku.Rating * 191.0 + sudoku.TotalDiff * 11.0) * sudoku.GridSize / 256
+                    * Math.Pow(sudoku.BlankCells, 0.8) / (Math.Sqrt(4011) * 2.0) * 1.2;
+                double totalScore = ratingScore * defenseRate * 0.99;
+                Assert.Equal(new[] { $"방어율: {defenseRate * 100:F1}%", "오답 횟수: 1회" }, result.Take(2));
+                Assert.Equal(ratingScore.ToString("+#,##0.00"), result[6]);
+                Assert.Equal(totalScore.ToString("#,##0.00"), result[9]);
+
+                UserReadVO stored = Accounts.Read(ui, uid);
+                Assert.Equal(totalScore, stored.totalExp, 6);
+                Assert.Equal(totalScore, stored.expRating, 6);
+                Assert.InRange(ShareCode.GetNetworkTime() - stored.lastPlayed, 0, 60000);
+                Assert.Equal("배틀러", stored.nickname);
+                Assert.Equal(8, stored.hintCoupon);
+                Assert.Equal(stored.totalExp, ShareCode.currentUserData.totalExp);
+            }
+        }
+
+        [Fact]
+        public void LeavingAGameAsksFirstAndSavesOnlyPartOfTheScore()
+        {
+            using (Ui ui = new Ui())
+            {
+                string uid = Accounts.SignIn(ui, Accounts.Register(ui, "leaver@example.com", "도망자"));
+                MainForm main = new MainForm();
+                main.Show();
+                AIBattlePlayForm battle = StartBattle(ui, main, "1단계");
+                SudokuGridLayout grid = Descendants<SudokuGridLayout>(battle).Single();
+                SudokuDataVO sudoku = grid.SudokuVO;
+                List<CellView> filled = Cells(grid).Where(c => c.ValueIndex < 0).Take(3).ToList();
+                foreach (CellView cell in filled)
+                {
+                    Enter(grid, cell, Answer(sudoku, cell));
+                }
+
+                ui.Answer = message => DialogResult.No;
+                battle.Close();
+                ui.Pump(300);
+                Assert.True(battle.Visible);
+                Assert.Equal(0, Accounts.Read(ui, uid).totalExp);
+
+                ui.Answer = message => DialogResult.Yes;
+                battle.Close();
+                ui.PumpUntil(() => main.Visible);
+                Assert.Equal(2, ui.Messages.Count(m => m == "이전 화면으로 돌아갈까요? 기록이 저장되지 않습니다."));
+                Assert.True(battle.IsDisposed);
+
+                // 1단계 scores ×0.8; a game left unfinished keeps its score × filled share × 0.8.
+                double filledShare = filled.Sum(c => c.ModifiedWeight) / sudoku.TotalDiff;
+                double ratingScore = (sudoku.Rating * 191.0 + sudoku.TotalDiff * 11.0) * sudoku.GridSize / 256
+                    * Math.Pow(sudoku.BlankCells, 0.8) / (Math.Sqrt(4011) * 2.0) * 0.8;
+                UserReadVO stored = Accounts.Read(ui, uid);
+                Assert.Equal(ratingScore * filledShare * filledShare * 0.8, stored.totalExp, 6);
+                Assert.Equal(stored.totalExp, stored.expRating, 6);
+            }
+        }
+
+        [Fact]
+        public void AGuestPlaysToTheResultWithoutARecord()
+        {
+            using (Ui ui = new Ui())
+            {
+                bool result = false;
+                ui.OnDialog = form =>
+                {
+                    result = form.Text == "AI 대전 결과";
+                    ClickButton(form, "확인");
+                };
+                MainForm main = new MainForm();
+                main.Show();
+                AIBattlePlayForm battle = StartBattle(ui, main, "2단계");
+                SudokuGridLayout grid = Descendants<SudokuGridLayout>(battle).Single();
+                foreach (CellView cell in Cells(grid).Where(c => c.ValueIndex < 0).ToList())
+                {
+                    if (cell.ValueIndex < 0)
+                    {
+                        Enter(grid, cell, Answer(grid.SudokuVO, cell));
+                    }
+                }
+                ui.PumpUntil(() => main.Visible);
+                Assert.True(result);
+                Assert.True(battle.IsDisposed);
+                Assert.DoesNotContain(ui.Messages, m => m.StartsWith("[exception]"));
+                Assert.Empty(Accounts.Await(ui, ShareCode.dbClient.Child("users").OnceAsync<UserReadVO>()));
+            }
+        }
+
+        /// <summary>Clicks MainForm's AI battle button, picks the level in its prompt and waits for the puzzle.</summary>
+        private static AIBattlePlayForm StartBattle(Ui ui, MainForm main, string level)
+        {
+            Action<Form> onDialog = ui.OnDialog;
+            ui.OnDialog = form =>
+            {
+                if (form.Text == "난이도 선택")
+                {
+                    Descendants<RadioButton>(form).Single(r => r.Text.StartsWith(level)).Checked = true;
+                    ClickButton(form, "확인");
+                }
+                else
+                {
+                    onDialog(form);
+                }
+            };
+            Ui.Click(main, "BtnAIBattle");
+            AIBattlePlayForm battle = Ui.OpenForm<AIBattlePlayForm>();
+            Assert.False(main.Visible);
+            ui.PumpUntil(() => Ui.Find<Control>(battle, "PnlNextAttack").Visible, 120000);
+            return battle;
+        }
+
+        private static bool IsAIMove(SudokuDataVO sudoku, CellView cell)
+        {
+            return sudoku.GetCellConstraints(cell.Row, cell.Column).Contains("hintCell");
+        }
+
+        private static int Answer(SudokuDataVO sudoku, CellView cell)
+        {
+            return sudoku.SudokuAnswer.getCellValue(cell.Column, cell.Row);
+        }
+
+        /// <summary>Clicks the cell, then presses the digit's pad button with the left mouse button.</summary>
+        private static void Enter(SudokuGridLayout grid, CellView cell, int digit)
+        {
+            Invoke((Control)Field(cell, "LblCell"), "OnClick", EventArgs.Empty);
+            CellInputButton pad = Descendants<CellInputButton>(grid).Single(b => b.ValueIndex == digit - 1);
+            Control padLabel = (Control)Field(pad, "LblValue");
+            MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0);
+            Invoke(padLabel, "OnMouseDown", press);
+            Invoke(padLabel, "OnMouseUp", press);
+        }
+
+        private static List<CellView> Cells(SudokuGridLayout grid)
+        {
+            return ((CellView[,])Field(grid, "gridCells")).Cast<CellView>().ToList();
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static void Invoke(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        /// <summary>Clicks a button without a name (those of the dialogs the program builds in code).</summary>
+        internal static void ClickButton(Control parent, string text)
+        {
+            Invoke(Descendants<Button>(parent).Single(b => b.Text == text), "OnClick", EventArgs.Empty);
+        }
+
+        internal static IEnumerable<T> Descendants<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T match) yield return match;
+                foreach (T inner in Descendants<T>(child)) yield return inner;
+            }
+        }
+    }
+}
