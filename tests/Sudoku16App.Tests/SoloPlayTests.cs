@@ -1,0 +1,386 @@
+using Firebase.Auth;
+using Firebase.Database.Query;
+using Newtonsoft.Json.Linq;
+using Sudoku16App.DAO;
+using Sudoku16App.Views;
+using Sudoku16App.VO;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Sudoku16App.Tests
+{
+    public class SoloPlayTests
+    {
+        [Fact]
+        public void SignedInUserSolvesANewGameAndGetsARecordAndExp()
+        {
+            using (Ui ui = new Ui())
+            {
+                string uid = SignIn(ui, "solo@example.com", "솔로");
+                string[] result = null;
+                ui.OnDialog = form =>
+                {
+                    if (form.Text == "스도쿠 풀이 결과")
+                    {
+                        result = Descendants<Label>(form).Select(l => l.Text).ToArray();
+                        ClickButton(form, "확인");
+                    }
+                };
+                MainForm main = OpenMain(ui);
+                SudokuPlayForm play = NewGame(ui, main, 0);
+                SudokuGridLayout grid = Descendants<SudokuGridLayout>(play).Single();
+                SudokuDataVO sudoku = grid.SudokuVO;
+
+                foreach (CellView cell in Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList())
+                {
+                    Enter(grid, cell, sudoku.SudokuAnswer.getCellValue(cell.Column, cell.Row));
+                }
+                ui.PumpUntil(() => main.Visible);
+
+                Assert.True(play.IsDisposed);
+                Assert.Contains("방어율: 100.0%", result);
+                SudokuRecordReadVO record = Await(ui, ShareCode.dbClient.Child("records").OnceAsync<SudokuRecordReadVO>()).Single().Object;
+                Assert.Equal(uid, record.userID);
+                Assert.Equal(0, record.sudokuType);
+                Assert.Equal(16, record.blockSize);
+                Assert.Equal(sudoku.RandomSeed, record.randomSeed);
+                Assert.True(record.score > 0 && record.recordTime > 0 && record.timestamp > 0);
+                Assert.Contains(record.score.ToString("#,##0.00"), result);
+                UserReadVO user = ReadUser(ui, uid);
+                Assert.Equal(record.score, user.totalExp, 6);
+                Assert.Equal(record.score, user.expRating, 6);
+            }
+        }
+
+        [Fact]
+        public void EachHintPlacesTheAnswerOrFillsTheNotesAndUsesItsCoupons()
+        {
+            using (Ui ui = new Ui())
+            {
+                string uid = SignIn(ui, "hint@example.com", "힌트");
+                MainForm main = OpenMain(ui);
+                SudokuPlayForm play = NewGame(ui, main, 1);
+                SudokuGridLayout grid = Descendants<SudokuGridLayout>(play).Single();
+                SudokuDataVO sudoku = grid.SudokuVO;
+                CellView[,] cells = Cells(grid);
+                int coupons = ShareCode.currentUserData.hintCoupon;
+
+                // Random hint: one empty cell gets its answer, locked as a hint cell.
+                long hintTime = UseHint(ui, play, grid, "BtnRandomHint");
+                CellView random = HintCells(grid).Single();
+                Assert.Equal(sudoku.SudokuAnswer.getCellValue(random.Column, random.Row), random.ValueIndex + 1);
+                Assert.True(random.IsLocked);
+
+                // A second hint within HINT_WAIT_MILLIS is refused without using a coupon.
+                CellView selected = cells.Cast<CellView>().First(c => c.ValueIndex < 0);
+                Invoke(Label(selected, "LblCell"), "OnClick", EventArgs.Empty);
+                Ui.Click(grid, "BtnCellHint");
+                Assert.Equal("아직 힌트를 사용할 수 없습니다.", ui.Messages.Last());
+                Assert.Equal(-1, selected.ValueIndex);
+                Assert.Equal(coupons - 1, ShareCode.currentUserData.hintCoupon);
+
+                // Cell hint: the selected cell gets its answer.
+                ui.PumpUntil(() => ShareCode.clock.ElapsedMilliseconds > hintTime + 10000, 15000);
+                hintTime = UseHint(ui, play, grid, "BtnCellHint");
+                Assert.Equal(sudoku.SudokuAnswer.getCellValue(selected.Column, selected.Row), selected.ValueIndex + 1);
+                Assert.Equal(2, HintCells(grid).Count);
+
+                // Kind hint: a cell the solver can deduce gets its answer.
+                ui.PumpUntil(() => ShareCode.clock.ElapsedMilliseconds > hintTime + 10000, 15000);
+                hintTime = UseHint(ui, play, grid, "BtnKindHint");
+                CellView kind = HintCells(grid).Single(c => c != random && c != selected);
+                Assert.Equal(sudoku.SudokuAnswer.getCellValue(kind.Column, kind.Row), kind.ValueIndex + 1);
+
+                // Auto-fill notes: every empty cell notes its candidates, its answer among them,
+                // an odd-only cell odd ones only, an even-only cell even ones only.
+                ui.PumpUntil(() => ShareCode.clock.ElapsedMilliseconds > hintTime + 10000, 15000);
+                UseHint(ui, play, grid, "BtnAutoFillNotesHint");
+                Assert.True(sudoku.AutoFillNoteHint);
+                foreach (CellView cell in cells.Cast<CellView>().Where(c => c.ValueIndex < 0))
+                {
+                    java.util.BitSet notes = cell.GetNumberNoteSet();
+                    Assert.True(notes.get(sudoku.SudokuAnswer.getCellValue(cell.Column, cell.Row)));
+                    List<string> constraints = sudoku.GetCellConstraints(cell.Row, cell.Column);
+                    for (int value = 1; value <= sudoku.NumCount; value++)
+                    {
+                        bool seen = Enumerable.Range(0, sudoku.NumCount).Any(i => cells[cell.Row, i].ValueIndex + 1 == value || cells[i, cell.Column].ValueIndex + 1 == value);
+                        bool allowed = !seen
+                            && !(constraints.Contains("oddOnly") && value % 2 == 0)
+                            && !(constraints.Contains("evenOnly") && value % 2 == 1);
+                        if (!allowed)
+                        {
+                            Assert.False(notes.get(value), $"note {value} at ({cell.Row},{cell.Column})");
+                        }
+                    }
+                    Assert.True(sudoku.GetCellNotes(cell.Row, cell.Column).get(sudoku.SudokuAnswer.getCellValue(cell.Column, cell.Row)));
+                }
+
+                // 1 + 1 + 1 + 4 coupons, in memory, in the user's record and in the history; each
+                // placed hint's penalty is on the clock.
+                Assert.Equal(coupons - 7, ShareCode.currentUserData.hintCoupon);
+                Assert.Equal(coupons - 7, ReadUser(ui, uid).hintCoupon);
+                List<JObject> uses = Await(ui, ShareCode.dbClient.Child("itemHistories").OnceAsync<JObject>())
+                    .Select(h => h.Object).Where(h => (string)h["details"] == "UseHint").ToList();
+                Assert.Equal(new[] { -1, -1, -1, -4 }, uses.Select(h => (int)h["amount"]));
+                long penalties = ui.Messages.Select(m => Regex.Match(m, @"감점: (\d+)분 (\d+)초")).Where(m => m.Success)
+                    .Sum(m => long.Parse(m.Groups[1].Value) * 60000 + long.Parse(m.Groups[2].Value) * 1000);
+                Assert.True(penalties > 0);
+                Assert.True(Chronometer(play).ElapsedTime >= penalties);
+            }
+        }
+
+        [Fact]
+        public void SavedGameIsListedLoadedWithItsTimeAndDeleted()
+        {
+            using (Ui ui = new Ui())
+            {
+                string uid = SignIn(ui, "save@example.com", "저장");
+                string alias = "점심 스도쿠";
+                ui.OnDialog = form =>
+                {
+                    if (form.Text == "스도쿠 저장하기")
+                    {
+                        Descendants<TextBox>(form).Single().Text = alias;
+                        ClickButton(form, "확인");
+                    }
+                };
+                MainForm main = OpenMain(ui);
+                SudokuPlayForm play = NewGame(ui, main, 0);
+                SudokuGridLayout grid = Descendants<SudokuGridLayout>(play).Single();
+                SudokuDataVO saved = grid.SudokuVO;
+                List<CellView> empty = Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList();
+                Enter(grid, empty[0], saved.SudokuAnswer.getCellValue(empty[0].Column, empty[0].Row));
+                Enter(grid, empty[1], saved.SudokuAnswer.getCellValue(empty[1].Column, empty[1].Row) % 16 + 1);
+                Enter(grid, empty[2], 5, MouseButtons.Right);
+
+                Ui.Click(grid, "BtnSave");
+                ui.PumpUntil(() => main.Visible);
+                Assert.Contains("스도쿠가 저장되었습니다.", ui.Messages);
+                Assert.True(play.IsDisposed);
+                Assert.True(saved.PlayedTime > 0);
+
+                Ui.Click(main, "BtnLoadSudoku");
+                SavedSudokuForm list = Ui.OpenForm<SavedSudokuForm>();
+                Activate(list);
+                ui.PumpUntil(() => Descendants<SudokuSnapshotView>(list).Any());
+                SudokuSnapshotView view = Descendants<SudokuSnapshotView>(list).Single();
+                Assert.Equal(alias, Label(view, "LblAlias").Text);
+                Assert.Equal("기본 스도쿠 (4×4 블록)", Label(view, "LblSudokuType").Text);
+
+                Ui.Click(view, "BtnLoad");
+                SudokuPlayForm loaded = Ui.OpenForm<SudokuPlayForm>();
+                ui.PumpUntil(() => Descendants<SudokuGridLayout>(loaded).Any());
+                SudokuDataVO sudoku = Descendants<SudokuGridLayout>(loaded).Single().SudokuVO;
+                CellView[,] cells = Cells(Descendants<SudokuGridLayout>(loaded).Single());
+                Assert.Equal(saved.SudokuGrid.toString(), sudoku.SudokuGrid.toString());
+                Assert.Equal(saved.SudokuAnswer.toString(), sudoku.SudokuAnswer.toString());
+                Assert.Equal(empty[1].ValueIndex, cells[empty[1].Row, empty[1].Column].ValueIndex);
+                Assert.True(cells[empty[2].Row, empty[2].Column].GetNumberNoteSet().get(5));
+                Assert.Equal(saved.PlayedTime, sudoku.PlayedTime);
+                // Waiting penalty: 1000 ms for waits up to 1.1 s, growing with the square root.
+                Assert.InRange(sudoku.PenaltyTime - saved.PenaltyTime, 1000, 3000);
+                Assert.True(Chronometer(loaded).ElapsedTime >= sudoku.PlayedTime + sudoku.PenaltyTime);
+
+                // Leaving a loaded game saves it again under its name.
+                alias = "";
+                loaded.Close();
+                ui.PumpUntil(() => list.Visible);
+                Activate(list);
+                SudokuSnapshotView before = view;
+                ui.PumpUntil(() => Descendants<SudokuSnapshotView>(list).Any(v => v != before));
+                Assert.True(loaded.IsDisposed);
+                view = Descendants<SudokuSnapshotView>(list).Single();
+                Assert.Equal("점심 스도쿠", Label(view, "LblAlias").Text);
+
+                Ui.Click(view, "BtnDelete");
+                ui.PumpUntil(() => !Descendants<SudokuSnapshotView>(list).Any());
+                Assert.Empty(Await(ui, ShareCode.dbClient.Child("snapshots").Child(uid).OnceAsync<SudokuSnapshotInfoReadVO>()));
+            }
+        }
+
+        [Fact]
+        public void SignedInUserLeavingAnUnsavedGameGetsExpForItsCorrectCellsOnly()
+        {
+            using (Ui ui = new Ui())
+            {
+                string uid = SignIn(ui, "leave@example.com", "중단");
+                MainForm main = OpenMain(ui);
+                SudokuPlayForm play = NewGame(ui, main, 0);
+                SudokuGridLayout grid = Descendants<SudokuGridLayout>(play).Single();
+                SudokuDataVO sudoku = grid.SudokuVO;
+                List<CellView> empty = Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList();
+                Enter(grid, empty[0], sudoku.SudokuAnswer.getCellValue(empty[0].Column, empty[0].Row));
+                Enter(grid, empty[1], sudoku.SudokuAnswer.getCellValue(empty[1].Column, empty[1].Row) % 16 + 1);
+
+                play.Close();
+                ui.PumpUntil(() => main.Visible);
+
+                // Exp as SaveUserDataInternal gives it, the correct cell's weight alone counting
+                // (the time score at an endless record time is negligible).
+                double ratio = grid.GetModifiedCellWeight(empty[0].Row, empty[0].Column) / sudoku.TotalDiff;
+                double ratingScore = (sudoku.Rating * 191 + sudoku.TotalDiff * 11) * sudoku.GridSize / 256d
+                    * Math.Pow(sudoku.BlankCells, 0.8) / Math.Pow(4011d, 0.6);
+                double expected = ratingScore * ratio * ratio * 0.8;
+                UserReadVO user = ReadUser(ui, uid);
+                Assert.True(expected > 0);
+                Assert.InRange(user.totalExp, expected * 0.999, expected * 1.001);
+                Assert.Equal(user.totalExp, user.expRating, 6);
+                Assert.Empty(Await(ui, ShareCode.dbClient.Child("records").OnceAsync<object>()));
+            }
+        }
+
+        [Fact]
+        public void GuestPlaysButCannotSaveOrUseHints()
+        {
+            using (Ui ui = new Ui())
+            {
+                MainForm main = new MainForm();
+                main.Show();
+                SudokuPlayForm play = NewGame(ui, main, 0);
+                SudokuGridLayout grid = Descendants<SudokuGridLayout>(play).Single();
+                CellView cell = Cells(grid).Cast<CellView>().First(c => c.ValueIndex < 0);
+                Enter(grid, cell, grid.SudokuVO.SudokuAnswer.getCellValue(cell.Column, cell.Row));
+                Assert.Equal(grid.SudokuVO.SudokuAnswer.getCellValue(cell.Column, cell.Row), cell.ValueIndex + 1);
+
+                Ui.Click(grid, "BtnSave");
+                Assert.Equal("사용자 로그인이 필요한 기능입니다.", ui.Messages.Last());
+                Ui.Click(grid, "BtnRandomHint");
+                Assert.Equal("힌트 사용권이 부족합니다.", ui.Messages.Last());
+                Assert.DoesNotContain(ui.Messages, m => m.StartsWith("["));
+
+                // Leaving asks first; No stays in the game.
+                ui.Answer = message => DialogResult.No;
+                play.Close();
+                Assert.True(play.Visible);
+                ui.Answer = message => DialogResult.Yes;
+                play.Close();
+                ui.PumpUntil(() => main.Visible);
+                Assert.Equal("이전 화면으로 돌아갈까요? 스도쿠가 저장되지 않습니다.", ui.Messages.Last());
+                Assert.Empty(Await(ui, ShareCode.dbClient.Child("snapshots").OnceAsync<object>()));
+            }
+        }
+
+        /// <summary>Uses one hint through its button and waits until it is applied; returns the clock then.</summary>
+        private static long UseHint(Ui ui, SudokuPlayForm play, SudokuGridLayout grid, string button)
+        {
+            int before = ShareCode.currentUserData.hintCoupon;
+            Ui.Click(grid, button);
+            ui.PumpUntil(() => ShareCode.currentUserData.hintCoupon < before && play.Enabled);
+            return ShareCode.clock.ElapsedMilliseconds;
+        }
+
+        private static List<CellView> HintCells(SudokuGridLayout grid)
+        {
+            return Cells(grid).Cast<CellView>().Where(c => grid.SudokuVO.GetCellConstraints(c.Row, c.Column).Contains("hintCell")).ToList();
+        }
+
+        /// <summary>Picks the type in MainForm's combo, starts a new game and waits for its puzzle.</summary>
+        private static SudokuPlayForm NewGame(Ui ui, MainForm main, int comboIndex)
+        {
+            Ui.Find<ComboBox>(main, "CmbSudokuType").SelectedIndex = comboIndex;
+            Ui.Click(main, "BtnNewSudoku");
+            SudokuPlayForm play = Ui.OpenForm<SudokuPlayForm>();
+            Assert.False(main.Visible);
+            ui.PumpUntil(() => Descendants<SudokuGridLayout>(play).Any(), 180000);
+            return play;
+        }
+
+        private static MainForm OpenMain(Ui ui)
+        {
+            MainForm main = new MainForm();
+            main.Show();
+            Activate(main);
+            ui.PumpUntil(() => ui.Messages.Contains("출석 보상으로 힌트 사용권 2개가 지급되었습니다.") && main.Enabled);
+            return main;
+        }
+
+        /// <summary>Registers and signs in with the calls RegisterForm and LoginForm make; returns the user's id.</summary>
+        private static string SignIn(Ui ui, string email, string nickname)
+        {
+            FirebaseAuthProvider auth = new FirebaseAuthProvider(new FirebaseConfig(ShareCode.FIREBASE_API_KEY));
+            FirebaseAuthLink created = Await(ui, auth.CreateUserWithEmailAndPasswordAsync(email, "secret12", nickname, true));
+            Await(ui, ShareCode.GetFirebaseClient(created.FirebaseToken).Child("users").Child(created.User.LocalId).PutAsync(new UserReadVO { nickname = nickname, hintCoupon = 8 }));
+            FirebaseAuthLink link = Await(ui, auth.SignInWithEmailAndPasswordAsync(email, "secret12"));
+            ShareCode.authUser = link.User;
+            ShareCode.dbClient = ShareCode.GetFirebaseClient(link.FirebaseToken);
+            Await(ui, new GetUserDAO().Refresh());
+            return link.User.LocalId;
+        }
+
+        /// <summary>
+        /// What a window manager does for a window that is shown or clicked: Mono raises Activated
+        /// only through one, and xvfb-run has none.
+        /// </summary>
+        private static void Activate(Form form)
+        {
+            typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
+        }
+
+        private static UserReadVO ReadUser(Ui ui, string uid)
+        {
+            return Await(ui, ShareCode.dbClient.Child("users").Child(uid).OnceSingleAsync<UserReadVO>());
+        }
+
+        private static T Await<T>(Ui ui, Task<T> task)
+        {
+            ui.PumpUntil(() => task.IsCompleted);
+            return task.GetAwaiter().GetResult();
+        }
+
+        private static void Await(Ui ui, Task task)
+        {
+            ui.PumpUntil(() => task.IsCompleted);
+            task.GetAwaiter().GetResult();
+        }
+
+        /// <summary>Selects the cell, then presses and releases the digit's pad button.</summary>
+        private static void Enter(SudokuGridLayout grid, CellView cell, int digit, MouseButtons button = MouseButtons.Left)
+        {
+            Invoke(Label(cell, "LblCell"), "OnClick", EventArgs.Empty);
+            CellInputButton pad = Descendants<CellInputButton>(grid).Single(b => b.ValueIndex == digit - 1);
+            MouseEventArgs press = new MouseEventArgs(button, 1, 2, 2, 0);
+            Invoke(Label(pad, "LblValue"), "OnMouseDown", press);
+            Invoke(Label(pad, "LblValue"), "OnMouseUp", press);
+        }
+
+        private static CellView[,] Cells(SudokuGridLayout grid)
+        {
+            return (CellView[,])typeof(SudokuGridLayout).GetField("gridCells", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
+        }
+
+        private static ChronometerView Chronometer(SudokuPlayForm play)
+        {
+            return Descendants<ChronometerView>(play).Single();
+        }
+
+        private static Label Label(Control owner, string name)
+        {
+            return (Label)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static void Invoke(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        private static void ClickButton(Control parent, string text)
+        {
+            Invoke(Descendants<Button>(parent).Single(b => b.Text == text), "OnClick", EventArgs.Empty);
+        }
+
+        private static IEnumerable<T> Descendants<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T match) yield return match;
+                foreach (T inner in Descendants<T>(child)) yield return inner;
+            }
+        }
+    }
+}
