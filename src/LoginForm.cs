@@ -132,12 +132,16 @@ namespace Sudoku16App
                 await getUserDAO.Refresh();
                 if (ShareCode.currentUserData == null)
                 {
-                    RegisterGoogleExtraForm extraForm = new RegisterGoogleExtraForm();
-                    extraForm.ShowDialog(this);
-                    if (!extraForm.RegisterDone())
+                    // Disposed here: Mono's finalizer of an undisposed owned form lays out its
+                    // owner again and can end the program.
+                    using (RegisterGoogleExtraForm extraForm = new RegisterGoogleExtraForm())
                     {
-                        SignOut();
-                        return false;
+                        extraForm.ShowDialog(this);
+                        if (!extraForm.RegisterDone())
+                        {
+                            SignOut();
+                            return false;
+                        }
                     }
                     await getUserDAO.Refresh();
                 }
