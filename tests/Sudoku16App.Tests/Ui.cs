@@ -29,6 +29,12 @@ namespace Sudoku16App.Tests
         public Ui()
         {
             TestApp.Start();
+            // Mono's WindowsFormsSynchronizationContext posts through one static control, made on
+            // the first thread that needed it; xunit runs each test on a thread of its choosing,
+            // so each test makes that control anew on its own thread.
+            Control invoker = new Control();
+            invoker.CreateControl();
+            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, invoker);
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Application.ThreadException += OnThreadException;
             timer.Tick += (s, e) => HandleDialogs();
