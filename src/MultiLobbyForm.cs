@@ -174,6 +174,8 @@ namespace Sudoku16App
 				MultiRoomForm roomForm = new MultiRoomForm();
 				roomForm.Show();
 			}
+			// Mono's finalizer of an undisposed dialog lays out the message boxes it owns and can crash.
+			createRoomForm.Dispose();
 		}
 
 		/// <summary>
