@@ -240,7 +240,10 @@ namespace Sudoku16App
                 return;
             }
 
-            new EditProfileForm().ShowDialog();
+            EditProfileForm editProfileForm = new EditProfileForm();
+            editProfileForm.ShowDialog();
+            // Mono's finalizer of an undisposed dialog lays out the message boxes it owns and can crash.
+            editProfileForm.Dispose();
         }
 
         private void TrkGroupCellRate_Scroll(object sender, EventArgs e)
