@@ -4,7 +4,6 @@ using Sudoku16App.VO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -17,20 +16,20 @@ namespace Sudoku16App.Tests
         {
             using (Ui ui = new Ui())
             {
-                string uid = Accounts.SignIn(ui, Accounts.Register(ui, "battle@example.com", "배틀러"));
+                string uid = Accounts.RegisterAndSignIn(ui, "battle@example.com", "배틀러");
                 string[] result = null;
                 ui.OnDialog = form =>
                 {
                     if (form.Text == "AI 대전 결과")
                     {
-                        result = Descendants<Label>(form).Select(l => l.Text).ToArray();
-                        ClickButton(form, "확인");
+                        result = Ui.Descendants<Label>(form).Select(l => l.Text).ToArray();
+                        Ui.ClickButton(form, "확인");
                     }
                 };
                 MainForm main = new MainForm();
                 main.Show();
                 AIBattlePlayForm battle = StartBattle(ui, main, "3단계");
-                SudokuGridLayout grid = Descendants<SudokuGridLayout>(battle).Single();
+                SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(battle).Single();
                 SudokuDataVO sudoku = grid.SudokuVO;
                 List<CellView> cells = Cells(grid);
 
@@ -84,11 +83,11 @@ namespace Sudoku16App.Tests
         {
             using (Ui ui = new Ui())
             {
-                string uid = Accounts.SignIn(ui, Accounts.Register(ui, "leaver@example.com", "도망자"));
+                string uid = Accounts.RegisterAndSignIn(ui, "leaver@example.com", "도망자");
                 MainForm main = new MainForm();
                 main.Show();
                 AIBattlePlayForm battle = StartBattle(ui, main, "1단계");
-                SudokuGridLayout grid = Descendants<SudokuGridLayout>(battle).Single();
+                SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(battle).Single();
                 SudokuDataVO sudoku = grid.SudokuVO;
                 List<CellView> filled = Cells(grid).Where(c => c.ValueIndex < 0).Take(3).ToList();
                 foreach (CellView cell in filled)
@@ -127,12 +126,12 @@ namespace Sudoku16App.Tests
                 ui.OnDialog = form =>
                 {
                     result = form.Text == "AI 대전 결과";
-                    ClickButton(form, "확인");
+                    Ui.ClickButton(form, "확인");
                 };
                 MainForm main = new MainForm();
                 main.Show();
                 AIBattlePlayForm battle = StartBattle(ui, main, "2단계");
-                SudokuGridLayout grid = Descendants<SudokuGridLayout>(battle).Single();
+                SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(battle).Single();
                 foreach (CellView cell in Cells(grid).Where(c => c.ValueIndex < 0).ToList())
                 {
                     if (cell.ValueIndex < 0)
@@ -144,7 +143,7 @@ namespace Sudoku16App.Tests
                 Assert.True(result);
                 Assert.True(battle.IsDisposed);
                 Assert.DoesNotContain(ui.Messages, m => m.StartsWith("[exception]"));
-                Assert.Empty(Accounts.Await(ui, ShareCode.dbClient.Child("users").OnceAsync<UserReadVO>()));
+                Assert.Empty(ui.Await(ShareCode.dbClient.Child("users").OnceAsync<UserReadVO>()));
             }
         }
 
@@ -156,8 +155,8 @@ namespace Sudoku16App.Tests
             {
                 if (form.Text == "난이도 선택")
                 {
-                    Descendants<RadioButton>(form).Single(r => r.Text.StartsWith(level)).Checked = true;
-                    ClickButton(form, "확인");
+                    Ui.Descendants<RadioButton>(form).Single(r => r.Text.StartsWith(level)).Checked = true;
+                    Ui.ClickButton(form, "확인");
                 }
                 else
                 {
@@ -184,42 +183,17 @@ namespace Sudoku16App.Tests
         /// <summary>Clicks the cell, then presses the digit's pad button with the left mouse button.</summary>
         private static void Enter(SudokuGridLayout grid, CellView cell, int digit)
         {
-            Invoke((Control)Field(cell, "LblCell"), "OnClick", EventArgs.Empty);
-            CellInputButton pad = Descendants<CellInputButton>(grid).Single(b => b.ValueIndex == digit - 1);
-            Control padLabel = (Control)Field(pad, "LblValue");
+            Ui.Invoke(Ui.Field<Control>(cell, "LblCell"), "OnClick", EventArgs.Empty);
+            CellInputButton pad = Ui.Descendants<CellInputButton>(grid).Single(b => b.ValueIndex == digit - 1);
+            Control padLabel = Ui.Field<Control>(pad, "LblValue");
             MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0);
-            Invoke(padLabel, "OnMouseDown", press);
-            Invoke(padLabel, "OnMouseUp", press);
+            Ui.Invoke(padLabel, "OnMouseDown", press);
+            Ui.Invoke(padLabel, "OnMouseUp", press);
         }
 
         private static List<CellView> Cells(SudokuGridLayout grid)
         {
-            return ((CellView[,])Field(grid, "gridCells")).Cast<CellView>().ToList();
-        }
-
-        private static object Field(object owner, string name)
-        {
-            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        private static void Invoke(Control control, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-        }
-
-        /// <summary>Clicks a button without a name (those of the dialogs the program builds in code).</summary>
-        internal static void ClickButton(Control parent, string text)
-        {
-            Invoke(Descendants<Button>(parent).Single(b => b.Text == text), "OnClick", EventArgs.Empty);
-        }
-
-        internal static IEnumerable<T> Descendants<T>(Control parent) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (child is T match) yield return match;
-                foreach (T inner in Descendants<T>(child)) yield return inner;
-            }
+            return Ui.Field<CellView[,]>(grid, "gridCells").Cast<CellView>().ToList();
         }
     }
 }

@@ -1,5 +1,4 @@
 using diuf.sudoku16;
-using Firebase.Auth;
 using Firebase.Database.Query;
 using Sudoku16App.DAO;
 using Sudoku16App.Generator;
@@ -16,7 +15,8 @@ namespace Sudoku16App.Tests
         public async Task SavedGameIsListedLoadsBackWithTheWaitingPenaltyAndIsDeleted()
         {
             TestApp.Start();
-            await SignIn("saver@example.com");
+            await Accounts.RegisterAsync("saver@example.com", "player");
+            await Accounts.SignInAsync("saver@example.com");
             SudokuDataVO game = Generate(1);
             game.PlayedTime = 61000;
             game.PenaltyTime = 5000;
@@ -56,7 +56,8 @@ namespace Sudoku16App.Tests
         public async Task RefreshReadsTheSignedInUsersRecordAsWritten()
         {
             TestApp.Start();
-            await SignIn("reader@example.com");
+            await Accounts.RegisterAsync("reader@example.com", "player");
+            await Accounts.SignInAsync("reader@example.com");
             UserWriteVO written = new UserWriteVO
             {
                 nickname = "읽는이",
@@ -135,16 +136,6 @@ namespace Sudoku16App.Tests
             generator.SetSizeUnit(SudokuCore.getSizeUnitRow(), SudokuCore.getSizeUnitColumn());
             GenerateResult result = generator.Generate(ShareCode.GetBlankRatePer() / 100f);
             return new SudokuDataVO(new GenerateSudokuDAO().GenerateXml(result));
-        }
-
-        /// <summary>Registers an account and signs in with the calls LoginForm makes.</summary>
-        private static async Task SignIn(string email)
-        {
-            FirebaseAuthProvider authProvider = new FirebaseAuthProvider(new FirebaseConfig(ShareCode.FIREBASE_API_KEY));
-            await authProvider.CreateUserWithEmailAndPasswordAsync(email, "secret12", "player", false);
-            FirebaseAuthLink authLink = await authProvider.SignInWithEmailAndPasswordAsync(email, "secret12");
-            ShareCode.authUser = authLink.User;
-            ShareCode.dbClient = ShareCode.GetFirebaseClient(authLink.FirebaseToken);
         }
 
         /// <summary>Moves a stored snapshot's server timestamp back; returns the new one.</summary>

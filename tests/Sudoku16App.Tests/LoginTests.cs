@@ -209,8 +209,8 @@ namespace Sudoku16App.Tests
         /// <summary>Fills Google's sign-in page (the stand-in's dialog) and confirms it.</summary>
         private static void GoogleSignIn(Form page, string email)
         {
-            MenuSteps.All(page).OfType<TextBox>().Single().Text = email;
-            MenuSteps.All(page).OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
+            Ui.Descendants<TextBox>(page).Single().Text = email;
+            Ui.Descendants<Button>(page).Single(b => b.DialogResult == DialogResult.OK).PerformClick();
         }
     }
 }

@@ -1,10 +1,7 @@
 using Firebase.Database.Query;
 using Sudoku16App.VO;
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -41,13 +38,12 @@ namespace Sudoku16App.Tests
         }
 
         /// <summary>
-        /// Raises Activated as the window system does when the window gets the focus (without a
-        /// window manager, as under xvfb-run, Mono never activates a window itself), and waits for
-        /// the handler's server round trips to end.
+        /// Activates the main window as a window manager does (Ui.Activate), and waits for the
+        /// handler's server round trips to end.
         /// </summary>
         public static void Activate(Ui ui, MainForm main)
         {
-            typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { EventArgs.Empty });
+            Ui.Activate(main);
             ui.PumpUntil(() => main.Enabled);
         }
 
@@ -80,18 +76,6 @@ namespace Sudoku16App.Tests
             }
         }
 
-        public static void Await(Ui ui, Task task)
-        {
-            ui.PumpUntil(() => task.IsCompleted);
-            task.Wait();
-        }
-
-        public static T Await<T>(Ui ui, Task<T> task)
-        {
-            ui.PumpUntil(() => task.IsCompleted);
-            return task.Result;
-        }
-
         /// <summary>
         /// Runs an action on the UI thread once the condition holds; it keeps checking inside
         /// modal loops, where the test's own code is held up.
@@ -117,7 +101,7 @@ namespace Sudoku16App.Tests
 
         public static UserReadVO ReadUser(Ui ui)
         {
-            return Await(ui, ShareCode.dbClient.Child("users").Child(ShareCode.authUser.LocalId).OnceSingleAsync<UserReadVO>());
+            return Accounts.Read(ui, ShareCode.authUser.LocalId);
         }
 
         /// <summary>
@@ -139,11 +123,6 @@ namespace Sudoku16App.Tests
             LoginForm login = new LoginForm();
             login.Show();
             return login;
-        }
-
-        public static IEnumerable<Control> All(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
     }
 
@@ -177,8 +156,8 @@ namespace Sudoku16App.Tests
                 // The AI battle's difficulty prompt: pick the first level and confirm.
                 ui.OnDialog = dialog => MenuSteps.Later(ui, dialog, () =>
                 {
-                    MenuSteps.All(dialog).OfType<RadioButton>().First().Checked = true;
-                    MenuSteps.All(dialog).OfType<Button>().Single(b => b.Text == "확인").PerformClick();
+                    Ui.Descendants<RadioButton>(dialog).First().Checked = true;
+                    Ui.Descendants<Button>(dialog).Single(b => b.Text == "확인").PerformClick();
                 });
                 foreach (var (button, formType) in screens)
                 {
@@ -195,7 +174,7 @@ namespace Sudoku16App.Tests
                 // Program info: a modal page over the main window.
                 ui.OnDialog = dialog => MenuSteps.Later(ui, dialog, () =>
                 {
-                    Assert.Single(MenuSteps.All(dialog).OfType<WebBrowser>());
+                    Assert.Single(Ui.Descendants<WebBrowser>(dialog));
                     dialog.Close();
                 });
                 Ui.Click(main, "BtnProgramAbout");
@@ -220,7 +199,7 @@ namespace Sudoku16App.Tests
                 Assert.Equal("매일출석 (입문)님 환영합니다.", Ui.Find<Label>(main, "LblWelcome").Text);
                 Assert.Single(ui.Messages, reward);
                 Assert.Equal(10, MenuSteps.ReadUser(ui).hintCoupon);
-                var history = MenuSteps.Await(ui, ShareCode.dbClient.Child("itemHistories").OnceAsync<ItemHistoryFireVO>());
+                var history = ui.Await(ShareCode.dbClient.Child("itemHistories").OnceAsync<ItemHistoryFireVO>());
                 Assert.Equal(ShareCode.authUser.LocalId, history.Single().Object.userID);
                 Assert.Equal(2, history.Single().Object.amount);
 
@@ -232,7 +211,7 @@ namespace Sudoku16App.Tests
                 // Last attended two days ago: the next activation rewards again.
                 UserReadVO user = MenuSteps.ReadUser(ui);
                 user.lastAttended -= 2 * 24 * 3600 * 1000L;
-                MenuSteps.Await(ui, ShareCode.dbClient.Child("users").Child(ShareCode.authUser.LocalId).PutAsync(user));
+                ui.Await(ShareCode.dbClient.Child("users").Child(ShareCode.authUser.LocalId).PutAsync(user));
                 MenuSteps.Activate(ui, main);
                 Assert.Equal(2, ui.Messages.Count(m => m == reward));
                 Assert.Equal(12, MenuSteps.ReadUser(ui).hintCoupon);

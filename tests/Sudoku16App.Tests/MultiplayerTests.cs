@@ -7,10 +7,8 @@ using Sudoku16App.VO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -27,9 +25,9 @@ namespace Sudoku16App.Tests
         {
             using (Ui ui = new Ui())
             {
-                FirebaseAuthLink me = Register(ui, "leader@example.com", "방장");
-                FirebaseAuthLink other = Register(ui, "guest@example.com", "손님");
-                SignIn(ui, me);
+                FirebaseAuthLink me = Accounts.Register(ui, "leader@example.com", "방장");
+                FirebaseAuthLink other = Accounts.Register(ui, "guest@example.com", "손님");
+                Accounts.SignIn(ui, me.User.Email);
                 MultiLobbyForm lobby = OpenLobby(ui);
 
                 ui.OnDialog = form =>
@@ -42,24 +40,24 @@ namespace Sudoku16App.Tests
                 MultiRoomForm room = OpenRoomForm(ui);
                 Assert.False(lobby.Visible);
                 ChildQuery roomData = RoomData(other, MultiShareCode.MultiPlayIntent.RoomID);
-                MultiRoomMetaFireVO.RoomDataFire stored = Wait(ui, roomData.OnceSingleAsync<MultiRoomMetaFireVO.RoomDataFire>());
+                MultiRoomMetaFireVO.RoomDataFire stored = ui.Await(roomData.OnceSingleAsync<MultiRoomMetaFireVO.RoomDataFire>());
                 Assert.Equal(new object[] { "같이 풀어요", 2, null, me.User.LocalId }, new object[] { stored.roomName, stored.maxUser, stored.password, stored.leader });
 
                 // The second player's program joins (MultiRoomForm.InsertUser), then gets ready.
                 ChildQuery otherUser = roomData.Child("users").Child(other.User.LocalId);
                 MultiUserFireVO otherVO = new MultiUserFireVO();
-                Wait(ui, otherUser.PutAsync(otherVO));
+                ui.Await(otherUser.PutAsync(otherVO));
                 ui.PumpUntil(() => UserRows(room).Length == 2);
                 Button start = Ui.Find<Button>(room, "BtnReady");
                 Assert.Equal("시작하기", start.Text);
                 Assert.False(start.Enabled);
                 otherVO.ReadyOrCancel();
-                Wait(ui, otherUser.PutAsync(otherVO));
+                ui.Await(otherUser.PutAsync(otherVO));
                 ui.PumpUntil(() => start.Enabled);
 
                 Ui.Click(room, "BtnReady");
                 SudokuGridLayout grid = PlayGrid(ui);
-                List<CellView> blanks = All<CellView>(grid).Where(c => c.ValueIndex < 0).ToList();
+                List<CellView> blanks = Ui.Descendants<CellView>(grid).Where(c => c.ValueIndex < 0).ToList();
 
                 // The second player's program fills every blank but the last two (MultiPlayForm.OnCorrectInput).
                 ChildQuery sudokuRef = roomData.Child("sudokuData");
@@ -68,10 +66,10 @@ namespace Sudoku16App.Tests
                 foreach (CellView cell in blanks.Take(blanks.Count - 2))
                 {
                     otherVO.AddScore(cell.ModifiedWeight);
-                    Wait(ui, otherUser.PutAsync(otherVO));
+                    ui.Await(otherUser.PutAsync(otherVO));
                     otherSudoku.SetCellData(cell.Row, cell.Column, Answer(grid, cell));
                     otherSudoku.EncryptXmlData();
-                    Wait(ui, sudokuRef.Child("xmlEncrypted").PutAsync(otherSudoku.xmlEncrypted));
+                    ui.Await(sudokuRef.Child("xmlEncrypted").PutAsync(otherSudoku.xmlEncrypted));
                 }
                 ui.PumpUntil(() => blanks.Take(blanks.Count - 2).All(c => c.ValueIndex == Answer(grid, c) - 1 && c.IsLocked));
                 Assert.False(blanks[blanks.Count - 1].IsLocked);
@@ -83,7 +81,7 @@ namespace Sudoku16App.Tests
                 {
                     result = (MultiResultForm)form;
                     ui.PumpUntil(() => result.Enabled && Ui.Find<Label>(result, "LblMyNewRating").Text != "");
-                    ranking = All<MultiResultUserView>(result).OrderBy(v => v.Top)
+                    ranking = Ui.Descendants<MultiResultUserView>(result).OrderBy(v => v.Top)
                         .Select(v => new[] { Ui.Find<Label>(v, "LblRank").Text, Ui.Find<Label>(v, "LblNickname").Text, Ui.Find<Label>(v, "LblScore").Text }).ToArray();
                     Ui.Click(result, "BtnConfirm");
                 };
@@ -98,7 +96,7 @@ namespace Sudoku16App.Tests
 
                 Assert.Equal(new[] { new[] { "1위", "손님", $"{otherVO.score:F1}점" }, new[] { "2위", "방장", $"{myScore:F1}점" } }, ranking);
                 Assert.Equal($"{myScore:F1}점 (2위)", Ui.Find<Label>(result, "LblMyScore").Text);
-                UserReadVO myRecord = Wait(ui, ShareCode.dbClient.Child("users").Child(me.User.LocalId).OnceSingleAsync<UserReadVO>());
+                UserReadVO myRecord = ui.Await(ShareCode.dbClient.Child("users").Child(me.User.LocalId).OnceSingleAsync<UserReadVO>());
                 Assert.Equal(1, myRecord.pvpMatched);
                 Assert.True(myRecord.pvpRating < 2000);
                 Assert.Equal($"{(int)myRecord.pvpRating}", Ui.Find<Label>(result, "LblMyNewRating").Text);
@@ -111,14 +109,14 @@ namespace Sudoku16App.Tests
         {
             using (Ui ui = new Ui())
             {
-                FirebaseAuthLink me = Register(ui, "player@example.com", "플레이어");
-                FirebaseAuthLink host = Register(ui, "host@example.com", "호스트");
-                FirebaseAuthLink guest = Register(ui, "guest@example.com", "게스트");
+                FirebaseAuthLink me = Accounts.Register(ui, "player@example.com", "플레이어");
+                FirebaseAuthLink host = Accounts.Register(ui, "host@example.com", "호스트");
+                FirebaseAuthLink guest = Accounts.Register(ui, "guest@example.com", "게스트");
                 OpenRoom(ui, host, "가득 찬 방", 2, null, guest);
                 string playing = OpenRoom(ui, host, "게임 중인 방", 3, null, guest);
-                Wait(ui, RoomData(host, playing).Child("playing").PutAsync(true));
+                ui.Await(RoomData(host, playing).Child("playing").PutAsync(true));
                 string locked = OpenRoom(ui, host, "잠긴 방", 2, Sha1Twice("열쇠"));
-                SignIn(ui, me);
+                Accounts.SignIn(ui, me.User.Email);
                 MultiLobbyForm lobby = OpenLobby(ui);
 
                 MultiRoomView[] rooms = RoomRows(lobby);
@@ -130,8 +128,8 @@ namespace Sudoku16App.Tests
                 string typed = "틀림";
                 ui.OnDialog = form =>
                 {
-                    All<TextBox>(form).Single().Text = typed;
-                    Raise(All<Button>(form).Single(b => b.DialogResult == DialogResult.OK), "OnClick", EventArgs.Empty);
+                    Ui.Descendants<TextBox>(form).Single().Text = typed;
+                    Ui.Invoke(Ui.Descendants<Button>(form).Single(b => b.DialogResult == DialogResult.OK), "OnClick", EventArgs.Empty);
                 };
                 Ui.Click(rooms[2], "BtnEnter");
                 Assert.Equal(new[] { "방의 인원이 가득 찼습니다.", "이미 게임이 진행 중인 방입니다.", "[Form] 방 암호 입력", "방 암호가 일치하지 않습니다." }, ui.Messages);
@@ -151,8 +149,8 @@ namespace Sudoku16App.Tests
         {
             using (Ui ui = new Ui())
             {
-                FirebaseAuthLink me = Register(ui, "player@example.com", "플레이어");
-                SignIn(ui, me);
+                FirebaseAuthLink me = Accounts.Register(ui, "player@example.com", "플레이어");
+                Accounts.SignIn(ui, me.User.Email);
                 MultiLobbyForm lobby = OpenLobby(ui);
 
                 // Run after the harness's timer tick, which must be free to answer the message boxes.
@@ -177,7 +175,7 @@ namespace Sudoku16App.Tests
                 Ui.Click(lobby, "BtnCreateRoom");
                 OpenRoomForm(ui);
                 Assert.Equal(new[] { "[MultiCreateRoomForm] 스도쿠 16 퍼즐", "방 이름을 입력해주세요.", "최대 인원을 선택해주세요.", "방 암호를 입력해주세요." }, ui.Messages);
-                MultiRoomMetaFireVO.RoomDataFire stored = Wait(ui, RoomData(me, MultiShareCode.MultiPlayIntent.RoomID).OnceSingleAsync<MultiRoomMetaFireVO.RoomDataFire>());
+                MultiRoomMetaFireVO.RoomDataFire stored = ui.Await(RoomData(me, MultiShareCode.MultiPlayIntent.RoomID).OnceSingleAsync<MultiRoomMetaFireVO.RoomDataFire>());
                 Assert.Equal(new object[] { "잠긴 방", 4, Sha1Twice("열쇠") }, new object[] { stored.roomName, stored.maxUser, stored.password });
             }
         }
@@ -187,9 +185,9 @@ namespace Sudoku16App.Tests
         {
             using (Ui ui = new Ui())
             {
-                FirebaseAuthLink me = Register(ui, "player@example.com", "플레이어");
-                FirebaseAuthLink guest = Register(ui, "guest@example.com", "게스트");
-                SignIn(ui, me);
+                FirebaseAuthLink me = Accounts.Register(ui, "player@example.com", "플레이어");
+                FirebaseAuthLink guest = Accounts.Register(ui, "guest@example.com", "게스트");
+                Accounts.SignIn(ui, me.User.Email);
                 MultiLobbyForm lobby = OpenLobby(ui);
                 string name = "첫 방";
                 ui.OnDialog = form =>
@@ -212,7 +210,7 @@ namespace Sudoku16App.Tests
                 Ui.Click(lobby, "BtnCreateRoom");
                 room = OpenRoomForm(ui);
                 string roomID = MultiShareCode.MultiPlayIntent.RoomID;
-                Wait(ui, RoomData(guest, roomID).Child("users").Child(guest.User.LocalId).PutAsync(new MultiUserFireVO()));
+                ui.Await(RoomData(guest, roomID).Child("users").Child(guest.User.LocalId).PutAsync(new MultiUserFireVO()));
                 ui.PumpUntil(() => UserRows(room).Length == 2);
                 room.Close();
                 ui.PumpUntil(() => lobby.Visible);
@@ -228,12 +226,12 @@ namespace Sudoku16App.Tests
         {
             using (Ui ui = new Ui())
             {
-                FirebaseAuthLink me = Register(ui, "player@example.com", "플레이어");
-                FirebaseAuthLink host = Register(ui, "host@example.com", "호스트");
+                FirebaseAuthLink me = Accounts.Register(ui, "player@example.com", "플레이어");
+                FirebaseAuthLink host = Accounts.Register(ui, "host@example.com", "호스트");
                 string roomID = OpenRoom(ui, host, "대기실", 2, null);
                 ChildQuery roomData = RoomData(host, roomID);
                 ChildQuery myEntry = roomData.Child("users").Child(me.User.LocalId);
-                SignIn(ui, me);
+                Accounts.SignIn(ui, me.User.Email);
                 MultiLobbyForm lobby = OpenLobby(ui);
                 Ui.Click(RoomRows(lobby).Single(), "BtnEnter");
                 MultiRoomForm room = OpenRoomForm(ui);
@@ -242,14 +240,14 @@ namespace Sudoku16App.Tests
                 Button ready = Ui.Find<Button>(room, "BtnReady");
                 Assert.Equal("준비", ready.Text);
                 Ui.Click(room, "BtnReady");
-                ui.PumpUntil(() => Wait(ui, myEntry.OnceSingleAsync<MultiUserFireVO>()).ready && ready.Text == "준비 취소");
+                ui.PumpUntil(() => ui.Await(myEntry.OnceSingleAsync<MultiUserFireVO>()).ready && ready.Text == "준비 취소");
                 Ui.Click(room, "BtnReady");
-                ui.PumpUntil(() => !Wait(ui, myEntry.OnceSingleAsync<MultiUserFireVO>()).ready && ready.Text == "준비");
+                ui.PumpUntil(() => !ui.Await(myEntry.OnceSingleAsync<MultiUserFireVO>()).ready && ready.Text == "준비");
                 Ui.Click(room, "BtnReady");
-                ui.PumpUntil(() => Wait(ui, myEntry.OnceSingleAsync<MultiUserFireVO>()).ready);
+                ui.PumpUntil(() => ui.Await(myEntry.OnceSingleAsync<MultiUserFireVO>()).ready);
 
                 // The leader's program starts the game, then makes and shares the puzzle (MultiPlayForm.GenerateSudoku).
-                Wait(ui, roomData.Child("playing").PutAsync(true));
+                ui.Await(roomData.Child("playing").PutAsync(true));
                 ui.PumpUntil(() => Ui.OpenForm<MultiPlayForm>()?.Text == "스도쿠 생성을 기다리는 중");
                 ISudokuGenerator generator = ShareCode.generators.GetGenerator(0);
                 generator.SetSizeUnit(4, 4);
@@ -263,10 +261,10 @@ namespace Sudoku16App.Tests
                         shared.SetCellData(row, column, puzzle.SudokuGrid.getCellValue(column, row));
                     }
                 }
-                Wait(ui, roomData.Child("sudokuData").PutAsync(shared));
+                ui.Await(roomData.Child("sudokuData").PutAsync(shared));
                 SudokuGridLayout grid = PlayGrid(ui);
                 Assert.Equal(puzzle.SudokuGrid.toString(), grid.SudokuVO.SudokuGrid.toString());
-                CellView[] blanks = All<CellView>(grid).Where(c => c.ValueIndex < 0).ToArray();
+                CellView[] blanks = Ui.Descendants<CellView>(grid).Where(c => c.ValueIndex < 0).ToArray();
                 Assert.Equal(puzzle.BlankCells, blanks.Length);
                 Assert.All(blanks, c => Assert.False(c.IsLocked));
 
@@ -284,7 +282,7 @@ namespace Sudoku16App.Tests
                     int answer = Answer(grid, cell);
                     EnterDigit(grid, cell, right ? answer : answer % 16 + 1);
                     expected += change;
-                    ui.PumpUntil(() => Math.Abs(Wait(ui, myEntry.OnceSingleAsync<MultiUserFireVO>()).score - expected) < 1e-9
+                    ui.PumpUntil(() => Math.Abs(ui.Await(myEntry.OnceSingleAsync<MultiUserFireVO>()).score - expected) < 1e-9
                         && SharedPuzzle(ui, roomData).SudokuGrid.getCellValue(cell.Column, cell.Row) == (right ? answer : 0));
                     Assert.Equal(right ? answer - 1 : -1, cell.ValueIndex);
                     // The entry's handler goes on after its writes.
@@ -298,13 +296,13 @@ namespace Sudoku16App.Tests
         {
             using (Ui ui = new Ui())
             {
-                FirebaseAuthLink me = Register(ui, "player@example.com", "플레이어");
-                FirebaseAuthLink host = Register(ui, "host@example.com", "호스트");
+                FirebaseAuthLink me = Accounts.Register(ui, "player@example.com", "플레이어");
+                FirebaseAuthLink host = Accounts.Register(ui, "host@example.com", "호스트");
                 for (int i = 1; i <= 12; i++)
                 {
                     OpenRoom(ui, host, "방 " + i, 4, null);
                 }
-                SignIn(ui, me);
+                Accounts.SignIn(ui, me.User.Email);
                 MultiLobbyForm lobby = OpenLobby(ui);
                 Assert.Equal(Enumerable.Range(1, 10).Select(i => "방 " + i), RoomRows(lobby).Select(v => Ui.Find<Label>(v, "LblRoomName").Text));
 
@@ -318,27 +316,6 @@ namespace Sudoku16App.Tests
                 Ui.Click(lobby, "BtnRefreshRoomList");
                 ui.PumpUntil(() => lobby.Enabled && RoomRows(lobby).Length == 10);
             }
-        }
-
-        /// <summary>
-        /// Creates an account and its user record as RegisterForm does.
-        /// </summary>
-        private static FirebaseAuthLink Register(Ui ui, string email, string nickname)
-        {
-            FirebaseAuthLink link = Wait(ui, new FirebaseAuthProvider(new FirebaseConfig(ShareCode.FIREBASE_API_KEY)).CreateUserWithEmailAndPasswordAsync(email, "secret12", nickname, true));
-            Wait(ui, ShareCode.GetFirebaseClient(link.FirebaseToken).Child("users").Child(link.User.LocalId).PutAsync(new UserReadVO { nickname = nickname, hintCoupon = 8 }));
-            return link;
-        }
-
-        /// <summary>
-        /// Signs in as LoginForm does.
-        /// </summary>
-        private static void SignIn(Ui ui, FirebaseAuthLink account)
-        {
-            FirebaseAuthLink link = Wait(ui, new FirebaseAuthProvider(new FirebaseConfig(ShareCode.FIREBASE_API_KEY)).SignInWithEmailAndPasswordAsync(account.User.Email, "secret12"));
-            ShareCode.authUser = link.User;
-            ShareCode.dbClient = ShareCode.GetFirebaseClient(link.FirebaseToken);
-            Wait(ui, new DAO.GetUserDAO().Refresh());
         }
 
         private static MultiLobbyForm OpenLobby(Ui ui)
@@ -356,7 +333,7 @@ namespace Sudoku16App.Tests
         {
             ui.PumpUntil(() => Ui.OpenForm<MultiRoomForm>() != null);
             MultiRoomForm room = Ui.OpenForm<MultiRoomForm>();
-            Activate(room);
+            Ui.Activate(room);
             return room;
         }
 
@@ -365,8 +342,8 @@ namespace Sudoku16App.Tests
         /// </summary>
         private static SudokuGridLayout PlayGrid(Ui ui)
         {
-            ui.PumpUntil(() => Ui.OpenForm<MultiPlayForm>() is MultiPlayForm play && play.Enabled && All<SudokuGridLayout>(play).Any(g => g.Visible), 60000);
-            return All<SudokuGridLayout>(Ui.OpenForm<MultiPlayForm>()).Single();
+            ui.PumpUntil(() => Ui.OpenForm<MultiPlayForm>() is MultiPlayForm play && play.Enabled && Ui.Descendants<SudokuGridLayout>(play).Any(g => g.Visible), 60000);
+            return Ui.Descendants<SudokuGridLayout>(Ui.OpenForm<MultiPlayForm>()).Single();
         }
 
         /// <summary>
@@ -376,13 +353,13 @@ namespace Sudoku16App.Tests
         private static string OpenRoom(Ui ui, FirebaseAuthLink leader, string name, int maxUser, string passwordHash, params FirebaseAuthLink[] joined)
         {
             string roomID = FirebaseKeyGenerator.Next();
-            Wait(ui, ShareCode.GetFirebaseClient(leader.FirebaseToken).Child("matches").Child(roomID).PutAsync(new MultiRoomMetaFireVO
+            ui.Await(ShareCode.GetFirebaseClient(leader.FirebaseToken).Child("matches").Child(roomID).PutAsync(new MultiRoomMetaFireVO
             {
                 roomData = new MultiRoomMetaFireVO.RoomDataFire { roomName = name, maxUser = maxUser, password = passwordHash, leader = leader.User.LocalId }
             }));
             foreach (FirebaseAuthLink player in new[] { leader }.Concat(joined))
             {
-                Wait(ui, RoomData(player, roomID).Child("users").Child(player.User.LocalId).PutAsync(new MultiUserFireVO()));
+                ui.Await(RoomData(player, roomID).Child("users").Child(player.User.LocalId).PutAsync(new MultiUserFireVO()));
             }
             return roomID;
         }
@@ -392,7 +369,7 @@ namespace Sudoku16App.Tests
         /// </summary>
         private static SudokuDataVO SharedPuzzle(Ui ui, ChildQuery roomData)
         {
-            string xml = Wait(ui, roomData.Child("sudokuData").Child("xmlEncrypted").OnceSingleAsync<string>());
+            string xml = ui.Await(roomData.Child("sudokuData").Child("xmlEncrypted").OnceSingleAsync<string>());
             return new SudokuDataVO(Encoding.UTF8.GetString(ShareCode.DecompressData(ShareCode.DecryptAES(Convert.FromBase64String(xml)))));
         }
 
@@ -414,7 +391,7 @@ namespace Sudoku16App.Tests
 
         private static MultiRoomView[] RoomRows(MultiLobbyForm lobby)
         {
-            return All<MultiRoomView>(lobby).OrderBy(v => v.Top).ToArray();
+            return Ui.Descendants<MultiRoomView>(lobby).OrderBy(v => v.Top).ToArray();
         }
 
         private static MultiRoomView[] RefreshedRoomRows(Ui ui, MultiLobbyForm lobby)
@@ -426,7 +403,7 @@ namespace Sudoku16App.Tests
 
         private static MultiUserView[] UserRows(MultiRoomForm room)
         {
-            return All<MultiUserView>(room).ToArray();
+            return Ui.Descendants<MultiUserView>(room).ToArray();
         }
 
         private static int Answer(SudokuGridLayout grid, CellView cell)
@@ -439,52 +416,11 @@ namespace Sudoku16App.Tests
         /// </summary>
         private static void EnterDigit(SudokuGridLayout grid, CellView cell, int digit)
         {
-            Raise(Ui.Find<Label>(cell, "LblCell"), "OnClick", EventArgs.Empty);
-            Label button = Ui.Find<Label>(All<CellInputButton>(grid).Single(b => b.ValueIndex == digit - 1), "LblValue");
+            Ui.Invoke(Ui.Find<Label>(cell, "LblCell"), "OnClick", EventArgs.Empty);
+            Label button = Ui.Find<Label>(Ui.Descendants<CellInputButton>(grid).Single(b => b.ValueIndex == digit - 1), "LblValue");
             MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0);
-            Raise(button, "OnMouseDown", press);
-            Raise(button, "OnMouseUp", press);
-        }
-
-        /// <summary>
-        /// What a window manager does for a window that is shown or clicked; Mono raises Activated
-        /// only through one, and xvfb-run has none.
-        /// </summary>
-        private static void Activate(Form form)
-        {
-            Raise(form, "OnActivated", EventArgs.Empty);
-        }
-
-        private static void Raise(Control control, string method, EventArgs e)
-        {
-            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
-        }
-
-        private static IEnumerable<T> All<T>(Control parent) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (child is T found)
-                {
-                    yield return found;
-                }
-                foreach (T inner in All<T>(child))
-                {
-                    yield return inner;
-                }
-            }
-        }
-
-        private static T Wait<T>(Ui ui, Task<T> task)
-        {
-            ui.PumpUntil(() => task.IsCompleted);
-            return task.Result;
-        }
-
-        private static void Wait(Ui ui, Task task)
-        {
-            ui.PumpUntil(() => task.IsCompleted);
-            task.Wait();
+            Ui.Invoke(button, "OnMouseDown", press);
+            Ui.Invoke(button, "OnMouseUp", press);
         }
     }
 }

@@ -1,13 +1,10 @@
-using Firebase.Auth;
 using Firebase.Database;
 using Firebase.Database.Query;
-using Sudoku16App.DAO;
 using Sudoku16App.VO;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -163,10 +160,10 @@ namespace Sudoku16App.Tests
         {
             using (Ui ui = new Ui())
             {
-                string viewer = Accounts.Register(ui, "viewer@example.com", "선수0");
+                string viewer = Accounts.Register(ui, "viewer@example.com", "선수0").User.Email;
                 // The winner of each tie gets the later key, which Firebase's order puts second.
                 string[] uids = new[] { Accounts.Register(ui, "a@example.com", "가"), Accounts.Register(ui, "b@example.com", "나"), Accounts.Register(ui, "c@example.com", "다") }
-                    .Select(email => Accounts.Uid(ui, email)).OrderBy(uid => uid, StringComparer.Ordinal).ToArray();
+                    .Select(link => link.User.LocalId).OrderBy(uid => uid, StringComparer.Ordinal).ToArray();
                 // totalExp and pvpRating tie between the first two (the second has the higher expRating);
                 // expRating ties between the last two (the second has the higher totalExp).
                 WriteUser(ui, uids[0], "앞키", 5000, 7000, 2100, 1);
@@ -200,10 +197,10 @@ namespace Sudoku16App.Tests
         private static string[] SeedPlayers(Ui ui)
         {
             string[] uids = new string[12];
-            uids[0] = Accounts.Uid(ui, Accounts.Register(ui, "player0@example.com", Nickname(0)));
+            uids[0] = Accounts.Register(ui, "player0@example.com", Nickname(0)).User.LocalId;
             for (int i = 1; i <= 11; i++)
             {
-                uids[i] = Accounts.Uid(ui, Accounts.Register(ui, $"player{i}@example.com", Nickname(i)));
+                uids[i] = Accounts.Register(ui, $"player{i}@example.com", Nickname(i)).User.LocalId;
                 WriteUser(ui, uids[i], Nickname(i), TotalExp(i), ExpRatings[i], PvpRating(i), i);
             }
             return uids;
@@ -221,7 +218,7 @@ namespace Sudoku16App.Tests
                 comment = nickname + "의 소개",
                 hintCoupon = 8,
             };
-            Accounts.Await(ui, ShareCode.dbClient.Child("users").Child(uid).PutAsync(user));
+            ui.Await(ShareCode.dbClient.Child("users").Child(uid).PutAsync(user));
         }
 
         /// <summary>Writes a record as SudokuPlayForm does, or with a past timestamp.</summary>
@@ -233,7 +230,7 @@ namespace Sudoku16App.Tests
             record.sudokuType = 0;
             record.score = score;
             record.recordTime = 600000;
-            Accounts.Await(ui, ShareCode.dbClient.Child("records").Child(FirebaseKeyGenerator.Next()).PutAsync(record));
+            ui.Await(ShareCode.dbClient.Child("records").Child(FirebaseKeyGenerator.Next()).PutAsync(record));
         }
 
         private static MainForm SignedInMain(Ui ui)
@@ -313,57 +310,6 @@ namespace Sudoku16App.Tests
             ui.PumpUntil(() => previous.Visible);
             Assert.True(form.IsDisposed);
             Assert.Equal("이전 화면으로 돌아갈까요?", ui.Messages.Last());
-        }
-    }
-
-    /// <summary>
-    /// Users made and signed in with the calls RegisterForm and LoginForm make.
-    /// </summary>
-    internal static class Accounts
-    {
-        public static T Await<T>(Ui ui, Task<T> task)
-        {
-            ui.PumpUntil(() => task.IsCompleted);
-            return task.GetAwaiter().GetResult();
-        }
-
-        public static void Await(Ui ui, Task task)
-        {
-            ui.PumpUntil(() => task.IsCompleted);
-            task.GetAwaiter().GetResult();
-        }
-
-        private static FirebaseAuthProvider Auth()
-        {
-            return new FirebaseAuthProvider(new FirebaseConfig(ShareCode.FIREBASE_API_KEY));
-        }
-
-        /// <summary>Registers as RegisterForm does and returns the e-mail.</summary>
-        public static string Register(Ui ui, string email, string nickname)
-        {
-            FirebaseAuthLink link = Await(ui, Auth().CreateUserWithEmailAndPasswordAsync(email, "secret12", nickname, true));
-            Await(ui, ShareCode.GetFirebaseClient(link.FirebaseToken).Child("users").Child(link.User.LocalId).PutAsync(new UserReadVO { nickname = nickname, hintCoupon = 8 }));
-            return email;
-        }
-
-        public static string Uid(Ui ui, string email)
-        {
-            return Await(ui, Auth().SignInWithEmailAndPasswordAsync(email, "secret12")).User.LocalId;
-        }
-
-        /// <summary>Signs in as LoginForm does and returns the user's id.</summary>
-        public static string SignIn(Ui ui, string email)
-        {
-            FirebaseAuthLink link = Await(ui, Auth().SignInWithEmailAndPasswordAsync(email, "secret12"));
-            ShareCode.authUser = link.User;
-            ShareCode.dbClient = ShareCode.GetFirebaseClient(link.FirebaseToken);
-            Await(ui, new GetUserDAO().Refresh());
-            return link.User.LocalId;
-        }
-
-        public static UserReadVO Read(Ui ui, string uid)
-        {
-            return Await(ui, ShareCode.dbClient.Child("users").Child(uid).OnceSingleAsync<UserReadVO>());
         }
     }
 }

@@ -2,7 +2,6 @@ using Sudoku16App.Views;
 using Sudoku16App.VO;
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -48,7 +47,7 @@ namespace Sudoku16App.Tests
                 Ui.Click(main, "BtnNewSudoku");
                 SudokuPlayForm play = Ui.OpenForm<SudokuPlayForm>();
                 SudokuGridLayout grid = null;
-                ui.PumpUntil(() => (grid = MenuSteps.All(play).OfType<SudokuGridLayout>().FirstOrDefault())?.SudokuVO != null);
+                ui.PumpUntil(() => (grid = Ui.Descendants<SudokuGridLayout>(play).FirstOrDefault())?.SudokuVO != null);
                 Assert.Equal(2, grid.SudokuVO.SizeUnitRow);
                 Assert.Equal(2, grid.SudokuVO.SizeUnitColumn);
                 Assert.DoesNotContain(ui.Messages, m => m.StartsWith("[exception]"));
@@ -133,7 +132,7 @@ namespace Sudoku16App.Tests
                 HelpMenuForm help = Ui.OpenForm<HelpMenuForm>();
                 ui.OnDialog = dialog => MenuSteps.Later(ui, dialog, () =>
                 {
-                    Assert.Single(MenuSteps.All(dialog).OfType<WebBrowser>());
+                    Assert.Single(Ui.Descendants<WebBrowser>(dialog));
                     dialog.Close();
                 });
                 foreach (string button in new[] { "BtnHelpSudokuRule", "BtnHelpSVS001", "BtnHelpSVS008" })
@@ -161,7 +160,7 @@ namespace Sudoku16App.Tests
         {
             TrackBar bar = Ui.Find<TrackBar>(form, name);
             bar.Value = value;
-            typeof(TrackBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bar, new object[] { EventArgs.Empty });
+            Ui.Invoke(bar, "OnScroll", EventArgs.Empty);
         }
 
         /// <summary>Saves the profile with a nickname, then goes on once the expected message is shown.</summary>

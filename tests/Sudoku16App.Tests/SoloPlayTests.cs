@@ -1,15 +1,11 @@
-using Firebase.Auth;
 using Firebase.Database.Query;
 using Newtonsoft.Json.Linq;
-using Sudoku16App.DAO;
 using Sudoku16App.Views;
 using Sudoku16App.VO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,19 +18,19 @@ namespace Sudoku16App.Tests
         {
             using (Ui ui = new Ui())
             {
-                string uid = SignIn(ui, "solo@example.com", "솔로");
+                string uid = Accounts.RegisterAndSignIn(ui, "solo@example.com", "솔로");
                 string[] result = null;
                 ui.OnDialog = form =>
                 {
                     if (form.Text == "스도쿠 풀이 결과")
                     {
-                        result = Descendants<Label>(form).Select(l => l.Text).ToArray();
-                        ClickButton(form, "확인");
+                        result = Ui.Descendants<Label>(form).Select(l => l.Text).ToArray();
+                        Ui.ClickButton(form, "확인");
                     }
                 };
                 MainForm main = OpenMain(ui);
                 SudokuPlayForm play = NewGame(ui, main, 0);
-                SudokuGridLayout grid = Descendants<SudokuGridLayout>(play).Single();
+                SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(play).Single();
                 SudokuDataVO sudoku = grid.SudokuVO;
 
                 foreach (CellView cell in Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList())
@@ -45,14 +41,14 @@ namespace Sudoku16App.Tests
 
                 Assert.True(play.IsDisposed);
                 Assert.Contains("방어율: 100.0%", result);
-                SudokuRecordReadVO record = Await(ui, ShareCode.dbClient.Child("records").OnceAsync<SudokuRecordReadVO>()).Single().Object;
+                SudokuRecordReadVO record = ui.Await(ShareCode.dbClient.Child("records").OnceAsync<SudokuRecordReadVO>()).Single().Object;
                 Assert.Equal(uid, record.userID);
                 Assert.Equal(0, record.sudokuType);
                 Assert.Equal(16, record.blockSize);
                 Assert.Equal(sudoku.RandomSeed, record.randomSeed);
                 Assert.True(record.score > 0 && record.recordTime > 0 && record.timestamp > 0);
                 Assert.Contains(record.score.ToString("#,##0.00"), result);
-                UserReadVO user = ReadUser(ui, uid);
+                UserReadVO user = Accounts.Read(ui, uid);
                 Assert.Equal(record.score, user.totalExp, 6);
                 Assert.Equal(record.score, user.expRating, 6);
             }
@@ -63,10 +59,10 @@ namespace Sudoku16App.Tests
         {
             using (Ui ui = new Ui())
             {
-                string uid = SignIn(ui, "hint@example.com", "힌트");
+                string uid = Accounts.RegisterAndSignIn(ui, "hint@example.com", "힌트");
                 MainForm main = OpenMain(ui);
                 SudokuPlayForm play = NewGame(ui, main, 1);
-                SudokuGridLayout grid = Descendants<SudokuGridLayout>(play).Single();
+                SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(play).Single();
                 SudokuDataVO sudoku = grid.SudokuVO;
                 CellView[,] cells = Cells(grid);
                 int coupons = ShareCode.currentUserData.hintCoupon;
@@ -79,7 +75,7 @@ namespace Sudoku16App.Tests
 
                 // A second hint within HINT_WAIT_MILLIS is refused without using a coupon.
                 CellView selected = cells.Cast<CellView>().First(c => c.ValueIndex < 0);
-                Invoke(Label(selected, "LblCell"), "OnClick", EventArgs.Empty);
+                Ui.Invoke(Ui.Field<Label>(selected, "LblCell"), "OnClick", EventArgs.Empty);
                 Ui.Click(grid, "BtnCellHint");
                 Assert.Equal("아직 힌트를 사용할 수 없습니다.", ui.Messages.Last());
                 Assert.Equal(-1, selected.ValueIndex);
@@ -124,8 +120,8 @@ namespace Sudoku16App.Tests
                 // 1 + 1 + 1 + 4 coupons, in memory, in the user's record and in the history; each
                 // placed hint's penalty is on the clock.
                 Assert.Equal(coupons - 7, ShareCode.currentUserData.hintCoupon);
-                Assert.Equal(coupons - 7, ReadUser(ui, uid).hintCoupon);
-                List<JObject> uses = Await(ui, ShareCode.dbClient.Child("itemHistories").OnceAsync<JObject>())
+                Assert.Equal(coupons - 7, Accounts.Read(ui, uid).hintCoupon);
+                List<JObject> uses = ui.Await(ShareCode.dbClient.Child("itemHistories").OnceAsync<JObject>())
                     .Select(h => h.Object).Where(h => (string)h["details"] == "UseHint").ToList();
                 Assert.Equal(new[] { -1, -1, -1, -4 }, uses.Select(h => (int)h["amount"]));
                 long penalties = ui.Messages.Select(m => Regex.Match(m, @"감점: (\d+)분 (\d+)초")).Where(m => m.Success)
@@ -140,19 +136,19 @@ namespace Sudoku16App.Tests
         {
             using (Ui ui = new Ui())
             {
-                string uid = SignIn(ui, "save@example.com", "저장");
+                string uid = Accounts.RegisterAndSignIn(ui, "save@example.com", "저장");
                 string alias = "점심 스도쿠";
                 ui.OnDialog = form =>
                 {
                     if (form.Text == "스도쿠 저장하기")
                     {
-                        Descendants<TextBox>(form).Single().Text = alias;
-                        ClickButton(form, "확인");
+                        Ui.Descendants<TextBox>(form).Single().Text = alias;
+                        Ui.ClickButton(form, "확인");
                     }
                 };
                 MainForm main = OpenMain(ui);
                 SudokuPlayForm play = NewGame(ui, main, 0);
-                SudokuGridLayout grid = Descendants<SudokuGridLayout>(play).Single();
+                SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(play).Single();
                 SudokuDataVO saved = grid.SudokuVO;
                 List<CellView> empty = Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList();
                 Enter(grid, empty[0], saved.SudokuAnswer.getCellValue(empty[0].Column, empty[0].Row));
@@ -167,17 +163,17 @@ namespace Sudoku16App.Tests
 
                 Ui.Click(main, "BtnLoadSudoku");
                 SavedSudokuForm list = Ui.OpenForm<SavedSudokuForm>();
-                Activate(list);
-                ui.PumpUntil(() => Descendants<SudokuSnapshotView>(list).Any());
-                SudokuSnapshotView view = Descendants<SudokuSnapshotView>(list).Single();
-                Assert.Equal(alias, Label(view, "LblAlias").Text);
-                Assert.Equal("기본 스도쿠 (4×4 블록)", Label(view, "LblSudokuType").Text);
+                Ui.Activate(list);
+                ui.PumpUntil(() => Ui.Descendants<SudokuSnapshotView>(list).Any());
+                SudokuSnapshotView view = Ui.Descendants<SudokuSnapshotView>(list).Single();
+                Assert.Equal(alias, Ui.Field<Label>(view, "LblAlias").Text);
+                Assert.Equal("기본 스도쿠 (4×4 블록)", Ui.Field<Label>(view, "LblSudokuType").Text);
 
                 Ui.Click(view, "BtnLoad");
                 SudokuPlayForm loaded = Ui.OpenForm<SudokuPlayForm>();
-                ui.PumpUntil(() => Descendants<SudokuGridLayout>(loaded).Any());
-                SudokuDataVO sudoku = Descendants<SudokuGridLayout>(loaded).Single().SudokuVO;
-                CellView[,] cells = Cells(Descendants<SudokuGridLayout>(loaded).Single());
+                ui.PumpUntil(() => Ui.Descendants<SudokuGridLayout>(loaded).Any());
+                SudokuDataVO sudoku = Ui.Descendants<SudokuGridLayout>(loaded).Single().SudokuVO;
+                CellView[,] cells = Cells(Ui.Descendants<SudokuGridLayout>(loaded).Single());
                 Assert.Equal(saved.SudokuGrid.toString(), sudoku.SudokuGrid.toString());
                 Assert.Equal(saved.SudokuAnswer.toString(), sudoku.SudokuAnswer.toString());
                 Assert.Equal(empty[1].ValueIndex, cells[empty[1].Row, empty[1].Column].ValueIndex);
@@ -191,16 +187,16 @@ namespace Sudoku16App.Tests
                 alias = "";
                 loaded.Close();
                 ui.PumpUntil(() => list.Visible);
-                Activate(list);
+                Ui.Activate(list);
                 SudokuSnapshotView before = view;
-                ui.PumpUntil(() => Descendants<SudokuSnapshotView>(list).Any(v => v != before));
+                ui.PumpUntil(() => Ui.Descendants<SudokuSnapshotView>(list).Any(v => v != before));
                 Assert.True(loaded.IsDisposed);
-                view = Descendants<SudokuSnapshotView>(list).Single();
-                Assert.Equal("점심 스도쿠", Label(view, "LblAlias").Text);
+                view = Ui.Descendants<SudokuSnapshotView>(list).Single();
+                Assert.Equal("점심 스도쿠", Ui.Field<Label>(view, "LblAlias").Text);
 
                 Ui.Click(view, "BtnDelete");
-                ui.PumpUntil(() => !Descendants<SudokuSnapshotView>(list).Any());
-                Assert.Empty(Await(ui, ShareCode.dbClient.Child("snapshots").Child(uid).OnceAsync<SudokuSnapshotInfoReadVO>()));
+                ui.PumpUntil(() => !Ui.Descendants<SudokuSnapshotView>(list).Any());
+                Assert.Empty(ui.Await(ShareCode.dbClient.Child("snapshots").Child(uid).OnceAsync<SudokuSnapshotInfoReadVO>()));
             }
         }
 
@@ -209,10 +205,10 @@ namespace Sudoku16App.Tests
         {
             using (Ui ui = new Ui())
             {
-                string uid = SignIn(ui, "leave@example.com", "중단");
+                string uid = Accounts.RegisterAndSignIn(ui, "leave@example.com", "중단");
                 MainForm main = OpenMain(ui);
                 SudokuPlayForm play = NewGame(ui, main, 0);
-                SudokuGridLayout grid = Descendants<SudokuGridLayout>(play).Single();
+                SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(play).Single();
                 SudokuDataVO sudoku = grid.SudokuVO;
                 List<CellView> empty = Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList();
                 Enter(grid, empty[0], sudoku.SudokuAnswer.getCellValue(empty[0].Column, empty[0].Row));
@@ -227,11 +223,11 @@ namespace Sudoku16App.Tests
                 double ratingScore = (sudoku.Rating * 191 + sudoku.TotalDiff * 11) * sudoku.GridSize / 256d
                     * Math.Pow(sudoku.BlankCells, 0.8) / Math.Pow(4011d, 0.6);
                 double expected = ratingScore * ratio * ratio * 0.8;
-                UserReadVO user = ReadUser(ui, uid);
+                UserReadVO user = Accounts.Read(ui, uid);
                 Assert.True(expected > 0);
                 Assert.InRange(user.totalExp, expected * 0.999, expected * 1.001);
                 Assert.Equal(user.totalExp, user.expRating, 6);
-                Assert.Empty(Await(ui, ShareCode.dbClient.Child("records").OnceAsync<object>()));
+                Assert.Empty(ui.Await(ShareCode.dbClient.Child("records").OnceAsync<object>()));
             }
         }
 
@@ -243,7 +239,7 @@ namespace Sudoku16App.Tests
                 MainForm main = new MainForm();
                 main.Show();
                 SudokuPlayForm play = NewGame(ui, main, 0);
-                SudokuGridLayout grid = Descendants<SudokuGridLayout>(play).Single();
+                SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(play).Single();
                 CellView cell = Cells(grid).Cast<CellView>().First(c => c.ValueIndex < 0);
                 Enter(grid, cell, grid.SudokuVO.SudokuAnswer.getCellValue(cell.Column, cell.Row));
                 Assert.Equal(grid.SudokuVO.SudokuAnswer.getCellValue(cell.Column, cell.Row), cell.ValueIndex + 1);
@@ -262,7 +258,7 @@ namespace Sudoku16App.Tests
                 play.Close();
                 ui.PumpUntil(() => main.Visible);
                 Assert.Equal("이전 화면으로 돌아갈까요? 스도쿠가 저장되지 않습니다.", ui.Messages.Last());
-                Assert.Empty(Await(ui, ShareCode.dbClient.Child("snapshots").OnceAsync<object>()));
+                Assert.Empty(ui.Await(ShareCode.dbClient.Child("snapshots").OnceAsync<object>()));
             }
         }
 
@@ -287,7 +283,7 @@ namespace Sudoku16App.Tests
             Ui.Click(main, "BtnNewSudoku");
             SudokuPlayForm play = Ui.OpenForm<SudokuPlayForm>();
             Assert.False(main.Visible);
-            ui.PumpUntil(() => Descendants<SudokuGridLayout>(play).Any(), 180000);
+            ui.PumpUntil(() => Ui.Descendants<SudokuGridLayout>(play).Any(), 180000);
             return play;
         }
 
@@ -295,92 +291,29 @@ namespace Sudoku16App.Tests
         {
             MainForm main = new MainForm();
             main.Show();
-            Activate(main);
+            Ui.Activate(main);
             ui.PumpUntil(() => ui.Messages.Contains("출석 보상으로 힌트 사용권 2개가 지급되었습니다.") && main.Enabled);
             return main;
-        }
-
-        /// <summary>Registers and signs in with the calls RegisterForm and LoginForm make; returns the user's id.</summary>
-        private static string SignIn(Ui ui, string email, string nickname)
-        {
-            FirebaseAuthProvider auth = new FirebaseAuthProvider(new FirebaseConfig(ShareCode.FIREBASE_API_KEY));
-            FirebaseAuthLink created = Await(ui, auth.CreateUserWithEmailAndPasswordAsync(email, "secret12", nickname, true));
-            Await(ui, ShareCode.GetFirebaseClient(created.FirebaseToken).Child("users").Child(created.User.LocalId).PutAsync(new UserReadVO { nickname = nickname, hintCoupon = 8 }));
-            FirebaseAuthLink link = Await(ui, auth.SignInWithEmailAndPasswordAsync(email, "secret12"));
-            ShareCode.authUser = link.User;
-            ShareCode.dbClient = ShareCode.GetFirebaseClient(link.FirebaseToken);
-            Await(ui, new GetUserDAO().Refresh());
-            return link.User.LocalId;
-        }
-
-        /// <summary>
-        /// What a window manager does for a window that is shown or clicked: Mono raises Activated
-        /// only through one, and xvfb-run has none.
-        /// </summary>
-        private static void Activate(Form form)
-        {
-            typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
-        }
-
-        private static UserReadVO ReadUser(Ui ui, string uid)
-        {
-            return Await(ui, ShareCode.dbClient.Child("users").Child(uid).OnceSingleAsync<UserReadVO>());
-        }
-
-        private static T Await<T>(Ui ui, Task<T> task)
-        {
-            ui.PumpUntil(() => task.IsCompleted);
-            return task.GetAwaiter().GetResult();
-        }
-
-        private static void Await(Ui ui, Task task)
-        {
-            ui.PumpUntil(() => task.IsCompleted);
-            task.GetAwaiter().GetResult();
         }
 
         /// <summary>Selects the cell, then presses and releases the digit's pad button.</summary>
         private static void Enter(SudokuGridLayout grid, CellView cell, int digit, MouseButtons button = MouseButtons.Left)
         {
-            Invoke(Label(cell, "LblCell"), "OnClick", EventArgs.Empty);
-            CellInputButton pad = Descendants<CellInputButton>(grid).Single(b => b.ValueIndex == digit - 1);
+            Ui.Invoke(Ui.Field<Label>(cell, "LblCell"), "OnClick", EventArgs.Empty);
+            CellInputButton pad = Ui.Descendants<CellInputButton>(grid).Single(b => b.ValueIndex == digit - 1);
             MouseEventArgs press = new MouseEventArgs(button, 1, 2, 2, 0);
-            Invoke(Label(pad, "LblValue"), "OnMouseDown", press);
-            Invoke(Label(pad, "LblValue"), "OnMouseUp", press);
+            Ui.Invoke(Ui.Field<Label>(pad, "LblValue"), "OnMouseDown", press);
+            Ui.Invoke(Ui.Field<Label>(pad, "LblValue"), "OnMouseUp", press);
         }
 
         private static CellView[,] Cells(SudokuGridLayout grid)
         {
-            return (CellView[,])typeof(SudokuGridLayout).GetField("gridCells", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(grid);
+            return Ui.Field<CellView[,]>(grid, "gridCells");
         }
 
         private static ChronometerView Chronometer(SudokuPlayForm play)
         {
-            return Descendants<ChronometerView>(play).Single();
-        }
-
-        private static Label Label(Control owner, string name)
-        {
-            return (Label)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        private static void Invoke(Control control, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-        }
-
-        private static void ClickButton(Control parent, string text)
-        {
-            Invoke(Descendants<Button>(parent).Single(b => b.Text == text), "OnClick", EventArgs.Empty);
-        }
-
-        private static IEnumerable<T> Descendants<T>(Control parent) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                if (child is T match) yield return match;
-                foreach (T inner in Descendants<T>(child)) yield return inner;
-            }
+            return Ui.Descendants<ChronometerView>(play).Single();
         }
     }
 }

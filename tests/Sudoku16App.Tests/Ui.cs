@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -88,6 +89,20 @@ namespace Sudoku16App.Tests
             }
         }
 
+        /// <summary>Runs the message loop until the task ends, then gives its result (or throws its exception).</summary>
+        public T Await<T>(Task<T> task)
+        {
+            PumpUntil(() => task.IsCompleted);
+            return task.GetAwaiter().GetResult();
+        }
+
+        /// <summary>Runs the message loop until the task ends (and throws its exception).</summary>
+        public void Await(Task task)
+        {
+            PumpUntil(() => task.IsCompleted);
+            task.GetAwaiter().GetResult();
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
@@ -106,8 +121,44 @@ namespace Sudoku16App.Tests
         /// <summary>Clicks a button through its own Click handlers.</summary>
         public static void Click(Control parent, string name)
         {
-            Button button = Find<Button>(parent, name);
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+            Invoke(Find<Button>(parent, name), "OnClick", EventArgs.Empty);
+        }
+
+        /// <summary>Clicks a button without a name (those of the dialogs the program builds in code).</summary>
+        public static void ClickButton(Control parent, string text)
+        {
+            Invoke(Descendants<Button>(parent).Single(b => b.Text == text), "OnClick", EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// What a window manager does for a window that is shown or clicked: Mono raises Activated
+        /// only through one, and xvfb-run has none.
+        /// </summary>
+        public static void Activate(Form form)
+        {
+            Invoke(form, "OnActivated", EventArgs.Empty);
+        }
+
+        /// <summary>Raises a control's event through its protected On... method, e.g. OnClick or OnMouseDown.</summary>
+        public static void Invoke(Control control, string method, EventArgs e)
+        {
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+        }
+
+        /// <summary>The controls below the parent, at any depth, in order.</summary>
+        public static IEnumerable<T> Descendants<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T match) yield return match;
+                foreach (T inner in Descendants<T>(child)) yield return inner;
+            }
+        }
+
+        /// <summary>A private field of the object, e.g. a control the designer made.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         private void OnThreadException(object sender, ThreadExceptionEventArgs e)
