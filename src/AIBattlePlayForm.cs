@@ -59,6 +59,11 @@ namespace Sudoku16App
             // Generation runs on a pool thread to keep the form responsive. After the await, the
             // WinForms synchronization context brings the code below back to the UI thread.
             sudoku = await Task.Run(() => GenerateSudoku());
+            // A form closed while its puzzle was made starts no AI moves.
+            if (IsDisposed)
+            {
+                return;
+            }
 
             sudokuGrid.SetSudokuData(sudoku, false);
             sudokuGrid.LockGrid();

@@ -1,9 +1,11 @@
 using Firebase.Database.Query;
+using Sudoku16App.Generator;
 using Sudoku16App.Views;
 using Sudoku16App.VO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -148,6 +150,68 @@ namespace Sudoku16App.Tests
         }
 
         /// <summary>Clicks MainForm's AI battle button, picks the level in its prompt and waits for the puzzle.</summary>
+        [Fact]
+        public void ABattleClosedWhileItsPuzzleIsMadeMakesNoMoves()
+        {
+            using (ManualResetEventSlim puzzleMayFinish = new ManualResetEventSlim())
+            using (Ui ui = new Ui())
+            {
+                var generators = Ui.Field<Dictionary<int, ISudokuGenerator>>(ShareCode.generators, "generators");
+                ISudokuGenerator plain = generators[0];
+                generators[0] = new HeldGenerator(plain, puzzleMayFinish);
+                try
+                {
+                    MainForm main = new MainForm();
+                    main.Show();
+                    ui.OnDialog = form =>
+                    {
+                        Ui.Descendants<RadioButton>(form).First().Checked = true;
+                        Ui.ClickButton(form, "확인");
+                    };
+                    Ui.Click(main, "BtnAIBattle");
+                    AIBattlePlayForm battle = Ui.OpenForm<AIBattlePlayForm>();
+                    battle.Close();
+                    ui.PumpUntil(() => battle.IsDisposed && main.Visible);
+
+                    puzzleMayFinish.Set();
+                    ui.PumpUntil(() => Ui.Field<SudokuDataVO>(battle, "sudoku") != null);
+                    ui.Pump(200);
+                    ChronometerView countdown = Ui.Field<ChronometerView>(battle, "Chronometer");
+                    Assert.False(Ui.Field<System.Windows.Forms.Timer>(countdown, "Timer").Enabled);
+                    Assert.Empty(ShareCode.formList);
+                }
+                finally
+                {
+                    generators[0] = plain;
+                }
+            }
+        }
+
+        /// <summary>The program's own generator, holding its puzzle back until the test lets it go.</summary>
+        private class HeldGenerator : ISudokuGenerator
+        {
+            private readonly ISudokuGenerator generator;
+            private readonly ManualResetEventSlim mayFinish;
+
+            public HeldGenerator(ISudokuGenerator generator, ManualResetEventSlim mayFinish)
+            {
+                this.generator = generator;
+                this.mayFinish = mayFinish;
+            }
+
+            public void SetSizeUnit(int row, int column) => generator.SetSizeUnit(row, column);
+            public int GetTotalBlanks() => generator.GetTotalBlanks();
+            public void SetGenerateProgressListener(diuf.sudoku16.generator.GenerateProgressListener listener) => generator.SetGenerateProgressListener(listener);
+            public void SetSolveProgressListener(diuf.sudoku16.solver.SolveProgressListener listener) => generator.SetSolveProgressListener(listener);
+            public void Interrupt() => generator.Interrupt();
+
+            public GenerateResult Generate(float blankRate)
+            {
+                mayFinish.Wait();
+                return generator.Generate(blankRate);
+            }
+        }
+
         private static AIBattlePlayForm StartBattle(Ui ui, MainForm main, string level)
         {
             Action<Form> onDialog = ui.OnDialog;
