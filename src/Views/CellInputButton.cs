@@ -57,27 +57,7 @@ namespace Sudoku16App.Views
             set
             {
                 _valueIndex = value;
-                LblValue.Text = value < 0 ? "" : FormatValue(value);
-            }
-        }
-
-        /// <summary>
-        /// Same text as CellView shows for the index, in the format chosen in the settings.
-        /// </summary>
-        private string FormatValue(int index)
-        {
-            int sudokuFormat = ShareCode.settings.SudokuFormat;
-
-            switch (sudokuFormat)
-            {
-                case 1:
-                    return "0123456789ABCDEF"[index].ToString();
-                case 2:
-                    return (index + 1).ToString();
-                case 3:
-                    return "ABCDEFGHIJKLMNOP"[index].ToString();
-                default:
-                    return "0123456789ABCDEF"[index].ToString();
+                LblValue.Text = value < 0 ? "" : CellView.FormatValue(value);
             }
         }
 

@@ -85,7 +85,7 @@ namespace Sudoku16App.Views
         {
             LblCell.Font = Program.GetFont(fontSize, FontStyle.Bold);
         }
-        private string FormatValue(int index)
+        internal static string FormatValue(int index)
         {
             int sudukoFormat = ShareCode.settings.SudokuFormat;
 

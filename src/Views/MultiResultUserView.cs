@@ -46,24 +46,7 @@ namespace Sudoku16App.Views
 
             // 컨트롤 배경색 설정: the first three places get their own colours, later places
             // alternate by parity.
-            int bgColor = 0x00CC00;
-            if (rank == 1)
-            {
-                bgColor = 0xFFCC44;
-            }
-            else if (rank == 2)
-            {
-                bgColor = 0xAAAAAA;
-            }
-            else if (rank == 3)
-            {
-                bgColor = 0xCC8800;
-            }
-            else if (rank % 2 == 0)
-            {
-                bgColor = 0x00AA00;
-            }
-            BackColor = ParseColorCode(0x22, bgColor);
+            BackColor = RankingScoreView.GetRankBackColor(rank);
         }
     }
 }

@@ -77,26 +77,7 @@ namespace Sudoku16App.Views
             LblTotalExp.Text = $"누적 경험치 {(long)rankData.totalExp:N0} EXP";
 
             // 컨트롤 배경색 설정
-            int bgColor = 0x00CC00;
-            // Places 1 to 3 get their own colours; later places alternate by parity so
-            // neighbouring rows differ.
-            if (rank == 1)
-            {
-                bgColor = 0xFFCC44;
-            }
-            else if (rank == 2)
-            {
-                bgColor = 0xAAAAAA;
-            }
-            else if (rank == 3)
-            {
-                bgColor = 0xCC8800;
-            }
-            else if (rank % 2 == 0)
-            {
-                bgColor = 0x00AA00;
-            }
-            BackColor = ParseColorCode(0x22, bgColor);
+            BackColor = RankingScoreView.GetRankBackColor(rank);
         }
 
         /// <summary>

@@ -73,6 +73,14 @@ namespace Sudoku16App.Views
             LblTimestamp.Text = DateTimeOffset.FromUnixTimeMilliseconds(rankData.timestamp).ToOffset(new TimeSpan(9, 0, 0)).ToString("yyyy-MM-dd HH:mm:ss");
 
             // 컨트롤 배경색 설정
+            BackColor = GetRankBackColor(rank);
+        }
+
+        /// <summary>
+        /// The background of a ranking row, shared by every ranking list.
+        /// </summary>
+        internal static System.Drawing.Color GetRankBackColor(int rank)
+        {
             int bgColor = 0x00CC00;
             // Places 1 to 3 get their own colours; later places alternate by parity so
             // neighbouring rows differ.
@@ -92,7 +100,7 @@ namespace Sudoku16App.Views
             {
                 bgColor = 0x00AA00;
             }
-            BackColor = ParseColorCode(0x22, bgColor);
+            return ParseColorCode(0x22, bgColor);
         }
 
         /// <summary>
