@@ -211,8 +211,12 @@ namespace Sudoku16App.Tests
                 SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(play).Single();
                 SudokuDataVO sudoku = grid.SudokuVO;
                 List<CellView> empty = Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList();
-                Enter(grid, empty[0], sudoku.SudokuAnswer.getCellValue(empty[0].Column, empty[0].Row));
-                Enter(grid, empty[1], sudoku.SudokuAnswer.getCellValue(empty[1].Column, empty[1].Row) % 16 + 1);
+                int correct = sudoku.SudokuAnswer.getCellValue(empty[0].Column, empty[0].Row);
+                Enter(grid, empty[0], correct);
+                // A wrong digit, not the correct one's: two equal digits in a row would both be
+                // conflicts, and a conflict earns nothing.
+                int wrong = sudoku.SudokuAnswer.getCellValue(empty[1].Column, empty[1].Row) % 16 + 1;
+                Enter(grid, empty[1], wrong == correct ? wrong % 16 + 1 : wrong);
 
                 play.Close();
                 ui.PumpUntil(() => main.Visible);
