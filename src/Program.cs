@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Text;
 using System.IO;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -85,7 +86,18 @@ namespace Sudoku16App
         {
             LoadEmbedFont();
             form.Font = GetFont(fontSize);
+            // A hidden form is no longer the active one. Mono drops the deactivation that reaches a
+            // form while a modal dialog has disabled it, so a form hidden right after a dialog got
+            // no Activated when shown again; it is told here, as Windows tells it.
+            form.VisibleChanged += (sender, e) =>
+            {
+                if (!form.Visible && form.IsHandleCreated)
+                    FormWndProc.Invoke(form, new object[] { Message.Create(form.Handle, WM_ACTIVATE, IntPtr.Zero, IntPtr.Zero) });
+            };
         }
+
+        const int WM_ACTIVATE = 0x0006;
+        static readonly MethodInfo FormWndProc = typeof(Form).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
 
         public static void InitializeControlDesign(UserControl control, float fontSize)
         {
