@@ -16,8 +16,6 @@ namespace Sudoku16App
         private const string PROVIDER_EMAIL = "email";
         private const string PROVIDER_GOOGLE = "google";
 
-        private bool autoLoginTried = false;
-
         public LoginForm()
         {
             InitializeComponent();
@@ -47,16 +45,10 @@ namespace Sudoku16App
         }
 
         /// <summary>
-        /// Auto-login runs once, when the program starts; after a logout the window stays open.
+        /// Auto-login runs when the program starts; after a logout the window stays open.
         /// </summary>
         private async void LoginForm_Shown(object sender, EventArgs e)
         {
-            if (autoLoginTried)
-            {
-                return;
-            }
-            autoLoginTried = true;
-
             string info = ShareCode.settings.AutoLogininfo;
             if (string.IsNullOrEmpty(info))
             {
@@ -112,10 +104,10 @@ namespace Sudoku16App
 
         /// <summary>
         /// Signs in, reads the user's record (a Google account signing in for the first time
-        /// registers it first), keeps or clears the auto-login information and opens the main
-        /// window. Returns false when the sign-in did not complete.
+        /// registers it first), keeps the auto-login information when asked and opens the main
+        /// window.
         /// </summary>
-        private async Task<bool> SignIn(string provider, string email, string secret, bool autoLogin)
+        private async Task SignIn(string provider, string email, string secret, bool autoLogin)
         {
             Enabled = false;
             try
@@ -140,7 +132,7 @@ namespace Sudoku16App
                         if (!extraForm.RegisterDone())
                         {
                             SignOut();
-                            return false;
+                            return;
                         }
                     }
                     await getUserDAO.Refresh();
@@ -156,13 +148,13 @@ namespace Sudoku16App
             {
                 SignOut();
                 ShowNoticeWarningMessageBox("로그인에 실패했습니다. Email ID와 비밀번호를 확인해주세요.");
-                return false;
+                return;
             }
             catch (Exception)
             {
                 SignOut();
                 ShowNoticeWarningMessageBox("로그인 중 오류가 발생했습니다.");
-                return false;
+                return;
             }
             finally
             {
@@ -171,7 +163,6 @@ namespace Sudoku16App
 
             TxtPassword.Text = "";
             OpenMainForm();
-            return true;
         }
 
         private void SignOut()

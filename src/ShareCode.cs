@@ -125,7 +125,7 @@ public static class ShareCode
 
     #region Network time
     // The SNTP server is a setting (appSettings "TimeServer").
-    public static string TIME_SERVER = ConfigurationManager.AppSettings["TimeServer"] ?? "pool.ntp.org";
+    public static string TIME_SERVER = ConfigurationManager.AppSettings["TimeServer"];
 
     /// <summary>
     /// Asks the time server by SNTP and returns its time in Unix milliseconds.

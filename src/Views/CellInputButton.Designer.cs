@@ -1,4 +1,3 @@
-// Written for this program: designer part of CellInputButton, the digit pad button.
 namespace Sudoku16App.Views
 {
     partial class CellInputButton

@@ -1,5 +1,3 @@
-// Written for this program: the digit pad button that src/Views/SudokuGridLayout.cs creates; the
-// first commit used it without holding its source.
 using System.Drawing;
 using System.Windows.Forms;
 

@@ -1,4 +1,3 @@
-// Written for this program: designer part of MultiResultUserView, the result row of a match.
 namespace Sudoku16App.Views
 {
     partial class MultiResultUserView

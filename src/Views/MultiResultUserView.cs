@@ -1,5 +1,3 @@
-// Written for this program: the result row of src/MultiResultForm.cs; the first commit used it
-// without holding its source.
 using System.Drawing;
 using System.Windows.Forms;
 using static ShareCode;

@@ -1,4 +1,3 @@
-// Written for this program: designer part of MultiRoomView, the room row of the lobby.
 namespace Sudoku16App.Views
 {
     partial class MultiRoomView

@@ -1,11 +1,7 @@
-// Written for this program: the room row of src/MultiLobbyForm.cs; the first commit used it
-// without holding its source.
 using Sudoku16App.VO;
 using System;
 using System.Drawing;
-using System.Text;
 using System.Windows.Forms;
-using java.security;
 using static ShareCode;
 
 namespace Sudoku16App.Views
@@ -147,7 +143,7 @@ namespace Sudoku16App.Views
                     ShowNoticeWarningMessageBox("방 암호를 입력해주세요.");
                     return;
                 }
-                if (!string.Equals(GetPasswordHash(password), roomData.Password, StringComparison.OrdinalIgnoreCase))
+                if (!string.Equals(MultiLobbyForm.GetPasswordHash(password), roomData.Password, StringComparison.OrdinalIgnoreCase))
                 {
                     ShowNoticeWarningMessageBox("방 암호가 일치하지 않습니다.");
                     return;
@@ -218,23 +214,6 @@ namespace Sudoku16App.Views
                 }
                 return txtPassword.Text;
             }
-        }
-
-        /// <summary>
-        /// The stored form of a room password, as MultiLobbyForm writes it when the room is
-        /// created: SHA1 applied twice to the UTF-8 bytes, as upper-case hex.
-        /// </summary>
-        private static string GetPasswordHash(string password)
-        {
-            MessageDigest digest = MessageDigest.getInstance("SHA1");
-            byte[] hash = digest.digest(digest.digest(Encoding.UTF8.GetBytes(password)));
-
-            StringBuilder hashStr = new StringBuilder();
-            foreach (byte b in hash)
-            {
-                hashStr.Append(b.ToString("X2"));
-            }
-            return hashStr.ToString();
         }
     }
 }

@@ -1,4 +1,3 @@
-// Written for this program: designer part of MultiUserView, the player row of a room.
 namespace Sudoku16App.Views
 {
     partial class MultiUserView

@@ -1,4 +1,3 @@
-// Written for this program: designer part of RankingExpRatingView, the experience rating ranking row.
 namespace Sudoku16App.Views
 {
     partial class RankingExpRatingView

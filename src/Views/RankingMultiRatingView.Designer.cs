@@ -1,4 +1,3 @@
-// Written for this program: designer part of RankingMultiRatingView, the multiplayer rating ranking row.
 namespace Sudoku16App.Views
 {
     partial class RankingMultiRatingView

@@ -1,4 +1,3 @@
-// Written for this program: the row of src/RankingMultiRatingForm.cs; the first commit used it without holding its source.
 using Sudoku16App.DAO;
 using Sudoku16App.VO;
 using System;

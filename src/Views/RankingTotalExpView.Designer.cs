@@ -1,4 +1,3 @@
-// Written for this program: designer part of RankingTotalExpView, the total experience ranking row.
 namespace Sudoku16App.Views
 {
     partial class RankingTotalExpView
