@@ -146,7 +146,7 @@ namespace Sudoku16App
 			{
 				MultiRoomMetaVO room = roomMetaList[i];
 				MultiRoomView roomView = new MultiRoomView();
-				roomView.Top = roomView.Height * i;
+				roomView.Top = roomView.Height * i + PnlRoomList.AutoScrollPosition.Y;
 				roomView.SetRoomData(i + 1, room);
 				if (uidList.ContainsKey(room.LeaderID))
 				{
@@ -201,7 +201,7 @@ namespace Sudoku16App
 			return roomID;
 		}
 
-        private string GetPasswordHash(string password)
+        internal static string GetPasswordHash(string password)
         {
             if (string.IsNullOrEmpty(password))
             {
@@ -211,7 +211,7 @@ namespace Sudoku16App
             return ConvertToHash(digest.digest(digest.digest(Encoding.UTF8.GetBytes(password))));
         }
 
-        private string ConvertToHash(byte[] hash)
+        private static string ConvertToHash(byte[] hash)
         {
             string hashStr = "";
             foreach (byte b in hash)

@@ -67,11 +67,11 @@ namespace Sudoku16App.Tests
                 {
                     otherVO.AddScore(cell.ModifiedWeight);
                     ui.Await(otherUser.PutAsync(otherVO));
-                    otherSudoku.SetCellData(cell.Row, cell.Column, Answer(grid, cell));
+                    otherSudoku.SetCellData(cell.Row, cell.Column, Ui.AnswerDigit(grid, cell));
                     otherSudoku.EncryptXmlData();
                     ui.Await(sudokuRef.Child("xmlEncrypted").PutAsync(otherSudoku.xmlEncrypted));
                 }
-                ui.PumpUntil(() => blanks.Take(blanks.Count - 2).All(c => c.ValueIndex == Answer(grid, c) - 1 && c.IsLocked));
+                ui.PumpUntil(() => blanks.Take(blanks.Count - 2).All(c => c.ValueIndex == Ui.AnswerDigit(grid, c) - 1 && c.IsLocked));
                 Assert.False(blanks[blanks.Count - 1].IsLocked);
 
                 // The user fills the last two through the grid; the last one finishes the puzzle.
@@ -89,7 +89,7 @@ namespace Sudoku16App.Tests
                 foreach (CellView cell in blanks.Skip(blanks.Count - 2))
                 {
                     myScore += cell.ModifiedWeight;
-                    EnterDigit(grid, cell, Answer(grid, cell));
+                    Ui.Enter(grid, cell, Ui.AnswerDigit(grid, cell));
                 }
                 ui.PumpUntil(() => room.Visible, 60000);
                 Assert.Null(Ui.OpenForm<MultiPlayForm>());
@@ -279,8 +279,8 @@ namespace Sudoku16App.Tests
                     (b, false, -(100 / b.ModifiedWeight + 10)),
                 })
                 {
-                    int answer = Answer(grid, cell);
-                    EnterDigit(grid, cell, right ? answer : answer % 16 + 1);
+                    int answer = Ui.AnswerDigit(grid, cell);
+                    Ui.Enter(grid, cell, right ? answer : answer % 16 + 1);
                     expected += change;
                     ui.PumpUntil(() => Math.Abs(ui.Await(myEntry.OnceSingleAsync<MultiUserFireVO>()).score - expected) < 1e-9
                         && SharedPuzzle(ui, roomData).SudokuGrid.getCellValue(cell.Column, cell.Row) == (right ? answer : 0));
@@ -306,8 +306,14 @@ namespace Sudoku16App.Tests
                 MultiLobbyForm lobby = OpenLobby(ui);
                 Assert.Equal(Enumerable.Range(1, 10).Select(i => "방 " + i), RoomRows(lobby).Select(v => Ui.Find<Label>(v, "LblRoomName").Text));
 
+                // Asked for with the list scrolled to its end, the new rows follow the others.
+                Panel list = Ui.Find<Panel>(lobby, "PnlRoomList");
+                list.AutoScrollPosition = new System.Drawing.Point(0, list.DisplayRectangle.Height);
+                ui.PumpUntil(() => list.AutoScrollPosition.Y < 0);
                 Ui.Click(lobby, "BtnLoadMore");
                 ui.PumpUntil(() => RoomRows(lobby).Length == 12);
+                MultiRoomView[] rows = RoomRows(lobby);
+                Assert.Equal(rows.Select((row, n) => rows[0].Top + n * row.Height), rows.Select(row => row.Top));
                 Assert.Equal(Enumerable.Range(1, 12).Select(i => $"{i}|방 {i}"), RoomRows(lobby).Select(v => Ui.Find<Label>(v, "LblNo").Text + "|" + Ui.Find<Label>(v, "LblRoomName").Text));
                 Ui.Click(lobby, "BtnLoadMore");
                 ui.Pump(500);
@@ -404,23 +410,6 @@ namespace Sudoku16App.Tests
         private static MultiUserView[] UserRows(MultiRoomForm room)
         {
             return Ui.Descendants<MultiUserView>(room).ToArray();
-        }
-
-        private static int Answer(SudokuGridLayout grid, CellView cell)
-        {
-            return grid.SudokuVO.SudokuAnswer.getCellValue(cell.Column, cell.Row);
-        }
-
-        /// <summary>
-        /// Clicks the cell, then the digit's button on the grid's digit pad.
-        /// </summary>
-        private static void EnterDigit(SudokuGridLayout grid, CellView cell, int digit)
-        {
-            Ui.Invoke(Ui.Find<Label>(cell, "LblCell"), "OnClick", EventArgs.Empty);
-            Label button = Ui.Find<Label>(Ui.Descendants<CellInputButton>(grid).Single(b => b.ValueIndex == digit - 1), "LblValue");
-            MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0);
-            Ui.Invoke(button, "OnMouseDown", press);
-            Ui.Invoke(button, "OnMouseUp", press);
         }
     }
 }
