@@ -16,10 +16,7 @@ namespace Firebase.Auth
     {
         public FirebaseConfig(string apiKey)
         {
-            ApiKey = apiKey;
         }
-
-        public string ApiKey { get; }
     }
 
     public enum FirebaseAuthType
@@ -42,10 +39,7 @@ namespace Firebase.Auth
         public FirebaseAuthException(AuthErrorReason reason)
             : base(Describe(reason))
         {
-            Reason = reason;
         }
-
-        public AuthErrorReason Reason { get; }
 
         private static string Describe(AuthErrorReason reason)
         {
@@ -85,10 +79,7 @@ namespace Firebase.Auth
     {
         public FirebaseAuthProvider(FirebaseConfig config)
         {
-            Config = config;
         }
-
-        public FirebaseConfig Config { get; }
 
         /// <summary>
         /// Refuses a malformed or taken e-mail and a password shorter than 6 characters. No e-mail

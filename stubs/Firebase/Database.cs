@@ -20,13 +20,7 @@ namespace Firebase.Database
     {
         public FirebaseClient(string baseUrl, FirebaseOptions options = null)
         {
-            BaseUrl = baseUrl;
-            Options = options ?? new FirebaseOptions();
         }
-
-        public string BaseUrl { get; }
-
-        public FirebaseOptions Options { get; }
 
         public ChildQuery Child(string resourceName)
         {

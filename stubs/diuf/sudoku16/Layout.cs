@@ -24,12 +24,6 @@ namespace diuf.sudoku16
         public readonly int[][] CellUnits;
         public readonly int[][] Peers;
 
-        // For each meeting of a block with a row or column: the cells they share, the rest of
-        // the block and the rest of the line.
-        public readonly int[][] MeetCells;
-        public readonly int[][] MeetBlockRest;
-        public readonly int[][] MeetLineRest;
-
         private Layout(int row, int column)
         {
             SizeUnitRow = row;
@@ -83,51 +77,6 @@ namespace diuf.sudoku16
                 }
                 Peers[cell] = peers.ToArray();
             }
-
-            List<int[]> meetCells = new List<int[]>();
-            List<int[]> blockRest = new List<int[]>();
-            List<int[]> lineRest = new List<int[]>();
-            for (int block = 2 * N; block < 3 * N; block++)
-            {
-                for (int line = 0; line < 2 * N; line++)
-                {
-                    List<int> shared = new List<int>();
-                    List<int> restOfBlock = new List<int>();
-                    foreach (int cell in Units[block])
-                    {
-                        if (CellUnits[cell][0] == line || CellUnits[cell][1] == line)
-                        {
-                            shared.Add(cell);
-                        }
-                        else
-                        {
-                            restOfBlock.Add(cell);
-                        }
-                    }
-                    if (shared.Count == 0 || restOfBlock.Count == 0)
-                    {
-                        continue;
-                    }
-                    List<int> restOfLine = new List<int>();
-                    foreach (int cell in Units[line])
-                    {
-                        if (CellUnits[cell][2] != block)
-                        {
-                            restOfLine.Add(cell);
-                        }
-                    }
-                    if (restOfLine.Count == 0)
-                    {
-                        continue;
-                    }
-                    meetCells.Add(shared.ToArray());
-                    blockRest.Add(restOfBlock.ToArray());
-                    lineRest.Add(restOfLine.ToArray());
-                }
-            }
-            MeetCells = meetCells.ToArray();
-            MeetBlockRest = blockRest.ToArray();
-            MeetLineRest = lineRest.ToArray();
         }
 
         public static Layout Get(int row, int column)

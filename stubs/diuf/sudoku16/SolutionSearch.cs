@@ -6,9 +6,8 @@ namespace diuf.sudoku16
     /// <summary>
     /// Depth-first search over candidate bit sets. Each placement removes its value from the
     /// cell's peers; cells left with one candidate and values left with one place in a unit are
-    /// placed at once, and locked candidates (a block meeting a row or column) are removed; then
-    /// the search splits two ways where it can (a cell with two candidates, or a value with two
-    /// places in a unit), otherwise on the empty cell with the fewest candidates. One state
+    /// placed at once; then the search splits two ways where it can (a cell with two candidates),
+    /// otherwise on the empty cell with the fewest candidates. One state
     /// (values, candidates, placed values per unit) is kept per depth.
     /// </summary>
     internal sealed class SolutionSearch
@@ -193,12 +192,6 @@ namespace diuf.sudoku16
                 return 1;
             }
 
-            int[] pair = BilocalValue(level);
-            if (pair != null)
-            {
-                return Split(level, limit, pair[1], pair[0], pair[2], pair[0]);
-            }
-
             int best = -1;
             int bestCount = int.MaxValue;
             for (int cell = 0; cell < layout.CellCount; cell++)
@@ -229,8 +222,7 @@ namespace diuf.sudoku16
 
         /// <summary>
         /// Solutions with firstValue in firstCell, then those with secondValue in secondCell: the
-        /// two cases when a cell has only these two candidates, or a value has only these two
-        /// places in a unit.
+        /// two cases when a cell has only these two candidates.
         /// </summary>
         private int Split(int level, int limit, int firstCell, int firstValue, int secondCell, int secondValue)
         {
@@ -271,50 +263,6 @@ namespace diuf.sudoku16
                 return Search(level + 1, limit);
             }
             return 0;
-        }
-
-        /// <summary>
-        /// { value, first cell, second cell } for a value with exactly two places in a unit, or
-        /// null.
-        /// </summary>
-        private int[] BilocalValue(int level)
-        {
-            int[] cands = masks[level];
-            for (int unit = 0; unit < layout.UnitCount; unit++)
-            {
-                int[] cells = layout.Units[unit];
-                int once = 0;
-                int twice = 0;
-                int thrice = 0;
-                foreach (int cell in cells)
-                {
-                    int mask = cands[cell];
-                    thrice |= twice & mask;
-                    twice |= once & mask;
-                    once |= mask;
-                }
-                int two = twice & ~thrice;
-                if (two != 0)
-                {
-                    int bit = two & -two;
-                    int first = -1;
-                    foreach (int cell in cells)
-                    {
-                        if ((cands[cell] & bit) != 0)
-                        {
-                            if (first < 0)
-                            {
-                                first = cell;
-                            }
-                            else
-                            {
-                                return new[] { Layout.LowestBit(bit), first, cell };
-                            }
-                        }
-                    }
-                }
-            }
-            return null;
         }
 
         private int[] CandidateOrder(int cell, int mask, int count)
@@ -446,21 +394,11 @@ namespace diuf.sudoku16
                 }
                 if (dirtyCount == 0)
                 {
-                    bool removed;
-                    if (!LockedCandidates(level, out removed))
-                    {
-                        return false;
-                    }
-                    if (!removed)
-                    {
-                        return true;
-                    }
-                    continue;
+                    return true;
                 }
 
                 // Values with a single place left in the unit are placed there; a value with no
-                // place at all means there is no solution. Locked candidates (above) are looked
-                // for only once nothing else is left to do.
+                // place at all means there is no solution.
                 int unit = dirtyList[--dirtyCount];
                 dirtyStamp[unit] = stamp - 1;
                 int[] cells = layout.Units[unit];
@@ -494,84 +432,6 @@ namespace diuf.sudoku16
                     }
                 }
             }
-        }
-    
-        /// <summary>
-        /// Where a block meets a row or column: a value that the block (or the line) can hold
-        /// only in the shared cells is removed from the rest of the line (or the block). Sets
-        /// removed when anything was removed; returns false when a cell is left without
-        /// candidates.
-        /// </summary>
-        private bool LockedCandidates(int level, out bool removed)
-        {
-            int[] cands = masks[level];
-            removed = false;
-            for (int meet = 0; meet < layout.MeetCells.Length; meet++)
-            {
-                int shared = 0;
-                foreach (int cell in layout.MeetCells[meet])
-                {
-                    shared |= cands[cell];
-                }
-                if (shared == 0)
-                {
-                    continue;
-                }
-                int[] blockRest = layout.MeetBlockRest[meet];
-                int[] lineRest = layout.MeetLineRest[meet];
-                int inBlockRest = 0;
-                foreach (int cell in blockRest)
-                {
-                    inBlockRest |= cands[cell];
-                }
-                int inLineRest = 0;
-                foreach (int cell in lineRest)
-                {
-                    inLineRest |= cands[cell];
-                }
-                int pointing = shared & ~inBlockRest & inLineRest;
-                int claiming = shared & ~inLineRest & inBlockRest;
-                if (pointing != 0)
-                {
-                    if (!Remove(cands, lineRest, pointing))
-                    {
-                        return false;
-                    }
-                    removed = true;
-                }
-                if (claiming != 0)
-                {
-                    if (!Remove(cands, blockRest, claiming))
-                    {
-                        return false;
-                    }
-                    removed = true;
-                }
-            }
-            return true;
-        }
-
-        private bool Remove(int[] cands, int[] cells, int bits)
-        {
-            foreach (int cell in cells)
-            {
-                int mask = cands[cell];
-                if ((mask & bits) != 0)
-                {
-                    mask &= ~bits;
-                    cands[cell] = mask;
-                    if (mask == 0)
-                    {
-                        return false;
-                    }
-                    MarkCell(cell);
-                    if ((mask & (mask - 1)) == 0)
-                    {
-                        queue[queueTail++] = cell;
-                    }
-                }
-            }
-            return true;
         }
     }
 }
