@@ -33,18 +33,18 @@ namespace Sudoku16App.Tests
                 AIBattlePlayForm battle = StartBattle(ui, main, "3단계");
                 SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(battle).Single();
                 SudokuDataVO sudoku = grid.SudokuVO;
-                List<CellView> cells = Cells(grid);
+                List<CellView> cells = Ui.Cells(grid).Cast<CellView>().ToList();
 
                 // The AI fills a cell with its answer when the countdown ends; a wrong digit
                 // leaves the cell empty and pulls the AI's next move forward.
                 ui.PumpUntil(() => cells.Count(c => IsAIMove(sudoku, c)) == 1);
                 CellView first = cells.First(c => c.ValueIndex < 0);
-                Enter(grid, first, Answer(sudoku, first) % sudoku.NumCount + 1);
+                Ui.Enter(grid, first, Ui.AnswerDigit(grid, first) % sudoku.NumCount + 1);
                 Assert.Equal(-1, first.ValueIndex);
                 ui.PumpUntil(() => cells.Count(c => IsAIMove(sudoku, c)) == 2);
                 foreach (CellView cell in cells.Where(c => IsAIMove(sudoku, c)))
                 {
-                    Assert.Equal(Answer(sudoku, cell), cell.ValueIndex + 1);
+                    Assert.Equal(Ui.AnswerDigit(grid, cell), cell.ValueIndex + 1);
                     Assert.True(cell.IsLocked);
                 }
 
@@ -53,7 +53,7 @@ namespace Sudoku16App.Tests
                 {
                     if (cell.ValueIndex < 0)
                     {
-                        Enter(grid, cell, Answer(sudoku, cell));
+                        Ui.Enter(grid, cell, Ui.AnswerDigit(grid, cell));
                     }
                 }
                 ui.PumpUntil(() => main.Visible);
@@ -91,10 +91,10 @@ namespace Sudoku16App.Tests
                 AIBattlePlayForm battle = StartBattle(ui, main, "1단계");
                 SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(battle).Single();
                 SudokuDataVO sudoku = grid.SudokuVO;
-                List<CellView> filled = Cells(grid).Where(c => c.ValueIndex < 0).Take(3).ToList();
+                List<CellView> filled = Ui.Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).Take(3).ToList();
                 foreach (CellView cell in filled)
                 {
-                    Enter(grid, cell, Answer(sudoku, cell));
+                    Ui.Enter(grid, cell, Ui.AnswerDigit(grid, cell));
                 }
 
                 ui.Answer = message => DialogResult.No;
@@ -134,11 +134,11 @@ namespace Sudoku16App.Tests
                 main.Show();
                 AIBattlePlayForm battle = StartBattle(ui, main, "2단계");
                 SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(battle).Single();
-                foreach (CellView cell in Cells(grid).Where(c => c.ValueIndex < 0).ToList())
+                foreach (CellView cell in Ui.Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList())
                 {
                     if (cell.ValueIndex < 0)
                     {
-                        Enter(grid, cell, Answer(grid.SudokuVO, cell));
+                        Ui.Enter(grid, cell, Ui.AnswerDigit(grid, cell));
                     }
                 }
                 ui.PumpUntil(() => main.Visible);
@@ -237,27 +237,6 @@ namespace Sudoku16App.Tests
         private static bool IsAIMove(SudokuDataVO sudoku, CellView cell)
         {
             return sudoku.GetCellConstraints(cell.Row, cell.Column).Contains("hintCell");
-        }
-
-        private static int Answer(SudokuDataVO sudoku, CellView cell)
-        {
-            return sudoku.SudokuAnswer.getCellValue(cell.Column, cell.Row);
-        }
-
-        /// <summary>Clicks the cell, then presses the digit's pad button with the left mouse button.</summary>
-        private static void Enter(SudokuGridLayout grid, CellView cell, int digit)
-        {
-            Ui.Invoke(Ui.Field<Control>(cell, "LblCell"), "OnClick", EventArgs.Empty);
-            CellInputButton pad = Ui.Descendants<CellInputButton>(grid).Single(b => b.ValueIndex == digit - 1);
-            Control padLabel = Ui.Field<Control>(pad, "LblValue");
-            MouseEventArgs press = new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0);
-            Ui.Invoke(padLabel, "OnMouseDown", press);
-            Ui.Invoke(padLabel, "OnMouseUp", press);
-        }
-
-        private static List<CellView> Cells(SudokuGridLayout grid)
-        {
-            return Ui.Field<CellView[,]>(grid, "gridCells").Cast<CellView>().ToList();
         }
     }
 }

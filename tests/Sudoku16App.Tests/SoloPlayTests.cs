@@ -33,9 +33,9 @@ namespace Sudoku16App.Tests
                 SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(play).Single();
                 SudokuDataVO sudoku = grid.SudokuVO;
 
-                foreach (CellView cell in Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList())
+                foreach (CellView cell in Ui.Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList())
                 {
-                    Enter(grid, cell, sudoku.SudokuAnswer.getCellValue(cell.Column, cell.Row));
+                    Ui.Enter(grid, cell, sudoku.SudokuAnswer.getCellValue(cell.Column, cell.Row));
                 }
                 ui.PumpUntil(() => main.Visible);
 
@@ -64,7 +64,7 @@ namespace Sudoku16App.Tests
                 SudokuPlayForm play = NewGame(ui, main, 1);
                 SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(play).Single();
                 SudokuDataVO sudoku = grid.SudokuVO;
-                CellView[,] cells = Cells(grid);
+                CellView[,] cells = Ui.Cells(grid);
                 int coupons = ShareCode.currentUserData.hintCoupon;
 
                 // Random hint: one empty cell gets its answer, locked as a hint cell.
@@ -93,29 +93,10 @@ namespace Sudoku16App.Tests
                 CellView kind = HintCells(grid).Single(c => c != random && c != selected);
                 Assert.Equal(sudoku.SudokuAnswer.getCellValue(kind.Column, kind.Row), kind.ValueIndex + 1);
 
-                // Auto-fill notes: every empty cell notes its candidates, its answer among them,
-                // an odd-only cell odd ones only, an even-only cell even ones only.
+                // Auto-fill notes: the notes are filled (what they hold is SlipTests' part).
                 ui.PumpUntil(() => ShareCode.clock.ElapsedMilliseconds > hintTime + 10000, 15000);
                 UseHint(ui, play, grid, "BtnAutoFillNotesHint");
                 Assert.True(sudoku.AutoFillNoteHint);
-                foreach (CellView cell in cells.Cast<CellView>().Where(c => c.ValueIndex < 0))
-                {
-                    java.util.BitSet notes = cell.GetNumberNoteSet();
-                    Assert.True(notes.get(sudoku.SudokuAnswer.getCellValue(cell.Column, cell.Row)));
-                    List<string> constraints = sudoku.GetCellConstraints(cell.Row, cell.Column);
-                    for (int value = 1; value <= sudoku.NumCount; value++)
-                    {
-                        bool seen = Enumerable.Range(0, sudoku.NumCount).Any(i => cells[cell.Row, i].ValueIndex + 1 == value || cells[i, cell.Column].ValueIndex + 1 == value);
-                        bool allowed = !seen
-                            && !(constraints.Contains("oddOnly") && value % 2 == 0)
-                            && !(constraints.Contains("evenOnly") && value % 2 == 1);
-                        if (!allowed)
-                        {
-                            Assert.False(notes.get(value), $"note {value} at ({cell.Row},{cell.Column})");
-                        }
-                    }
-                    Assert.True(sudoku.GetCellNotes(cell.Row, cell.Column).get(sudoku.SudokuAnswer.getCellValue(cell.Column, cell.Row)));
-                }
 
                 // 1 + 1 + 1 + 4 coupons, in memory, in the user's record and in the history; each
                 // placed hint's penalty is on the clock.
@@ -150,10 +131,10 @@ namespace Sudoku16App.Tests
                 SudokuPlayForm play = NewGame(ui, main, 0);
                 SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(play).Single();
                 SudokuDataVO saved = grid.SudokuVO;
-                List<CellView> empty = Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList();
-                Enter(grid, empty[0], saved.SudokuAnswer.getCellValue(empty[0].Column, empty[0].Row));
-                Enter(grid, empty[1], saved.SudokuAnswer.getCellValue(empty[1].Column, empty[1].Row) % 16 + 1);
-                Enter(grid, empty[2], 5, MouseButtons.Right);
+                List<CellView> empty = Ui.Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList();
+                Ui.Enter(grid, empty[0], saved.SudokuAnswer.getCellValue(empty[0].Column, empty[0].Row));
+                Ui.Enter(grid, empty[1], saved.SudokuAnswer.getCellValue(empty[1].Column, empty[1].Row) % 16 + 1);
+                Ui.Enter(grid, empty[2], 5, MouseButtons.Right);
 
                 Ui.Click(grid, "BtnSave");
                 ui.PumpUntil(() => main.Visible);
@@ -173,7 +154,7 @@ namespace Sudoku16App.Tests
                 SudokuPlayForm loaded = Ui.OpenForm<SudokuPlayForm>();
                 ui.PumpUntil(() => Ui.Descendants<SudokuGridLayout>(loaded).Any());
                 SudokuDataVO sudoku = Ui.Descendants<SudokuGridLayout>(loaded).Single().SudokuVO;
-                CellView[,] cells = Cells(Ui.Descendants<SudokuGridLayout>(loaded).Single());
+                CellView[,] cells = Ui.Cells(Ui.Descendants<SudokuGridLayout>(loaded).Single());
                 Assert.Equal(saved.SudokuGrid.toString(), sudoku.SudokuGrid.toString());
                 Assert.Equal(saved.SudokuAnswer.toString(), sudoku.SudokuAnswer.toString());
                 Assert.Equal(empty[1].ValueIndex, cells[empty[1].Row, empty[1].Column].ValueIndex);
@@ -210,13 +191,13 @@ namespace Sudoku16App.Tests
                 SudokuPlayForm play = NewGame(ui, main, 0);
                 SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(play).Single();
                 SudokuDataVO sudoku = grid.SudokuVO;
-                List<CellView> empty = Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList();
+                List<CellView> empty = Ui.Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList();
                 int correct = sudoku.SudokuAnswer.getCellValue(empty[0].Column, empty[0].Row);
-                Enter(grid, empty[0], correct);
+                Ui.Enter(grid, empty[0], correct);
                 // A wrong digit, not the correct one's: two equal digits in a row would both be
                 // conflicts, and a conflict earns nothing.
                 int wrong = sudoku.SudokuAnswer.getCellValue(empty[1].Column, empty[1].Row) % 16 + 1;
-                Enter(grid, empty[1], wrong == correct ? wrong % 16 + 1 : wrong);
+                Ui.Enter(grid, empty[1], wrong == correct ? wrong % 16 + 1 : wrong);
 
                 play.Close();
                 ui.PumpUntil(() => main.Visible);
@@ -244,8 +225,8 @@ namespace Sudoku16App.Tests
                 main.Show();
                 SudokuPlayForm play = NewGame(ui, main, 0);
                 SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(play).Single();
-                CellView cell = Cells(grid).Cast<CellView>().First(c => c.ValueIndex < 0);
-                Enter(grid, cell, grid.SudokuVO.SudokuAnswer.getCellValue(cell.Column, cell.Row));
+                CellView cell = Ui.Cells(grid).Cast<CellView>().First(c => c.ValueIndex < 0);
+                Ui.Enter(grid, cell, grid.SudokuVO.SudokuAnswer.getCellValue(cell.Column, cell.Row));
                 Assert.Equal(grid.SudokuVO.SudokuAnswer.getCellValue(cell.Column, cell.Row), cell.ValueIndex + 1);
 
                 Ui.Click(grid, "BtnSave");
@@ -277,7 +258,7 @@ namespace Sudoku16App.Tests
 
         private static List<CellView> HintCells(SudokuGridLayout grid)
         {
-            return Cells(grid).Cast<CellView>().Where(c => grid.SudokuVO.GetCellConstraints(c.Row, c.Column).Contains("hintCell")).ToList();
+            return Ui.Cells(grid).Cast<CellView>().Where(c => grid.SudokuVO.GetCellConstraints(c.Row, c.Column).Contains("hintCell")).ToList();
         }
 
         /// <summary>Picks the type in MainForm's combo, starts a new game and waits for its puzzle.</summary>
@@ -298,21 +279,6 @@ namespace Sudoku16App.Tests
             Ui.Activate(main);
             ui.PumpUntil(() => ui.Messages.Contains("출석 보상으로 힌트 사용권 2개가 지급되었습니다.") && main.Enabled);
             return main;
-        }
-
-        /// <summary>Selects the cell, then presses and releases the digit's pad button.</summary>
-        private static void Enter(SudokuGridLayout grid, CellView cell, int digit, MouseButtons button = MouseButtons.Left)
-        {
-            Ui.Invoke(Ui.Field<Label>(cell, "LblCell"), "OnClick", EventArgs.Empty);
-            CellInputButton pad = Ui.Descendants<CellInputButton>(grid).Single(b => b.ValueIndex == digit - 1);
-            MouseEventArgs press = new MouseEventArgs(button, 1, 2, 2, 0);
-            Ui.Invoke(Ui.Field<Label>(pad, "LblValue"), "OnMouseDown", press);
-            Ui.Invoke(Ui.Field<Label>(pad, "LblValue"), "OnMouseUp", press);
-        }
-
-        private static CellView[,] Cells(SudokuGridLayout grid)
-        {
-            return Ui.Field<CellView[,]>(grid, "gridCells");
         }
 
         private static ChronometerView Chronometer(SudokuPlayForm play)

@@ -1,3 +1,4 @@
+using Sudoku16App.Views;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -153,6 +154,28 @@ namespace Sudoku16App.Tests
                 if (child is T match) yield return match;
                 foreach (T inner in Descendants<T>(child)) yield return inner;
             }
+        }
+
+        /// <summary>The grid's cells, [row, column].</summary>
+        public static CellView[,] Cells(SudokuGridLayout grid)
+        {
+            return Field<CellView[,]>(grid, "gridCells");
+        }
+
+        /// <summary>The digit the puzzle's answer has in the cell.</summary>
+        public static int AnswerDigit(SudokuGridLayout grid, CellView cell)
+        {
+            return grid.SudokuVO.SudokuAnswer.getCellValue(cell.Column, cell.Row);
+        }
+
+        /// <summary>Selects the cell, then presses and releases the digit's pad button.</summary>
+        public static void Enter(SudokuGridLayout grid, CellView cell, int digit, MouseButtons button = MouseButtons.Left)
+        {
+            Invoke(Field<Label>(cell, "LblCell"), "OnClick", EventArgs.Empty);
+            Label pad = Field<Label>(Descendants<CellInputButton>(grid).Single(b => b.ValueIndex == digit - 1), "LblValue");
+            MouseEventArgs press = new MouseEventArgs(button, 1, 2, 2, 0);
+            Invoke(pad, "OnMouseDown", press);
+            Invoke(pad, "OnMouseUp", press);
         }
 
         /// <summary>A private field of the object, e.g. a control the designer made.</summary>
