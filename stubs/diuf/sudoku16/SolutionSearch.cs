@@ -179,7 +179,7 @@ namespace diuf.sudoku16
                         {
                             return Try(level, limit, cell, low);
                         }
-                        return Split(level, limit, cell, low, cell, Layout.LowestBit(rest));
+                        return Split(level, limit, cell, low, Layout.LowestBit(rest));
                     }
                 }
             }
@@ -221,35 +221,32 @@ namespace diuf.sudoku16
         }
 
         /// <summary>
-        /// Solutions with firstValue in firstCell, then those with secondValue in secondCell: the
-        /// two cases when a cell has only these two candidates.
+        /// Solutions with firstValue in the cell, then those with secondValue: the two cases when
+        /// the cell has only these two candidates.
         /// </summary>
-        private int Split(int level, int limit, int firstCell, int firstValue, int secondCell, int secondValue)
+        private int Split(int level, int limit, int cell, int firstValue, int secondValue)
         {
             bool swap = false;
             if (random != null)
             {
                 swap = random.nextInt(2) == 1;
             }
-            if (preferred != null && preferred[secondCell] == secondValue)
+            if (preferred != null && preferred[cell] == secondValue)
             {
                 swap = true;
             }
             if (swap)
             {
-                int cell = firstCell;
                 int value = firstValue;
-                firstCell = secondCell;
                 firstValue = secondValue;
-                secondCell = cell;
                 secondValue = value;
             }
-            int found = Try(level, limit, firstCell, firstValue);
+            int found = Try(level, limit, cell, firstValue);
             if (aborted || found >= limit)
             {
                 return found;
             }
-            return found + Try(level, limit - found, secondCell, secondValue);
+            return found + Try(level, limit - found, cell, secondValue);
         }
 
         private int Try(int level, int limit, int cell, int value)
