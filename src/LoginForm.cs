@@ -96,9 +96,7 @@ namespace Sudoku16App
 
         private void BtnGuest_Click(object sender, EventArgs e)
         {
-            ShareCode.authUser = null;
-            ShareCode.currentUserData = null;
-            ShareCode.dbClient = ShareCode.GetFirebaseClient(null);
+            SignOut();
             OpenMainForm();
         }
 
