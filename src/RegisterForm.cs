@@ -91,8 +91,14 @@ namespace Sudoku16App {
                 // Runs before the account is created, so a taken nickname never leaves a new auth
                 // user behind. The query reads TxtNickname.Text, which holds the same value as
                 // nickname here.
-                if (!await CheckNickname()) {
-                    ShowNoticeWarningMessageBox("닉네임이 중복되었습니다.");
+                try {
+                    if (!await CheckNickname()) {
+                        ShowNoticeWarningMessageBox("닉네임이 중복되었습니다.");
+                        return;
+                    }
+                }
+                catch (Exception) {
+                    ShowNoticeWarningMessageBox("사용자가 등록되지 않았습니다.");
                     return;
                 }
 

@@ -59,9 +59,17 @@ namespace Sudoku16App
 
             if (this.ShowNoticeQuestionMessageBox("사용자를 등록할까요?") == DialogResult.Yes)
             {
-                if (!await this.CheckNickname())
+                try
                 {
-                    this.ShowNoticeWarningMessageBox("닉네임이 중복되었습니다.");
+                    if (!await this.CheckNickname())
+                    {
+                        this.ShowNoticeWarningMessageBox("닉네임이 중복되었습니다.");
+                        return;
+                    }
+                }
+                catch (Exception)
+                {
+                    this.ShowNoticeWarningMessageBox("사용자가 등록되지 않았습니다.");
                     return;
                 }
 

@@ -1,3 +1,5 @@
+using Firebase.StandIn;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -172,6 +174,58 @@ namespace Sudoku16App.Tests
                 Assert.Null(ShareCode.authUser);
                 Assert.Null(Ui.OpenForm<MainForm>());
                 Assert.True(login.Visible && login.Enabled);
+            }
+        }
+
+        [Fact]
+        public void RegistrationWarnsWhenTheNicknameLookupFails()
+        {
+            using (Ui ui = new Ui())
+            {
+                LoginForm login = new LoginForm();
+                login.Show();
+                string folder = StandInServer.Folder;
+                const string notRegistered = "사용자가 등록되지 않았습니다.";
+
+                // The database cannot be reached while the nickname is looked up.
+                Ui.Click(login, "BtnRegister");
+                RegisterForm register = Ui.OpenForm<RegisterForm>();
+                Ui.Type(register, "TxtEmail", "player@example.com");
+                Ui.Type(register, "TxtPassword", "secret12");
+                Ui.Type(register, "TxtPasswordConfirm", "secret12");
+                Ui.Type(register, "TxtNickname", "플레이어");
+                StandInServer.Folder = Path.GetTempFileName();
+                Ui.Click(register, "BtnRegister");
+                ui.PumpUntil(() => ui.Messages.Contains(notRegistered));
+                Assert.True(register.Visible && register.Enabled);
+                StandInServer.Folder = folder;
+                register.Close();
+                ui.PumpUntil(() => login.Visible);
+
+                // The same on the Google registration's nickname.
+                ui.Messages.Clear();
+                ui.OnDialog = dialog => MenuSteps.Later(ui, dialog, () =>
+                {
+                    if (dialog is RegisterGoogleExtraForm)
+                    {
+                        StandInServer.Folder = Path.GetTempFileName();
+                        Ui.Type(dialog, "TxtNickname", "구글사용자");
+                        Ui.Click(dialog, "BtnOkay");
+                        MenuSteps.When(ui, () => ui.Messages.Contains(notRegistered), () =>
+                        {
+                            StandInServer.Folder = folder;
+                            dialog.Close();
+                        });
+                    }
+                    else
+                    {
+                        GoogleSignIn(dialog, "gamer@gmail.com");
+                    }
+                });
+                Ui.Click(login, "BtnGoogleLogin");
+                ui.PumpUntil(() => ui.Messages.Contains("사용자 등록을 취소할까요?") && login.Enabled);
+                Assert.Contains(notRegistered, ui.Messages);
+                Assert.DoesNotContain(ui.Messages, m => m.StartsWith("[exception]"));
             }
         }
 
