@@ -111,18 +111,23 @@ namespace Sudoku16App
         {
             try
             {
-                Bitmap original = new Bitmap(OpenProfileImageDialog.OpenFile());
+                using Stream file = OpenProfileImageDialog.OpenFile();
+                using Bitmap original = new Bitmap(file);
 
                 EncoderParameters p = new EncoderParameters(1);
                 p.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 60L);
 
-                MemoryStream ms = new MemoryStream();
+                using MemoryStream ms = new MemoryStream();
                 original.Save(ms, ImageFormat.Png);
+                // Read back from the start of the PNG just written.
+                ms.Position = 0;
 
-                MemoryStream msJpg = new MemoryStream();
+                using MemoryStream msJpg = new MemoryStream();
+                using Image png = Image.FromStream(ms);
                 // The bitmap is stretched to 128×128 without keeping the aspect ratio, matching
                 // the 128×128 picture box.
-                new Bitmap(Image.FromStream(ms), 128, 128).Save(msJpg, GetEncoderInfo("image/jpeg"), p);
+                using Bitmap small = new Bitmap(png, 128, 128);
+                small.Save(msJpg, GetEncoderInfo("image/jpeg"), p);
 
                 // Assigned only after encoding succeeds, so a failed file keeps the previous image
                 // and encoded value.
@@ -131,7 +136,10 @@ namespace Sudoku16App
                 Image profileImage = LoadProfileImage(profileImageEncoded);
                 PicProfileImage.Image = profileImage;
             }
-            catch (Exception) { }
+            catch (Exception)
+            {
+                ShowNoticeWarningMessageBox("이미지를 불러오지 못했습니다.");
+            }
         }
 
         // 최적화할 이미지 타입 찾기
@@ -210,19 +218,31 @@ namespace Sudoku16App
 
             if (ShowNoticeQuestionMessageBox("프로필을 저장할까요?") == DialogResult.Yes)
             {
-                // 이 부분은 닉네임이 변경되었을 때만 실행됨
-                if (nickname != ShareCode.currentUserData.nickname && !await CheckNickname())
+                string[] before = { ShareCode.currentUserData.nickname, ShareCode.currentUserData.comment, ShareCode.currentUserData.profileImage };
+                try
                 {
-                    ShowNoticeWarningMessageBox("닉네임이 중복되었습니다.");
+                    // 이 부분은 닉네임이 변경되었을 때만 실행됨
+                    if (nickname != ShareCode.currentUserData.nickname && !await CheckNickname())
+                    {
+                        ShowNoticeWarningMessageBox("닉네임이 중복되었습니다.");
+                        return;
+                    }
+
+                    // The shared user data is changed before the database write, so other screens
+                    // see the new values once this runs; a failed write puts the old values back.
+                    ShareCode.currentUserData.nickname = nickname;
+                    ShareCode.currentUserData.comment = TxtComment.Text;
+                    ShareCode.currentUserData.profileImage = profileImageEncoded;
+                    await ShareCode.dbClient.Child("users").Child(ShareCode.authUser.LocalId).PutAsync(ShareCode.currentUserData);
+                }
+                catch (Exception)
+                {
+                    ShareCode.currentUserData.nickname = before[0];
+                    ShareCode.currentUserData.comment = before[1];
+                    ShareCode.currentUserData.profileImage = before[2];
+                    ShowNoticeWarningMessageBox("프로필이 저장되지 않았습니다.");
                     return;
                 }
-
-                // The shared user data is changed before the database write, so other screens see
-                // the new values once this runs.
-                ShareCode.currentUserData.nickname = nickname;
-                ShareCode.currentUserData.comment = TxtComment.Text;
-                ShareCode.currentUserData.profileImage = profileImageEncoded;
-                await ShareCode.dbClient.Child("users").Child(ShareCode.authUser.LocalId).PutAsync(ShareCode.currentUserData);
 
                 // Set before Close so FormClosing skips the unsaved-changes question.
                 done = true;

@@ -1,6 +1,8 @@
+using Firebase.StandIn;
 using Sudoku16App.Views;
 using Sudoku16App.VO;
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -119,6 +121,22 @@ namespace Sudoku16App.Tests
                 Ui.Click(settings, "BtnEditProfile");
                 Assert.DoesNotContain("닉네임이 중복되었습니다.", ui.Messages);
                 Assert.Equal("다시 반갑습니다", MenuSteps.ReadUser(ui).comment);
+
+                // A write that cannot reach the database is told, and the shared data stays as stored.
+                string folder = StandInServer.Folder;
+                ui.OnDialog = dialog => MenuSteps.Later(ui, dialog, () =>
+                {
+                    StandInServer.Folder = Path.GetTempFileName();
+                    Ui.Type(dialog, "TxtComment", "저장 안 됨");
+                    Save(ui, dialog, "새닉네임", "프로필이 저장되지 않았습니다.", () =>
+                    {
+                        StandInServer.Folder = folder;
+                        dialog.Close();
+                    });
+                });
+                Ui.Click(settings, "BtnEditProfile");
+                Assert.Equal("다시 반갑습니다", ShareCode.currentUserData.comment);
+                Assert.DoesNotContain(ui.Messages, m => m.StartsWith("[exception]"));
             }
         }
 
