@@ -64,9 +64,8 @@ namespace Sudoku16App
             // Registering the same bytes with GDI as well lets controls that draw text through GDI
             // render the family held in the private collection.
             AddFontMemResourceEx(fpdwBuffer, (uint)fontData.Length, IntPtr.Zero, ref ecount);
-            // The GDI copy made by AddFontMemResourceEx and the PrivateFontCollection copy both
-            // outlive this buffer, so it is freed right after both calls.
-            Marshal.FreeCoTaskMem(fpdwBuffer);
+            // AddFontMemResourceEx makes its own copy, but the PrivateFontCollection reads the font
+            // from this buffer for as long as it lives (the whole run), so the buffer is not freed.
         }
 
         public static Font GetFont(float size)
