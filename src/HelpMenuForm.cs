@@ -58,6 +58,7 @@ namespace Sudoku16App
             mForm.Controls.Add(wb);
             // Blocks until the help dialog is closed.
             mForm.ShowDialog();
+            mForm.Dispose();
         }
 
         private void BtnHelpSVS001_Click(object sender, EventArgs e)
@@ -69,6 +70,7 @@ namespace Sudoku16App
 
             mForm.Controls.Add(wb);
             mForm.ShowDialog();
+            mForm.Dispose();
         }
 
         private void BtnHelpSVS008_Click(object sender, EventArgs e)
@@ -80,6 +82,7 @@ namespace Sudoku16App
 
             mForm.Controls.Add(wb);
             mForm.ShowDialog();
+            mForm.Dispose();
         }
     }
 }

@@ -155,8 +155,8 @@ namespace Sudoku16App
             this.PnlEnjoyAlone.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
             this.PnlEnjoyAlone.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
             this.PnlEnjoyAlone.Controls.Add(this.BtnRankingScore, 0, 1);
-            this.PnlEnjoyAlone.Controls.Add(this.BtnRankingTotalExp, 0, 1);
-            this.PnlEnjoyAlone.Controls.Add(this.BtnRankingExpRating, 0, 1);
+            this.PnlEnjoyAlone.Controls.Add(this.BtnRankingTotalExp, 1, 1);
+            this.PnlEnjoyAlone.Controls.Add(this.BtnRankingExpRating, 2, 1);
             this.PnlEnjoyAlone.Controls.Add(this.BtnAIBattle, 2, 0);
             this.PnlEnjoyAlone.Controls.Add(this.BtnLoadSudoku, 1, 0);
             this.PnlEnjoyAlone.Controls.Add(this.BtnNewSudoku, 0, 0);

@@ -166,6 +166,7 @@ namespace Sudoku16App
             f.Controls.Add(wb);
 
             f.ShowDialog();
+            f.Dispose();
         }
 
         /// <summary>
@@ -220,7 +221,12 @@ namespace Sudoku16App
             }
 
             // The form is disabled while the refresh, rating update and attendance reward are
-            // awaited, so no button can start navigation mid-update.
+            // awaited, so no button can start navigation mid-update, and an activation meanwhile
+            // does not run them a second time (the reward would be given twice).
+            if (!Enabled)
+            {
+                return;
+            }
             Enabled = false;
 
             GetUserDAO getUserDAO = new GetUserDAO();
@@ -524,7 +530,10 @@ namespace Sudoku16App
                 // Enter confirms. When no level is checked, confirming still yields NONE.
                 prompt.AcceptButton = confirmation;
 
-                if (prompt.ShowDialog() == DialogResult.OK)
+                DialogResult answer = prompt.ShowDialog();
+                // The radio buttons keep their Checked state after the dialog is disposed.
+                prompt.Dispose();
+                if (answer == DialogResult.OK)
                 {
                     if (radioEasy.Checked)
                     {
