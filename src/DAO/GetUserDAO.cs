@@ -116,7 +116,7 @@ namespace Sudoku16App.DAO
         {
             double decayRate = 0.961436771110747822516123101669;
             DateTime today = System.DateTime.Now.Date;
-            DateTime last = DateTimeOffset.FromUnixTimeMilliseconds(lastPlayed).Date;
+            DateTime last = DateTimeOffset.FromUnixTimeMilliseconds(lastPlayed).LocalDateTime.Date;
             int gap = (today - last).Days;
             if (gap < 0) gap = 0;
             if (gap > 7 * 4) gap = 7 * 4;

@@ -68,6 +68,29 @@ namespace Sudoku16App.Tests
             Assert.Null(dao.HintKind(sudoku));
         }
 
+        [Fact]
+        public void RatingDecaysOncePerCalendarDayOfThePlayersOwnZone()
+        {
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            try
+            {
+                foreach (string playerZone in new[] { "Asia/Seoul", "America/New_York" })
+                {
+                    Environment.SetEnvironmentVariable("TZ", playerZone);
+                    TimeZoneInfo.ClearCachedData();
+                    long midnight = new DateTimeOffset(DateTime.Now.Date).ToUnixTimeMilliseconds();
+                    // Last played at today's midnight: no day has passed; an hour before: one day.
+                    Assert.Equal(1000, new GetUserDAO().CalcExpRating(1000, midnight));
+                    Assert.Equal(961.436771, new GetUserDAO().CalcExpRating(1000, midnight - 3600000), 6);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
         /// <summary>Generates a puzzle as SudokuPlayForm.GenerateSudoku does.</summary>
         internal static SudokuDataVO Generate(int sudokuTypeID)
         {
