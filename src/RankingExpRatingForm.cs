@@ -57,6 +57,11 @@ namespace Sudoku16App
 			return MessageBox.Show(message, "알림", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 		}
 
+		private void ShowNoticeWarningMessageBox(string message)
+		{
+			MessageBox.Show(message, "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+		}
+
 		/// <summary>
 		/// 랭킹 데이터를 추가함
 		/// </summary>
@@ -83,6 +88,7 @@ namespace Sudoku16App
 			uidList.Clear();
 			beforeScore = int.MaxValue;
 			start = 0;
+			foreach (Control row in PnlRankingList.Controls.Cast<Control>().ToList()) row.Dispose();
 			PnlRankingList.Controls.Clear();
 			await LoadRanking();
 		}
@@ -98,7 +104,14 @@ namespace Sudoku16App
 		private async Task LoadRanking()
 		{
 			Enabled = false;
-			await GetRankingData();
+			try
+			{
+				await GetRankingData();
+			}
+			catch (Exception)
+			{
+				ShowNoticeWarningMessageBox("순위를 불러오는 중 오류가 발생했습니다.");
+			}
 			AddRankData();
 			Enabled = true;
 		}
@@ -108,10 +121,10 @@ namespace Sudoku16App
             List<FirebaseObject<UserReadVO>> users = (await ShareCode.dbClient
                 .Child("users")
                 .OrderBy("expRating")
-                .EndAt(beforeScore - 1e-9)
-                .LimitToLast(10)
+                .EndAt(beforeScore)
+                .LimitToLast(10 + rankingList.Count(u => u.expRating == beforeScore))
                 .OnceAsync<UserReadVO>())
-                .ToList(); // 서버에서 OrderBy()로 오름차순 정렬한 결과를 받아옴.
+                .ToList(); // 서버에서 OrderBy()로 오름차순 정렬한 결과를 받아옴. 이미 받은 동점 사용자는 다시 받아 아래에서 건너뜀.
             users.Sort(delegate (FirebaseObject<UserReadVO> o1, FirebaseObject<UserReadVO> o2)
             {
                 UserReadVO u1 = o1.Object, u2 = o2.Object;
@@ -143,6 +156,7 @@ namespace Sudoku16App
 			UserInfoForm dialog = new UserInfoForm();
 			dialog.SetUser(user);
 			dialog.ShowDialog();
+			dialog.Dispose();
 		}
 
 		private void RankingExpRatingForm_FormClosing(object sender, FormClosingEventArgs e)

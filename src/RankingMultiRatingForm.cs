@@ -34,6 +34,11 @@ namespace Sudoku16App
         double beforeScore = int.MaxValue;
 
         /// <summary>
+        /// 미리 불러온 아이템 중 점수가 beforeScore인 아이템의 수
+        /// </summary>
+        int beforeCount;
+
+        /// <summary>
         /// 화면에 추가할 시작 위치
         /// </summary>
         int start;
@@ -78,6 +83,15 @@ namespace Sudoku16App
         }
 
         /// <summary>
+        /// 주의 알림 메시지 창 호출
+        /// </summary>
+        /// <param name="message">주의 알림 메시지</param>
+        void ShowNoticeWarningMessageBox(string message)
+        {
+            MessageBox.Show(message, "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        /// <summary>
         /// 랭킹 데이터로 화면 구현
         /// </summary>
         void AddRankData()
@@ -108,7 +122,9 @@ namespace Sudoku16App
             uidList.Clear();
             // Resetting to int.MaxValue makes the next query start again from the highest rating.
             beforeScore = int.MaxValue;
+            beforeCount = 0;
             start = 0;
+            foreach (Control view in PnlRankingList.Controls.Cast<Control>().ToList()) view.Dispose();
             PnlRankingList.Controls.Clear();
             await LoadRanking();
         }
@@ -132,7 +148,14 @@ namespace Sudoku16App
             // Disabling the form keeps both load buttons from being clicked while a page is being
             // fetched and added.
             Enabled = false;
-            await GetRankingData();
+            try
+            {
+                await GetRankingData();
+            }
+            catch (Exception)
+            {
+                ShowNoticeWarningMessageBox("순위를 불러오는 중 오류가 발생했습니다.");
+            }
             AddRankData();
             Enabled = true;
         }
@@ -143,14 +166,14 @@ namespace Sudoku16App
         /// <returns></returns>
         async Task GetRankingData()
         {
-            // Ratings are ordered ascending, so LimitToLast(10) takes the ten highest ratings
-            // strictly below beforeScore. Example: if the last loaded rating is 1500, this page
-            // ends at 1500 - 1e-9 and holds the ten best below 1500.
+            // Ratings are ordered ascending, so LimitToLast takes the highest ratings at or below
+            // beforeScore. Example: if the last loaded rating is 1500 and three players with 1500
+            // were fetched, this page ends at 1500 and holds those three again and the ten next.
             List<FirebaseObject<UserReadVO>> remoteData = (await dbClient
                 .Child("users")
                 .OrderBy("pvpRating")
-                .EndAt(beforeScore - 1e-9)
-                .LimitToLast(10)
+                .EndAt(beforeScore)
+                .LimitToLast(10 + beforeCount)
                 .OnceAsync<UserReadVO>()).ToList();
 
             // Sorts the page with the highest rating first and breaks ties by the higher
@@ -162,17 +185,17 @@ namespace Sudoku16App
                 UserReadVO u2 = o2.Object;
                 if (u1.pvpRating.CompareTo(u2.pvpRating) == 0)
                 {
-                    new GetUserDAO().CalcExpRating(u1.expRating, u1.lastPlayed);
-                    new GetUserDAO().CalcExpRating(u2.expRating, u2.lastPlayed);
-                    return u2.expRating.CompareTo(u1.expRating);
+                    double rating1 = new GetUserDAO().CalcExpRating(u1.expRating, u1.lastPlayed);
+                    double rating2 = new GetUserDAO().CalcExpRating(u2.expRating, u2.lastPlayed);
+                    return rating2.CompareTo(rating1);
                 }
                 return u2.pvpRating.CompareTo(u1.pvpRating);
             });
 
             foreach (FirebaseObject<UserReadVO> item in remoteData)
             {
-                // Updated for every item, including skipped ones, so the next page starts below
-                // this whole page. An empty result leaves it unchanged and adds no rows.
+                // Updated for every item, including skipped ones, so the next page starts at this
+                // page's lowest rating. An empty result leaves it unchanged and adds no rows.
                 beforeScore = item.Object.pvpRating;
                 string uid = item.Key;
                 // Players with no matches are not listed, and a key already listed is never added
@@ -183,6 +206,9 @@ namespace Sudoku16App
                     rankingList.Add(item.Object);
                 }
             }
+            // This page holds every player fetched so far with the lowest rating, and the next
+            // page fetches them again.
+            beforeCount = remoteData.Count(item => item.Object.pvpRating == beforeScore);
         }
 
         /// <summary>
@@ -194,6 +220,7 @@ namespace Sudoku16App
             var form = new UserInfoForm();
             form.SetUser(user);
             form.ShowDialog();
+            form.Dispose();
         }
 
         /// <summary>

@@ -25,6 +25,10 @@ namespace Sudoku16App
         private readonly Dictionary<string, string> uidList = new Dictionary<string, string>();
         private int start;
         private double beforeScore = int.MaxValue;
+        /// <summary>
+        /// How many records fetched so far have the score beforeScore.
+        /// </summary>
+        private int beforeCount;
 
         private System.ComponentModel.IContainer components = null;
         private Label LblTitle;
@@ -62,6 +66,11 @@ namespace Sudoku16App
             return MessageBox.Show(message, "알림", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
 
+        private void ShowNoticeWarningMessageBox(string message)
+        {
+            MessageBox.Show(message, "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
         private void AddRankData()
         {
             for (int i = start; i < rankingList.Count; i++)
@@ -90,6 +99,7 @@ namespace Sudoku16App
             rankingList.Clear();
             uidList.Clear();
             beforeScore = int.MaxValue;
+            beforeCount = 0;
             start = 0;
             PnlRankingList.Controls.Clear();
 
@@ -118,26 +128,33 @@ namespace Sudoku16App
             // Queries repeat until ten valid rows are added. Each pass requests only the
             // remainder: if 10 records yield 4 valid rows, the next pass asks for 6.
             int limitCount = 10;
-            while (limitCount > 0)
+            try
             {
-                RankingLoadResultData data;
-                if (RdoDailySpan.Checked)
+                while (limitCount > 0)
                 {
-                    data = await GetRankingData(daySpan, limitCount);
+                    RankingLoadResultData data;
+                    if (RdoDailySpan.Checked)
+                    {
+                        data = await GetRankingData(daySpan, limitCount);
+                    }
+                    else if (RdoWeeklySpan.Checked)
+                    {
+                        data = await GetRankingData(weekSpan, limitCount);
+                    }
+                    else
+                    {
+                        // A bound of 0 lets every record with a non-negative timestamp pass.
+                        data = await GetRankingData(0, limitCount);
+                    }
+                    // No new record means none remain after the ones already fetched. Without
+                    // this break the loop would never end.
+                    if (data.ResultCount <= 0) break;
+                    limitCount -= data.ValidCount;
                 }
-                else if (RdoWeeklySpan.Checked)
-                {
-                    data = await GetRankingData(weekSpan, limitCount);
-                }
-                else
-                {
-                    // A bound of 0 lets every record with a non-negative timestamp pass.
-                    data = await GetRankingData(0, limitCount);
-                }
-                // An empty result means no records remain below beforeScore. Without this break
-                // the loop would never end.
-                if (data.ResultCount <= 0) break;
-                limitCount -= data.ValidCount;
+            }
+            catch (Exception)
+            {
+                ShowNoticeWarningMessageBox("순위를 불러오는 중 오류가 발생했습니다.");
             }
             AddRankData();
 
@@ -146,12 +163,12 @@ namespace Sudoku16App
 
         private async Task<RankingLoadResultData> GetRankingData(long timeSpanAfter, int limitCount)
         {
-            // The same exclusive-bound paging as the experience ranking, over records ordered by
-            // score.
+            // The bound includes beforeScore, so records tied at the last fetched score are not
+            // lost. Those already fetched at it come again and are counted out of ResultCount.
             var query = dbClient.Child("records")
                     .OrderBy("score")
-                    .EndAt(beforeScore - 0.000000001)
-                    .LimitToLast(limitCount);
+                    .EndAt(beforeScore)
+                    .LimitToLast(limitCount + beforeCount);
 
             var data = await query.OnceAsync<SudokuRecordReadVO>();
 
@@ -170,14 +187,14 @@ namespace Sudoku16App
                 return o1.timestamp.CompareTo(o2.timestamp);
             });
 
-            int resultCount = 0;
+            int resultCount = -beforeCount;
             int validCount = 0;
             foreach (var scoreData in dataSplit)
             {
                 resultCount++;
 
-                // The bound advances past every fetched record, including ones filtered out below,
-                // so the next query does not return them again.
+                // The bound advances to every fetched record, including ones filtered out below,
+                // and beforeCount keeps the next query from counting them again.
                 beforeScore = scoreData.score;
 
                 string userID = scoreData.userID;
@@ -193,6 +210,7 @@ namespace Sudoku16App
                     validCount++;
                 }
             }
+            beforeCount = dataSplit.Count(record => record.score == beforeScore);
             return new RankingLoadResultData
             {
                 ResultCount = resultCount,
@@ -214,6 +232,7 @@ namespace Sudoku16App
             rankingList.Clear();
             uidList.Clear();
             beforeScore = int.MaxValue;
+            beforeCount = 0;
             start = 0;
             PnlRankingList.Controls.Clear();
         }
@@ -229,6 +248,7 @@ namespace Sudoku16App
                 rankingList.Clear();
                 uidList.Clear();
                 beforeScore = int.MaxValue;
+                beforeCount = 0;
                 start = 0;
                 PnlRankingList.Controls.Clear();
             }
@@ -241,6 +261,7 @@ namespace Sudoku16App
                 rankingList.Clear();
                 uidList.Clear();
                 beforeScore = int.MaxValue;
+                beforeCount = 0;
                 start = 0;
                 PnlRankingList.Controls.Clear();
             }
@@ -253,6 +274,7 @@ namespace Sudoku16App
                 rankingList.Clear();
                 uidList.Clear();
                 beforeScore = int.MaxValue;
+                beforeCount = 0;
                 start = 0;
                 PnlRankingList.Controls.Clear();
             }
@@ -427,8 +449,8 @@ namespace Sudoku16App
         }
 
         /// <summary>
-        /// ResultCount is the number of records a query returned. ValidCount is how many of them
-        /// became rows.
+        /// ResultCount is the number of new records a query returned. ValidCount is how many of
+        /// them became rows.
         /// </summary>
         private class RankingLoadResultData
         {

@@ -59,6 +59,11 @@ namespace Sudoku16App
             return MessageBox.Show(message, "알림", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
 
+        private void ShowNoticeWarningMessageBox(string message)
+        {
+            MessageBox.Show(message, "알림", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
         private void AddRankData()
         {
             // Builds rows only from index start, so a later page appends below the earlier ones
@@ -107,7 +112,14 @@ namespace Sudoku16App
             // load that changes beforeScore and the lists.
             this.Enabled = false;
 
-            await GetRankingData();
+            try
+            {
+                await GetRankingData();
+            }
+            catch (Exception)
+            {
+                ShowNoticeWarningMessageBox("순위를 불러오는 중 오류가 발생했습니다.");
+            }
             AddRankData();
 
             this.Enabled = true;
@@ -115,13 +127,13 @@ namespace Sudoku16App
 
         private async Task GetRankingData()
         {
-            // Subtracting 1e-9 excludes beforeScore itself, so the previous page's last score is
-            // not fetched again. LimitToLast(10) takes the ten highest totals at or below that
-            // bound.
+            // The bound includes beforeScore, so users tied at the previous page's last total are
+            // not lost. Those already listed at it are fetched again and skipped below, so the
+            // limit takes ten more than them.
             var query = dbClient.Child("users")
                     .OrderBy("totalExp")
-                    .EndAt(beforeScore - 0.000000001)
-                    .LimitToLast(10);
+                    .EndAt(beforeScore)
+                    .LimitToLast(10 + rankingList.Count(u => u.totalExp == beforeScore));
 
             var data = await query.OnceAsync<UserReadVO>();
 

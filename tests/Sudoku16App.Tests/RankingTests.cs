@@ -190,6 +190,69 @@ namespace Sudoku16App.Tests
             }
         }
 
+        [Fact]
+        public void PlayersTiedPastAPageAreListedOnTheNext()
+        {
+            using (Ui ui = new Ui())
+            {
+                // Twelve players tie on every ranking; the viewer (선수0) has no match and no record.
+                Accounts.Register(ui, "player0@example.com", Nickname(0));
+                for (int i = 1; i <= 12; i++)
+                {
+                    string uid = Accounts.Register(ui, $"tie{i}@example.com", Nickname(i)).User.LocalId;
+                    WriteUser(ui, uid, Nickname(i), 3000, 5000, 2100, 1);
+                    WriteRecord(ui, uid, 500);
+                }
+                MainForm main = SignedInMain(ui);
+                string[] tied = Enumerable.Range(1, 12).Select(Nickname).ToArray();
+                foreach (var (button, names) in new[] { ("BtnRankingScore", tied), ("BtnRankingTotalExp", tied.Append(Nickname(0)).ToArray()),
+                    ("BtnRankingExpRating", tied.Append(Nickname(0)).ToArray()), ("BtnRankingMultiRating", tied) })
+                {
+                    Form from = main;
+                    if (button == "BtnRankingMultiRating")
+                    {
+                        Ui.Click(main, "BtnMultiPlay");
+                        from = Ui.OpenForm<MultiLobbyForm>();
+                    }
+                    Form form = Open<Form>(from, button);
+                    Load(ui, form, "BtnLoadRanking");
+                    ScrollToEnd(ui, form);
+                    Load(ui, form, "BtnLoadMore");
+                    // Asking again past the end adds nothing.
+                    Load(ui, form, "BtnLoadMore");
+                    Assert.Equal(names.OrderBy(n => n), Rows(form).Select(row => Ui.Find<Label>(row, "LblNickname").Text).OrderBy(n => n));
+                    CloseTo(ui, form, from);
+                }
+            }
+        }
+
+        [Fact]
+        public void ARankingThatCannotBeLoadedSaysSo()
+        {
+            using (Ui ui = new Ui())
+            {
+                Accounts.Register(ui, "player0@example.com", Nickname(0));
+                MainForm main = SignedInMain(ui);
+                string folder = Firebase.StandIn.StandInServer.Folder;
+                foreach (string button in new[] { "BtnRankingScore", "BtnRankingTotalExp", "BtnRankingExpRating", "BtnRankingMultiRating" })
+                {
+                    Form from = main;
+                    if (button == "BtnRankingMultiRating")
+                    {
+                        Ui.Click(main, "BtnMultiPlay");
+                        from = Ui.OpenForm<MultiLobbyForm>();
+                    }
+                    Form form = Open<Form>(from, button);
+                    // The database cannot be reached.
+                    Firebase.StandIn.StandInServer.Folder = System.IO.Path.Combine(folder, "accounts.json");
+                    Load(ui, form, "BtnLoadRanking");
+                    Firebase.StandIn.StandInServer.Folder = folder;
+                    Assert.Equal("순위를 불러오는 중 오류가 발생했습니다.", ui.Messages.Last());
+                    CloseTo(ui, form, from);
+                }
+            }
+        }
+
         /// <summary>
         /// Registers the viewer and eleven players, and writes each player's totals with the
         /// UserWriteVO the game forms write. Returns the user ids by index.
