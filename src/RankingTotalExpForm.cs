@@ -169,6 +169,7 @@ namespace Sudoku16App
             UserInfoForm form = new UserInfoForm();
             form.SetUser(user);
             form.ShowDialog();
+            form.Dispose();
         }
 
         /// <summary>
