@@ -47,6 +47,11 @@ namespace Sudoku16App
 
         private void RefreshData()
         {
+            // Disposing a view also takes it out of the panel.
+            while (PnlSnapshotList.Controls.Count > 0)
+            {
+                PnlSnapshotList.Controls[0].Dispose();
+            }
             PnlSnapshotList.Controls.Clear();
             for (int i = 0; i < snapshotList.Count; i++)
             {
@@ -98,10 +103,12 @@ namespace Sudoku16App
         private async void SavedSudokuForm_Activated(object sender, EventArgs e)
         {
             // Activated fires each time this form regains focus, including on return from play, so
-            // the list is rebuilt from storage and cleared first to avoid duplicates.
-            snapshotList.Clear();
+            // the list is rebuilt from storage. It is cleared only once the stored list has come,
+            // so activations whose loads overlap do not both add to it.
             SnapshotDAO snapshotDAO = new SnapshotDAO();
-            snapshotList.AddRange(await snapshotDAO.ListSnapshot());
+            List<SnapshotMetadataVO> stored = await snapshotDAO.ListSnapshot();
+            snapshotList.Clear();
+            snapshotList.AddRange(stored);
             // Comparing o2 to o1 reverses the order, so the newest timestamp comes first.
             snapshotList.Sort(delegate (SnapshotMetadataVO o1, SnapshotMetadataVO o2) { return o2.SnapshotMeta.timestamp.CompareTo(o1.SnapshotMeta.timestamp); });
             RefreshData();

@@ -202,7 +202,8 @@ namespace Sudoku16App
                 long penaltyTime = CalcPenaltyMillis(blanks, 15);
                 string penaltyString = $"{penaltyTime / 60000}분 {penaltyTime / 1000 % 60:D2}초";
                 string confirmMsg = $"힌트 사용 시 풀이 시간의 감점이 주어지며, 힌트 사용권 1개가 소비됩니다.\n힌트를 사용할까요?\n(감점: {penaltyString}, 힌트 사용권 {hintAmount}개 보유 중)";
-                if (ShowNoticeQuestionMessageBox(confirmMsg) == DialogResult.Yes)
+                // Without a selected cell there is nothing to reveal, so no coupon is taken.
+                if (sudokuGrid.SelectedCell != null && ShowNoticeQuestionMessageBox(confirmMsg) == DialogResult.Yes)
                 {
                     if (await UseHintCoupon(1))
                     {
@@ -275,7 +276,15 @@ namespace Sudoku16App
         private async System.Threading.Tasks.Task<bool> UseHintCoupon(int amount)
         {
             Enabled = false;
-            bool result = await UseHintCouponInternal(amount);
+            bool result = false;
+            try
+            {
+                result = await UseHintCouponInternal(amount);
+            }
+            catch (Exception)
+            {
+                ShowNoticeWarningMessageBox("힌트 사용 중 오류가 발생했습니다.");
+            }
             Enabled = true;
             return result;
         }
@@ -397,7 +406,14 @@ namespace Sudoku16App
         private async System.Threading.Tasks.Task SaveUserData()
         {
             Enabled = false;
-            await SaveUserDataInternal();
+            try
+            {
+                await SaveUserDataInternal();
+            }
+            catch (Exception)
+            {
+                ShowNoticeWarningMessageBox("경험치 저장 중 오류가 발생했습니다.");
+            }
             Enabled = true;
         }
 
@@ -421,6 +437,8 @@ namespace Sudoku16App
             userVO.expRating = new GetUserDAO().CalcExpRating(userVO.expRating, currTime) + exp;
 
             await ShareCode.dbClient.Child("users").Child(userID).PutAsync(userVO);
+            ShareCode.currentUserData.totalExp = userVO.totalExp;
+            ShareCode.currentUserData.expRating = userVO.expRating;
         }
 
         private async void SudokuPlayForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -442,9 +460,15 @@ namespace Sudoku16App
                         return;
                     }
                 }
-                else if (!await ShowSaveDialogInternal())
+                else
                 {
+                    // Closing waits for the save: a cancel set after an await would be ignored.
+                    // A successful save sets done, so the form is closed again.
                     e.Cancel = true;
+                    if (await ShowSaveDialogInternal())
+                    {
+                        Close();
+                    }
                     return;
                 }
             }
@@ -810,6 +834,7 @@ namespace Sudoku16App
                 resultForm.AcceptButton = okButton;
 
                 resultForm.ShowDialog();
+                resultForm.Dispose();
             }
 
             private string FormatRecordTime(long timeMillis)
@@ -879,7 +904,10 @@ namespace Sudoku16App
 
                 prompt.AcceptButton = okButton;
 
-                return prompt.ShowDialog() == DialogResult.OK ? textBox.Text : null;
+                using (prompt)
+                {
+                    return prompt.ShowDialog() == DialogResult.OK ? textBox.Text : null;
+                }
             }
         }
 

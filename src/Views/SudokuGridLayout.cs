@@ -307,6 +307,7 @@ namespace Sudoku16App.Views
             // The rectangle ends 2 pixels short so the 2-pixel pen's right and bottom edges stay
             // inside the block.
             e.Graphics.DrawRectangle(blockPen, 0, 0, blockWidth - 2, blockHeight - 2);
+            blockPen.Dispose();
         }
 
         private void SetCellNotes(int row, int column, BitSet noteSet)

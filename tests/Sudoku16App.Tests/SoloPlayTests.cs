@@ -1,9 +1,11 @@
 using Firebase.Database.Query;
+using Firebase.StandIn;
 using Newtonsoft.Json.Linq;
 using Sudoku16App.Views;
 using Sudoku16App.VO;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -67,6 +69,18 @@ namespace Sudoku16App.Tests
                 CellView[,] cells = Ui.Cells(grid);
                 int coupons = ShareCode.currentUserData.hintCoupon;
 
+                // A cell hint with no cell selected asks nothing and uses no coupon; a coupon that
+                // cannot be written says so and leaves the game usable.
+                Ui.Click(grid, "BtnCellHint");
+                using (new NoNetwork())
+                {
+                    Ui.Click(grid, "BtnRandomHint");
+                    ui.PumpUntil(() => ui.Messages.Contains("힌트 사용 중 오류가 발생했습니다.") && play.Enabled);
+                }
+                Assert.Single(ui.Messages, m => m.StartsWith("힌트 사용 시"));
+                Assert.Equal(coupons, ShareCode.currentUserData.hintCoupon);
+                Assert.Empty(HintCells(grid));
+
                 // Random hint: one empty cell gets its answer, locked as a hint cell.
                 long hintTime = UseHint(ui, play, grid, "BtnRandomHint");
                 CellView random = HintCells(grid).Single();
@@ -109,6 +123,14 @@ namespace Sudoku16App.Tests
                     .Sum(m => long.Parse(m.Groups[1].Value) * 60000 + long.Parse(m.Groups[2].Value) * 1000);
                 Assert.True(penalties > 0);
                 Assert.True(Chronometer(play).ElapsedTime >= penalties);
+
+                // Leaving when the exp cannot be saved says so and still goes back.
+                using (new NoNetwork())
+                {
+                    play.Close();
+                    ui.PumpUntil(() => main.Visible);
+                }
+                Assert.Contains("경험치 저장 중 오류가 발생했습니다.", ui.Messages);
             }
         }
 
@@ -164,7 +186,13 @@ namespace Sudoku16App.Tests
                 Assert.InRange(sudoku.PenaltyTime - saved.PenaltyTime, 1000, 3000);
                 Assert.True(Chronometer(loaded).ElapsedTime >= sudoku.PlayedTime + sudoku.PenaltyTime);
 
-                // Leaving a loaded game saves it again under its name.
+                // Leaving a loaded game saves it again under its name; a failed save stays in it.
+                using (new NoNetwork())
+                {
+                    loaded.Close();
+                    ui.PumpUntil(() => ui.Messages.Contains("스도쿠가 저장되지 않았습니다."));
+                }
+                Assert.True(loaded.Visible);
                 alias = "";
                 loaded.Close();
                 ui.PumpUntil(() => list.Visible);
@@ -212,6 +240,7 @@ namespace Sudoku16App.Tests
                 Assert.True(expected > 0);
                 Assert.InRange(user.totalExp, expected * 0.999, expected * 1.001);
                 Assert.Equal(user.totalExp, user.expRating, 6);
+                Assert.Equal(user.totalExp, ShareCode.currentUserData.totalExp, 6);
                 Assert.Empty(ui.Await(ShareCode.dbClient.Child("records").OnceAsync<object>()));
             }
         }
@@ -279,6 +308,22 @@ namespace Sudoku16App.Tests
             Ui.Activate(main);
             ui.PumpUntil(() => ui.Messages.Contains("출석 보상으로 힌트 사용권 2개가 지급되었습니다.") && main.Enabled);
             return main;
+        }
+
+        /// <summary>Points the Firebase stand-in at a folder that cannot be made, so every call fails as with no network.</summary>
+        private sealed class NoNetwork : IDisposable
+        {
+            private readonly string folder = StandInServer.Folder;
+
+            public NoNetwork()
+            {
+                StandInServer.Folder = Path.Combine(folder, "lock", "x");
+            }
+
+            public void Dispose()
+            {
+                StandInServer.Folder = folder;
+            }
         }
 
         private static ChronometerView Chronometer(SudokuPlayForm play)
