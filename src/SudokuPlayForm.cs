@@ -171,7 +171,8 @@ namespace Sudoku16App
                 long penaltyTime = CalcPenaltyMillis(blanks, 10);
                 string penaltyString = $"{penaltyTime / 60000}분 {penaltyTime / 1000 % 60:D2}초";
                 string confirmMsg = $"힌트 사용 시 풀이 시간의 감점이 주어지며, 힌트 사용권 1개가 소비됩니다.\n힌트를 사용할까요?\n(감점: {penaltyString}, 힌트 사용권 {hintAmount}개 보유 중)";
-                if (ShowNoticeQuestionMessageBox(confirmMsg) == DialogResult.Yes)
+                // A board with no empty cell has none to reveal, so no coupon is taken.
+                if (blanks > 0 && ShowNoticeQuestionMessageBox(confirmMsg) == DialogResult.Yes)
                 {
                     if (await UseHintCoupon(1))
                     {
@@ -202,8 +203,8 @@ namespace Sudoku16App
                 long penaltyTime = CalcPenaltyMillis(blanks, 15);
                 string penaltyString = $"{penaltyTime / 60000}분 {penaltyTime / 1000 % 60:D2}초";
                 string confirmMsg = $"힌트 사용 시 풀이 시간의 감점이 주어지며, 힌트 사용권 1개가 소비됩니다.\n힌트를 사용할까요?\n(감점: {penaltyString}, 힌트 사용권 {hintAmount}개 보유 중)";
-                // Without a selected cell there is nothing to reveal, so no coupon is taken.
-                if (sudokuGrid.SelectedCell != null && ShowNoticeQuestionMessageBox(confirmMsg) == DialogResult.Yes)
+                // Only a selected empty cell has an answer to reveal, so no coupon is taken otherwise.
+                if (sudokuGrid.SelectedCell != null && sudokuGrid.SelectedCell.ValueIndex < 0 && ShowNoticeQuestionMessageBox(confirmMsg) == DialogResult.Yes)
                 {
                     if (await UseHintCoupon(1))
                     {

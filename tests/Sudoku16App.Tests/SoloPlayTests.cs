@@ -69,8 +69,10 @@ namespace Sudoku16App.Tests
                 CellView[,] cells = Ui.Cells(grid);
                 int coupons = ShareCode.currentUserData.hintCoupon;
 
-                // A cell hint with no cell selected asks nothing and uses no coupon; a coupon that
-                // cannot be written says so and leaves the game usable.
+                // A cell hint with no cell or a filled cell selected asks nothing and uses no
+                // coupon; a coupon that cannot be written says so and leaves the game usable.
+                Ui.Click(grid, "BtnCellHint");
+                Ui.Invoke(Ui.Field<Label>(cells.Cast<CellView>().First(c => c.ValueIndex >= 0), "LblCell"), "OnClick", EventArgs.Empty);
                 Ui.Click(grid, "BtnCellHint");
                 using (new NoNetwork())
                 {
