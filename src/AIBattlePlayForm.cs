@@ -221,6 +221,10 @@ namespace Sudoku16App
 
             // PutAsync replaces the whole user node with userData.
             await dbClient.Child("users").Child(uid).PutAsync(userData);
+
+            // As in UpdateUserVO, the next save starts from the values that were written.
+            currentUserData.totalExp = userData.totalExp;
+            currentUserData.expRating = userData.expRating;
         }
 
         /// <summary>
@@ -373,6 +377,11 @@ namespace Sudoku16App
                     break;
                 case AIBattleDifficulty.HARD:
                     aiSpeedRate = 1.2;
+                    break;
+                default:
+                    // As in CalcDiffMulti, every value not listed above is VERY_HARD, one step
+                    // above HARD.
+                    aiSpeedRate = 1.4; // VERY_HARD
                     break;
             }
 
@@ -652,6 +661,7 @@ namespace Sudoku16App
 
                 resultForm.AcceptButton = btnOk; // Enter 키와 OK 버튼 연결
                 resultForm.ShowDialog();
+                resultForm.Dispose();
             }
         }
     }

@@ -116,6 +116,8 @@ namespace Sudoku16App.Tests
                 UserReadVO stored = Accounts.Read(ui, uid);
                 Assert.Equal(ratingScore * filledShare * filledShare * 0.8, stored.totalExp, 6);
                 Assert.Equal(stored.totalExp, stored.expRating, 6);
+                // The next game's save starts from what this one wrote.
+                Assert.Equal(stored.totalExp, ShareCode.currentUserData.totalExp);
             }
         }
 
@@ -188,7 +190,7 @@ namespace Sudoku16App.Tests
         }
 
         /// <summary>The program's own generator, holding its puzzle back until the test lets it go.</summary>
-        private class HeldGenerator : ISudokuGenerator
+        internal class HeldGenerator : ISudokuGenerator
         {
             private readonly ISudokuGenerator generator;
             private readonly ManualResetEventSlim mayFinish;
@@ -205,10 +207,17 @@ namespace Sudoku16App.Tests
             public void SetSolveProgressListener(diuf.sudoku16.solver.SolveProgressListener listener) => generator.SetSolveProgressListener(listener);
             public void Interrupt() => generator.Interrupt();
 
+            public bool Started { get; private set; }
+            public bool Finished { get; private set; }
+
             public GenerateResult Generate(float blankRate)
             {
-                mayFinish.Wait();
-                return generator.Generate(blankRate);
+                Started = true;
+                // Not for ever: held on the UI thread, it could not be let go.
+                mayFinish.Wait(30000);
+                GenerateResult result = generator.Generate(blankRate);
+                Finished = true;
+                return result;
             }
         }
 
