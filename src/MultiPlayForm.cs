@@ -101,7 +101,8 @@ namespace Sudoku16App
             generator.SetGenerateProgressListener(new GenerateProgressListenerImpl(++currProgress, step, this));
             generator.SetSolveProgressListener(new SolveProgressListenerImpl(++currProgress, step, this));
 
-            GenerateResult generateResult = generator.Generate(0.5f);
+            // Generation runs on a pool thread so the form stays responsive and shows the progress.
+            GenerateResult generateResult = await Task.Run(() => generator.Generate(0.5f));
 
             // Regenerate until both rating and difficulty are positive. Each attempt gets new
             // listeners with the next two step numbers: 1 and 2, then 3 and 4.
@@ -109,7 +110,7 @@ namespace Sudoku16App
             {
                 generator.SetGenerateProgressListener(new GenerateProgressListenerImpl(++currProgress, step, this));
                 generator.SetSolveProgressListener(new SolveProgressListenerImpl(++currProgress, step, this));
-                generateResult = generator.Generate(0.5f);
+                generateResult = await Task.Run(() => generator.Generate(0.5f));
             }
 
             SudokuDataVO sudoku = new SudokuDataVO(new GenerateSudokuDAO().GenerateXml(generateResult));

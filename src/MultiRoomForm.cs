@@ -59,10 +59,11 @@ namespace Sudoku16App
                 return;
             }
 
-            // Leaving runs before roomData is cleared, because RemoveUser still reads the cached
-            // leader and users to hand over leadership.
-            await RemoveUser();
+            // The listener goes first: the form closes at the await below, and later snapshots must
+            // not reach it. Leaving runs before roomData is cleared, because RemoveUser still reads
+            // the cached leader and users to hand over leadership.
             RemoveRefListener();
+            await RemoveUser();
             
             roomData = null;
             MultiPlayIntent.RoomID = null;
@@ -242,7 +243,9 @@ namespace Sudoku16App
             // Profiles are fetched one user at a time, so the form stays disabled until the list
             // and button are rebuilt.
             this.Enabled = false;
-            multiUserMetaList.Clear();
+            // Rows are gathered apart and copied in at the end, so a snapshot arriving while these
+            // lookups await does not add its rows to the same list.
+            var userList = new List<MultiUserData>();
 
             // Starting needs at least two players, and the leader is not checked for ready: a lone
             // leader gives false, a leader with two ready players true.
@@ -262,13 +265,16 @@ namespace Sudoku16App
                     Rating = userMeta?.pvpRating ?? 0,
                     MatchedCount = userMeta?.pvpMatched ?? 0
                 };
-                multiUserMetaList.Add(userData);
+                userList.Add(userData);
 
                 if (tData.leader != userID && multiVO.ready == false)
                 {
                     allReady = false;
                 }
             }
+
+            multiUserMetaList.Clear();
+            multiUserMetaList.AddRange(userList);
 
             string myUserID = ShareCode.authUser.LocalId;
 
@@ -332,6 +338,7 @@ namespace Sudoku16App
             loadingDialog.SetUser(userID);
 
             loadingDialog.ShowDialog();
+            loadingDialog.Dispose();
         }
     }
 }

@@ -7,8 +7,10 @@ using Sudoku16App.VO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -23,6 +25,7 @@ namespace Sudoku16App.Tests
         [Fact]
         public void RoomCreatedInTheLobbyIsPlayedWithASecondPlayerToItsResult()
         {
+            using (ManualResetEventSlim puzzleMayFinish = new ManualResetEventSlim())
             using (Ui ui = new Ui())
             {
                 FirebaseAuthLink me = Accounts.Register(ui, "leader@example.com", "방장");
@@ -55,7 +58,22 @@ namespace Sudoku16App.Tests
                 ui.Await(otherUser.PutAsync(otherVO));
                 ui.PumpUntil(() => start.Enabled);
 
-                Ui.Click(room, "BtnReady");
+                // The leader's window runs on while its puzzle is made (MultiPlayForm.GenerateSudoku).
+                var generators = Ui.Field<Dictionary<int, ISudokuGenerator>>(ShareCode.generators, "generators");
+                ISudokuGenerator plain = generators[0];
+                AIBattleTests.HeldGenerator held = new AIBattleTests.HeldGenerator(plain, puzzleMayFinish);
+                generators[0] = held;
+                try
+                {
+                    Ui.Click(room, "BtnReady");
+                    ui.PumpUntil(() => held.Started);
+                    Assert.False(held.Finished);
+                }
+                finally
+                {
+                    puzzleMayFinish.Set();
+                    generators[0] = plain;
+                }
                 SudokuGridLayout grid = PlayGrid(ui);
                 List<CellView> blanks = Ui.Descendants<CellView>(grid).Where(c => c.ValueIndex < 0).ToList();
 
@@ -236,6 +254,14 @@ namespace Sudoku16App.Tests
                 Ui.Click(RoomRows(lobby).Single(), "BtnEnter");
                 MultiRoomForm room = OpenRoomForm(ui);
                 ui.PumpUntil(() => UserRows(room).Length == 2);
+
+                // Two snapshots in a row, the second while the first still looks the players up: each player is listed once.
+                MultiRoomMetaFireVO.RoomDataFire snapshot = ui.Await(roomData.OnceSingleAsync<MultiRoomMetaFireVO.RoomDataFire>());
+                MethodInfo changeData = typeof(MultiRoomForm).GetMethod("ChangeData", BindingFlags.NonPublic | BindingFlags.Instance);
+                changeData.Invoke(room, new object[] { snapshot });
+                changeData.Invoke(room, new object[] { snapshot });
+                ui.Pump(1000);
+                Assert.Equal(2, UserRows(room).Length);
 
                 Button ready = Ui.Find<Button>(room, "BtnReady");
                 Assert.Equal("준비", ready.Text);
