@@ -378,11 +378,6 @@ namespace Sudoku16App
                 case AIBattleDifficulty.HARD:
                     aiSpeedRate = 1.2;
                     break;
-                default:
-                    // As in CalcDiffMulti, every value not listed above is VERY_HARD, one step
-                    // above HARD.
-                    aiSpeedRate = 1.4; // VERY_HARD
-                    break;
             }
 
             // This grows more slowly than the blank count: doubling blankCells multiplies the rate
