@@ -1,5 +1,3 @@
-using Firebase.StandIn;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -184,7 +182,6 @@ namespace Sudoku16App.Tests
             {
                 LoginForm login = new LoginForm();
                 login.Show();
-                string folder = StandInServer.Folder;
                 const string notRegistered = "사용자가 등록되지 않았습니다.";
 
                 // The database cannot be reached while the nickname is looked up.
@@ -194,11 +191,12 @@ namespace Sudoku16App.Tests
                 Ui.Type(register, "TxtPassword", "secret12");
                 Ui.Type(register, "TxtPasswordConfirm", "secret12");
                 Ui.Type(register, "TxtNickname", "플레이어");
-                StandInServer.Folder = Path.GetTempFileName();
-                Ui.Click(register, "BtnRegister");
-                ui.PumpUntil(() => ui.Messages.Contains(notRegistered));
+                using (new NoNetwork())
+                {
+                    Ui.Click(register, "BtnRegister");
+                    ui.PumpUntil(() => ui.Messages.Contains(notRegistered));
+                }
                 Assert.True(register.Visible && register.Enabled);
-                StandInServer.Folder = folder;
                 register.Close();
                 ui.PumpUntil(() => login.Visible);
 
@@ -208,12 +206,12 @@ namespace Sudoku16App.Tests
                 {
                     if (dialog is RegisterGoogleExtraForm)
                     {
-                        StandInServer.Folder = Path.GetTempFileName();
+                        NoNetwork noNetwork = new NoNetwork();
                         Ui.Type(dialog, "TxtNickname", "구글사용자");
                         Ui.Click(dialog, "BtnOkay");
                         MenuSteps.When(ui, () => ui.Messages.Contains(notRegistered), () =>
                         {
-                            StandInServer.Folder = folder;
+                            noNetwork.Dispose();
                             dialog.Close();
                         });
                     }

@@ -208,13 +208,7 @@ namespace Sudoku16App.Tests
                 foreach (var (button, names) in new[] { ("BtnRankingScore", tied), ("BtnRankingTotalExp", tied.Append(Nickname(0)).ToArray()),
                     ("BtnRankingExpRating", tied.Append(Nickname(0)).ToArray()), ("BtnRankingMultiRating", tied) })
                 {
-                    Form from = main;
-                    if (button == "BtnRankingMultiRating")
-                    {
-                        Ui.Click(main, "BtnMultiPlay");
-                        from = Ui.OpenForm<MultiLobbyForm>();
-                    }
-                    Form form = Open<Form>(from, button);
+                    Form form = OpenRanking(main, button, out Form from);
                     Load(ui, form, "BtnLoadRanking");
                     ScrollToEnd(ui, form);
                     Load(ui, form, "BtnLoadMore");
@@ -233,20 +227,13 @@ namespace Sudoku16App.Tests
             {
                 Accounts.Register(ui, "player0@example.com", Nickname(0));
                 MainForm main = SignedInMain(ui);
-                string folder = Firebase.StandIn.StandInServer.Folder;
                 foreach (string button in new[] { "BtnRankingScore", "BtnRankingTotalExp", "BtnRankingExpRating", "BtnRankingMultiRating" })
                 {
-                    Form from = main;
-                    if (button == "BtnRankingMultiRating")
+                    Form form = OpenRanking(main, button, out Form from);
+                    using (new NoNetwork())
                     {
-                        Ui.Click(main, "BtnMultiPlay");
-                        from = Ui.OpenForm<MultiLobbyForm>();
+                        Load(ui, form, "BtnLoadRanking");
                     }
-                    Form form = Open<Form>(from, button);
-                    // The database cannot be reached.
-                    Firebase.StandIn.StandInServer.Folder = System.IO.Path.Combine(folder, "accounts.json");
-                    Load(ui, form, "BtnLoadRanking");
-                    Firebase.StandIn.StandInServer.Folder = folder;
                     Assert.Equal("순위를 불러오는 중 오류가 발생했습니다.", ui.Messages.Last());
                     CloseTo(ui, form, from);
                 }
@@ -311,6 +298,18 @@ namespace Sudoku16App.Tests
             Assert.NotNull(form);
             Assert.False(from.Visible);
             return form;
+        }
+
+        /// <summary>Opens a ranking from where its button sits: the multiplayer one in the lobby, the others in the main window.</summary>
+        private static Form OpenRanking(MainForm main, string button, out Form from)
+        {
+            from = main;
+            if (button == "BtnRankingMultiRating")
+            {
+                Ui.Click(main, "BtnMultiPlay");
+                from = Ui.OpenForm<MultiLobbyForm>();
+            }
+            return Open<Form>(from, button);
         }
 
         private static void Load(Ui ui, Form form, string button)

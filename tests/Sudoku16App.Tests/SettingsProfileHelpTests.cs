@@ -1,8 +1,6 @@
-using Firebase.StandIn;
 using Sudoku16App.Views;
 using Sudoku16App.VO;
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -123,14 +121,13 @@ namespace Sudoku16App.Tests
                 Assert.Equal("다시 반갑습니다", MenuSteps.ReadUser(ui).comment);
 
                 // A write that cannot reach the database is told, and the shared data stays as stored.
-                string folder = StandInServer.Folder;
                 ui.OnDialog = dialog => MenuSteps.Later(ui, dialog, () =>
                 {
-                    StandInServer.Folder = Path.GetTempFileName();
+                    NoNetwork noNetwork = new NoNetwork();
                     Ui.Type(dialog, "TxtComment", "저장 안 됨");
                     Save(ui, dialog, "새닉네임", "프로필이 저장되지 않았습니다.", () =>
                     {
-                        StandInServer.Folder = folder;
+                        noNetwork.Dispose();
                         dialog.Close();
                     });
                 });

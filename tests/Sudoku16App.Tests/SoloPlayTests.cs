@@ -1,11 +1,9 @@
 using Firebase.Database.Query;
-using Firebase.StandIn;
 using Newtonsoft.Json.Linq;
 using Sudoku16App.Views;
 using Sudoku16App.VO;
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -310,22 +308,6 @@ namespace Sudoku16App.Tests
             Ui.Activate(main);
             ui.PumpUntil(() => ui.Messages.Contains("출석 보상으로 힌트 사용권 2개가 지급되었습니다.") && main.Enabled);
             return main;
-        }
-
-        /// <summary>Points the Firebase stand-in at a folder that cannot be made, so every call fails as with no network.</summary>
-        private sealed class NoNetwork : IDisposable
-        {
-            private readonly string folder = StandInServer.Folder;
-
-            public NoNetwork()
-            {
-                StandInServer.Folder = Path.Combine(folder, "lock", "x");
-            }
-
-            public void Dispose()
-            {
-                StandInServer.Folder = folder;
-            }
         }
 
         private static ChronometerView Chronometer(SudokuPlayForm play)

@@ -48,4 +48,26 @@ namespace Sudoku16App.Tests
             return typeof(Program).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         }
     }
+
+    /// <summary>
+    /// While it lives, the Firebase stand-in's folder lies under a file, so every database and
+    /// account call fails as with no network.
+    /// </summary>
+    public sealed class NoNetwork : IDisposable
+    {
+        private readonly string folder = StandInServer.Folder;
+
+        public NoNetwork()
+        {
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, "no-network");
+            File.WriteAllText(file, "");
+            StandInServer.Folder = Path.Combine(file, "x");
+        }
+
+        public void Dispose()
+        {
+            StandInServer.Folder = folder;
+        }
+    }
 }
