@@ -218,7 +218,7 @@ namespace Sudoku16App
 
             if (ShowNoticeQuestionMessageBox("프로필을 저장할까요?") == DialogResult.Yes)
             {
-                string[] before = { ShareCode.currentUserData.nickname, ShareCode.currentUserData.comment, ShareCode.currentUserData.profileImage };
+                string oldNickname = ShareCode.currentUserData.nickname, oldComment = ShareCode.currentUserData.comment, oldProfileImage = ShareCode.currentUserData.profileImage;
                 try
                 {
                     // 이 부분은 닉네임이 변경되었을 때만 실행됨
@@ -237,9 +237,9 @@ namespace Sudoku16App
                 }
                 catch (Exception)
                 {
-                    ShareCode.currentUserData.nickname = before[0];
-                    ShareCode.currentUserData.comment = before[1];
-                    ShareCode.currentUserData.profileImage = before[2];
+                    ShareCode.currentUserData.nickname = oldNickname;
+                    ShareCode.currentUserData.comment = oldComment;
+                    ShareCode.currentUserData.profileImage = oldProfileImage;
                     ShowNoticeWarningMessageBox("프로필이 저장되지 않았습니다.");
                     return;
                 }
