@@ -73,7 +73,7 @@ namespace Sudoku16App
             this.Name = "SavedSudokuForm";
             this.Text = "스도쿠 16 퍼즐";
             this.Activated += new System.EventHandler(this.SavedSudokuForm_Activated);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SudokuSettingsForm_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SavedSudokuForm_FormClosing);
             this.ResumeLayout(false);
 
         }

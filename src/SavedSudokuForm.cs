@@ -29,7 +29,7 @@ namespace Sudoku16App
             return MessageBox.Show(message, "알림", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
 
-        private void SudokuSettingsForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void SavedSudokuForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             DialogResult dialogResult = this.ShowNoticeQuestionMessageBox("이전 화면으로 돌아갈까요?");
             if (dialogResult != DialogResult.Yes)
