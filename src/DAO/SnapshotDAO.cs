@@ -79,14 +79,14 @@ namespace Sudoku16App.DAO
             try
             {
                 // Compress
-                byte[] encrypted = ShareCode.CompressData(Encoding.UTF8.GetBytes(xmlData));
+                byte[] compressed = ShareCode.CompressData(Encoding.UTF8.GetBytes(xmlData));
 
                 SudokuSnapshotInfoWriteVO snapshotMeta = new SudokuSnapshotInfoWriteVO()
                 {
                     alias = alias,
                     sudokuType = sudokuType,
                     sizeUnit = string.Format("{0}/{1}", sizeUnitRow, sizeUnitColumn),
-                    snapshotData = Convert.ToBase64String(ShareCode.EncryptAES(encrypted))
+                    snapshotData = Convert.ToBase64String(ShareCode.EncryptAES(compressed))
                 };
 
                 // If add new
