@@ -66,9 +66,9 @@ namespace Sudoku16App.DAO
             if (candidate.Count > 0)
             {
                 System.Random rnd = new System.Random();
-                int cur = candidate[rnd.Next(candidate.Count)];
-                int row = (int)(cur / sudoku.NumCount);
-                int column = (int)(cur % sudoku.NumCount);
+                int cellIndex = candidate[rnd.Next(candidate.Count)];
+                int row = cellIndex / sudoku.NumCount;
+                int column = cellIndex % sudoku.NumCount;
                 int value = sudoku.SudokuAnswer.getCellValue(column, row);
                 return new HintResult()
                 {
@@ -109,7 +109,7 @@ namespace Sudoku16App.DAO
             int sizeUnitColumn = sudoku.SizeUnitColumn;
             int numCount = sudoku.NumCount;
 
-            Grid grid = new Grid(); // Initialize your Grid
+            Grid grid = new Grid();
             sudoku.SudokuGrid.copyTo(grid);
             for (int row = 0; row < numCount; ++row)
             {
@@ -127,7 +127,7 @@ namespace Sudoku16App.DAO
             // Remaining entries are all correct, so they are fixed as givens before potentials are
             // rebuilt.
             grid.fixGivens();
-            Solver solver = new Solver(grid); // Initialize your Solver
+            Solver solver = new Solver(grid);
             solver.rebuildPotentialValues();
 
             // Bit positions are cell values 1..numCount. Column index col stands for value col +
