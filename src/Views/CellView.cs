@@ -87,9 +87,7 @@ namespace Sudoku16App.Views
         }
         internal static string FormatValue(int index)
         {
-            int sudukoFormat = ShareCode.settings.SudokuFormat;
-
-            switch (sudukoFormat)
+            switch (ShareCode.settings.SudokuFormat)
             {
                 case 1:
                     // Index must be 0 to 15; anything else throws. Style 2 shows 1 to 16 instead.
@@ -129,7 +127,7 @@ namespace Sudoku16App.Views
         }
         private void LblCell_Paint(object sender, PaintEventArgs e)
         {
-            BitSet noteSet = GetNumberNoteSet();
+            BitSet shownNotes = GetNumberNoteSet();
 
             if(ValueIndex < 0)
             {
@@ -146,7 +144,7 @@ namespace Sudoku16App.Views
 
                         // Note bits are 1-based and laid out row by row; with 4 columns, sub-row
                         // 1, sub-column 2 reads bit 7.
-                        if (noteSet.get(i * sizeUnitColumn + j + 1))
+                        if (shownNotes.get(i * sizeUnitColumn + j + 1))
                         {
                             e.Graphics.FillRectangle(Brushes.Gray, left, top, widthUnit, heightUnit);
                         }
