@@ -689,7 +689,7 @@ namespace Sudoku16App.Views
             // Reached only when every cell holds a digit. It succeeds only when the answer's Java
             // toString gives exactly the string GetSudokuGrid builds: one character per cell, row
             // by row.
-            return ((java.lang.Object)SudokuVO.SudokuAnswer).toString().Equals(GetSudokuGrid());
+            return SudokuVO.SudokuAnswer.toString().Equals(GetSudokuGrid());
         }
 
         private string GetSudokuGrid()
