@@ -57,17 +57,15 @@ namespace Sudoku16App.Generator
                     {
                         cellNode.SetAttribute(constraint, "true");
                     }
-                    diuf.sudoku16.Grid SudokuGrid = genResult.SudokuGrid;
-                    diuf.sudoku16.Grid SudokuAnswer = genResult.SudokuAnswer;
                     // Both grid strings are encoded again for every cell. Only the character at
                     // row * NumCount + col is used.
-                    string str = ParseGrid(SudokuGrid.toString());
-                    string str2 = ParseGrid(SudokuAnswer.toString());
-                    char ch = str[row * genResult.NumCount + col];
-                    char ch2 = str2[row * genResult.NumCount + col];
+                    string puzzleCodes = ParseGrid(genResult.SudokuGrid.toString());
+                    string answerCodes = ParseGrid(genResult.SudokuAnswer.toString());
+                    char puzzleChar = puzzleCodes[row * genResult.NumCount + col];
+                    char answerChar = answerCodes[row * genResult.NumCount + col];
                     string noteSet = ConvertNotes(genResult.GetCellNotes(row, col));
                     // Cell text is "puzzle char/notes/answer char". A blank puzzle cell shows '.'.
-                    cellNode.InnerText = string.Format("{0}/{1}/{2}", ch, noteSet, ch2);
+                    cellNode.InnerText = string.Format("{0}/{1}/{2}", puzzleChar, noteSet, answerChar);
                     gridNode.AppendChild(cellNode);
                 }
             }
@@ -82,28 +80,28 @@ namespace Sudoku16App.Generator
         /// </summary>
         private string ParseGrid(string input)
         {
-            string str = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz+/";
-            string str2 = "";
-            char[] array = input.ToCharArray();
-            for (int i = 0; i < array.Length; i++)
+            string symbols = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz+/";
+            string encoded = "";
+            char[] chars = input.ToCharArray();
+            for (int i = 0; i < chars.Length; i++)
             {
-                if (array[i] == '.')
+                if (chars[i] == '.')
                 {
-                    str2 += ".";
+                    encoded += ".";
                 }
                 else
                 {
-                    int num = str.IndexOf(array[i]);
-                    if (num < 0)
+                    int index = symbols.IndexOf(chars[i]);
+                    if (index < 0)
                     {
                         return "";
                     }
                     // The shifts bind before the XOR, so this is index ^ ((i % 11) + 1). The shift
                     // goes from 1 to 11 by position. Table indexes up to 63 stay within 0..63.
-                    str2 += str[num ^ i % 11 + 1];
+                    encoded += symbols[index ^ i % 11 + 1];
                 }
             }
-            return str2;
+            return encoded;
         }
 
         /// <summary>
@@ -112,19 +110,19 @@ namespace Sudoku16App.Generator
         /// </summary>
         private string ConvertNotes(java.util.BitSet noteSet)
         {
-            string str = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz+/";
-            string str2 = "";
+            string symbols = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz+/";
+            string digits = "";
             long[] longArray = noteSet.toLongArray();
             // An empty bit set gives 0, and the do-while still writes one digit, "0".
-            long num = (longArray.Length == 0) ? 0 : longArray[0];
+            long value = (longArray.Length == 0) ? 0 : longArray[0];
             do
             {
-                int num2 = (int)(num % (long)str.Length);
-                str2 = str[num2] + str2;
-                num /= (long)str.Length;
+                int digit = (int)(value % symbols.Length);
+                digits = symbols[digit] + digits;
+                value /= symbols.Length;
             }
-            while (num > 0L);
-            return str2;
+            while (value > 0L);
+            return digits;
         }
     }
 }
