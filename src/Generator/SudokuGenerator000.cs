@@ -121,7 +121,7 @@ namespace Sudoku16App.Generator
                 {
                     if (!grid.getCell(x, y).isEmpty())
                     {
-                        resultData.AddCellConstraint(y, x, "locked");
+                        resultData.AddCellConstraint(y, x, ConstraintCodes.CONSTRAINT_CODE_CELL_LOCK);
                     }
                 }
             }

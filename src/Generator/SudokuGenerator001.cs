@@ -124,7 +124,7 @@ namespace Sudoku16App.Generator
                 {
                     if (!grid.getCell(x, y).isEmpty())
                     {
-                        resultData.AddCellConstraint(y, x, "locked");
+                        resultData.AddCellConstraint(y, x, ConstraintCodes.CONSTRAINT_CODE_CELL_LOCK);
                     }
                 }
             }
@@ -134,7 +134,7 @@ namespace Sudoku16App.Generator
                 resultData.AddCellConstraint(
                         index / numCount,
                         index % numCount,
-                        "oddOnly"
+                        ConstraintCodes.CONSTRAINT_CODE_ODD_ONLY
                 );
             }
             foreach (int index in cancelIndexs.evenIndexes)
@@ -142,7 +142,7 @@ namespace Sudoku16App.Generator
                 resultData.AddCellConstraint(
                         index / numCount,
                         index % numCount,
-                        "evenOnly"
+                        ConstraintCodes.CONSTRAINT_CODE_EVEN_ONLY
                 );
             }
 

@@ -135,12 +135,12 @@ namespace Sudoku16App.Generator
                 {
                     if (!grid.getCell(x, y).isEmpty())
                     {
-                        resultData.AddCellConstraint(y, x, "locked");
+                        resultData.AddCellConstraint(y, x, ConstraintCodes.CONSTRAINT_CODE_CELL_LOCK);
                     }
                 }
             }
             // Only four names exist, so more than four row units would index past the end.
-            string[] groupTypes = { "group0", "group1", "group2", "group3" };
+            string[] groupTypes = { ConstraintCodes.CONSTRAINT_CODE_DIGIT_GROUP_0, ConstraintCodes.CONSTRAINT_CODE_DIGIT_GROUP_1, ConstraintCodes.CONSTRAINT_CODE_DIGIT_GROUP_2, ConstraintCodes.CONSTRAINT_CODE_DIGIT_GROUP_3 };
             for (int i = 0; i < cancelIndexs.groupIndexes.Length; i++)
             {
                 foreach (int index in cancelIndexs.groupIndexes[i])
