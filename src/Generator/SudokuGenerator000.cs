@@ -83,7 +83,7 @@ namespace Sudoku16App.Generator
                     resultData.AddCellWeight(
                             directHint.getCell().getY(),
                             directHint.getCell().getX(),
-                            ((Rule)directHint).getDifficulty(),
+                            directHint.getDifficulty(),
                             1
                     );
                 }
@@ -94,7 +94,7 @@ namespace Sudoku16App.Generator
                     {
                         // 교차검토는 여러개 셀의 점수를 분할해서 표시
                         Cell[] selectedCells = indirectHint.getSelectedCells();
-                        int hintRating = ((Rule)indirectHint).getDifficulty();
+                        int hintRating = indirectHint.getDifficulty();
                         // The difficulty is shared out, so the weights over the selected cells add
                         // up to one hint's difficulty.
                         foreach (Cell cell in selectedCells)

@@ -89,7 +89,7 @@ namespace Sudoku16App.Generator
                     resultData.AddCellWeight(
                             directHint.getCell().getY(),
                             directHint.getCell().getX(),
-                            ((Rule)directHint).getDifficulty(),
+                            directHint.getDifficulty(),
                             1
                     );
                 }
@@ -100,7 +100,7 @@ namespace Sudoku16App.Generator
                     {
                         // 교차검토는 여러개 셀의 점수를 분할해서 표시
                         Cell[] selectedCells = indirectHint.getSelectedCells();
-                        int hintRating = ((Rule)indirectHint).getDifficulty();
+                        int hintRating = indirectHint.getDifficulty();
                         foreach (Cell cell in selectedCells)
                         {
                             resultData.AddCellWeight(

@@ -96,7 +96,7 @@ namespace Sudoku16App.Generator
                     resultData.AddCellWeight(
                             directHint.getCell().getY(),
                             directHint.getCell().getX(),
-                            ((Rule)directHint).getDifficulty(),
+                            directHint.getDifficulty(),
                             1
                     );
                 }
@@ -107,7 +107,7 @@ namespace Sudoku16App.Generator
                     {
                         // 교차검토는 여러개 셀의 점수를 분할해서 표시
                         Cell[] selectedCells = indirectHint.getSelectedCells();
-                        int hintRating = ((Rule)indirectHint).getDifficulty();
+                        int hintRating = indirectHint.getDifficulty();
                         // The rating is split evenly. A difficulty of 6 over 3 selected cells adds
                         // 2 to each cell.
                         foreach (Cell cell in selectedCells)
@@ -212,7 +212,7 @@ namespace Sudoku16App.Generator
 
             // Target number of extra group cells. At 256 cells, a 0.5 blank rate and 0.5 level:
             // 256 * 0.5 * 0.5 = 64.
-            int removeRate = java.lang.Math.round(gridSize * (1 - blankRate) * constraintRate);
+            int removeGroupCells = java.lang.Math.round(gridSize * (1 - blankRate) * constraintRate);
             int removedBlank = 0;
 
 
@@ -252,7 +252,7 @@ namespace Sudoku16App.Generator
                 }
             }
 
-            while (removedBlank < removeRate)
+            while (removedBlank < removeGroupCells)
             {
                 if (cells.isEmpty()) break;
 
