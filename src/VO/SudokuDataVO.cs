@@ -17,10 +17,10 @@ namespace Sudoku16App.VO
     {
         private readonly GenerateResult genResult;
 
-        public SudokuDataVO(string str)
+        public SudokuDataVO(string xml)
         {
             var doc = new XmlDocument();
-            doc.LoadXml(str);
+            doc.LoadXml(xml);
             this.genResult = ParseXmlData(doc);
         }
 
@@ -63,7 +63,7 @@ namespace Sudoku16App.VO
             SudokuCore.setSizeUnit(ps, bs);
 
             // For example, 4 and 4 give 16, the row stride for cell indexes.
-            int gridSize = ps * bs;
+            int numCount = ps * bs;
 
             GenerateResult result = new GenerateResult(ps, bs);
 
@@ -166,7 +166,7 @@ namespace Sudoku16App.VO
                                 {
                                     // The index feeds the per-cell decoding in ParseCell. For
                                     // example, row 1 and column 2 on a 16-wide grid give 18.
-                                    int index = (row * gridSize + column);
+                                    int index = (row * numCount + column);
 
                                     foreach (var constraint in constraints)
                                     {
