@@ -113,9 +113,9 @@ namespace Sudoku16App
             // Without a settings file the default SudokuSettings object is used.
             if (File.Exists(ShareCode.SETTINGS_FILE_NAME))
             {
-                byte[] temp_data = File.ReadAllBytes(ShareCode.SETTINGS_FILE_NAME);
+                byte[] encrypted = File.ReadAllBytes(ShareCode.SETTINGS_FILE_NAME);
                 // 대상 파일이 없을 경우 기본값으로 나 혼자 스도쿠를 진행한다.
-                byte[] data = ShareCode.DecryptAES(temp_data);
+                byte[] data = ShareCode.DecryptAES(encrypted);
                 // A decryption or JSON failure here is not caught and propagates out of Main
                 // before the login window opens.
                 settings = (SudokuSettings)JObject.Parse(Encoding.UTF8.GetString(data)).ToObject(typeof(SudokuSettings));
@@ -127,12 +127,12 @@ namespace Sudoku16App
         {
             try
             {
-                string json_temp = JObject.FromObject(settings).ToString();
-                byte[] data = Encoding.UTF8.GetBytes(json_temp);
-                byte[] temp_data = ShareCode.EncryptAES(data);
+                string json = JObject.FromObject(settings).ToString();
+                byte[] data = Encoding.UTF8.GetBytes(json);
+                byte[] encrypted = ShareCode.EncryptAES(data);
                 // Any failure in serialising, encrypting or writing is caught and reported only
                 // through the false return value.
-                File.WriteAllBytes(ShareCode.SETTINGS_FILE_NAME, temp_data);
+                File.WriteAllBytes(ShareCode.SETTINGS_FILE_NAME, encrypted);
                 return true;
             }
             catch (Exception) { }
@@ -150,11 +150,11 @@ namespace Sudoku16App
         static void GetLevelEXPs()
         {
             #region 해당 Level이 되기 위해 필요한 Exp 값
-            double now_exp = Math.Sqrt(1.6184011e+07);
+            double exp = Math.Sqrt(1.6184011e+07);
             ExpIncRateData[] levels = CalcExpIncRateData();
             // Levels 0 and 1 are seeded directly, so the loop starts at 2; the base threshold is
             // the square root of 1.6184011e+07, about 4022.9.
-            List<ShareCode.LevelExp> exps = new List<ShareCode.LevelExp>() { new ShareCode.LevelExp(0.0, 0), new ShareCode.LevelExp(now_exp, 0) };
+            List<ShareCode.LevelExp> exps = new List<ShareCode.LevelExp>() { new ShareCode.LevelExp(0.0, 0), new ShareCode.LevelExp(exp, 0) };
             // One LevelExp is added per entry, so the result always has the same length as the
             // rate table, 256 entries.
             for (int i = 2; i < levels.Length; i++)
@@ -162,7 +162,7 @@ namespace Sudoku16App
                 ExpIncRateData level = levels[i];
                 // Each threshold compounds the previous one, e.g. level 2 needs about 4022.9 ×
                 // 1.20 ≈ 4827.5 and level 3 about 4827.5 × 1.15 ≈ 5551.6.
-                exps.Add(new ShareCode.LevelExp((now_exp *= level.ExpIncRate), level.ColorCode));
+                exps.Add(new ShareCode.LevelExp((exp *= level.ExpIncRate), level.ColorCode));
             }
             ShareCode.levelEXPs = exps.ToArray();
             #endregion
