@@ -10,7 +10,7 @@ namespace Sudoku16App.Generator
     /// </summary>
     public class GenerateResult
     {
-        private readonly ConstraintData[,] Constraints;
+        private readonly ConstraintData[,] cellConstraints;
         private readonly Rational[,] cellWeights;
         private readonly BitSet[,] cellNotes;
         public int SizeUnitRow { get; }
@@ -56,14 +56,14 @@ namespace Sudoku16App.Generator
             AutoFillNoteHint = false;
             // Every cell gets its own constraint list, zero weight and empty note set. Readers
             // never see null, even for cells that are never touched.
-            Constraints = new ConstraintData[NumCount, NumCount];
+            cellConstraints = new ConstraintData[NumCount, NumCount];
             cellWeights = new Rational[NumCount, NumCount];
             cellNotes = new BitSet[NumCount, NumCount];
             for (int index = 0; index < NumCount; index++)
             {
                 for (int sub = 0; sub < NumCount; sub++)
                 {
-                    Constraints[index, sub] = new ConstraintData();
+                    cellConstraints[index, sub] = new ConstraintData();
                     cellWeights[index, sub] = Rational.Zero;
                     cellNotes[index, sub] = new BitSet(NumCount);
                 }
@@ -98,22 +98,22 @@ namespace Sudoku16App.Generator
         /// </summary>
         public List<string> GetCellConstraints(int row, int column)
         {
-            return Constraints[row, column].Constraints;
+            return cellConstraints[row, column].Constraints;
         }
 
         public void AddCellConstraint(int row, int column, string constraint)
         {
-            Constraints[row, column].AddConstraint(constraint);
+            cellConstraints[row, column].AddConstraint(constraint);
         }
 
         public bool HasCellConstraint(int row, int column, string constraint)
         {
-            return Constraints[row, column].HasConstraint(constraint);
+            return cellConstraints[row, column].HasConstraint(constraint);
         }
 
         public void RemoveCellConstraint(int row, int column, string constraint)
         {
-            Constraints[row, column].RemoveConstraint(constraint);
+            cellConstraints[row, column].RemoveConstraint(constraint);
         }
 
         public BitSet GetCellNotes(int row, int column)
