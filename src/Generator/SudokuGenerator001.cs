@@ -89,7 +89,7 @@ namespace Sudoku16App.Generator
                     resultData.AddCellWeight(
                             directHint.getCell().getY(),
                             directHint.getCell().getX(),
-                            ((Rule)directHint).getDifficulty(),
+                            directHint.getDifficulty(),
                             1
                     );
                 }
@@ -100,7 +100,7 @@ namespace Sudoku16App.Generator
                     {
                         // 교차검토는 여러개 셀의 점수를 분할해서 표시
                         Cell[] selectedCells = indirectHint.getSelectedCells();
-                        int hintRating = ((Rule)indirectHint).getDifficulty();
+                        int hintRating = indirectHint.getDifficulty();
                         foreach (Cell cell in selectedCells)
                         {
                             resultData.AddCellWeight(
@@ -124,7 +124,7 @@ namespace Sudoku16App.Generator
                 {
                     if (!grid.getCell(x, y).isEmpty())
                     {
-                        resultData.AddCellConstraint(y, x, "locked");
+                        resultData.AddCellConstraint(y, x, ConstraintCodes.CONSTRAINT_CODE_CELL_LOCK);
                     }
                 }
             }
@@ -134,7 +134,7 @@ namespace Sudoku16App.Generator
                 resultData.AddCellConstraint(
                         index / numCount,
                         index % numCount,
-                        "oddOnly"
+                        ConstraintCodes.CONSTRAINT_CODE_ODD_ONLY
                 );
             }
             foreach (int index in cancelIndexs.evenIndexes)
@@ -142,7 +142,7 @@ namespace Sudoku16App.Generator
                 resultData.AddCellConstraint(
                         index / numCount,
                         index % numCount,
-                        "evenOnly"
+                        ConstraintCodes.CONSTRAINT_CODE_EVEN_ONLY
                 );
             }
 
