@@ -91,15 +91,15 @@ namespace Sudoku16App
         {
             ISudokuGenerator generator = ShareCode.generators.GetGenerator(sType.SudokuTypeID);
             // Blocks are 4x4, which gives the 16-number grid.
-            int gridSize = 4;
-            generator.SetSizeUnit(gridSize, gridSize);
-            int step = generator.GetTotalBlanks();
+            int blockSize = 4;
+            generator.SetSizeUnit(blockSize, blockSize);
+            int totalBlanks = generator.GetTotalBlanks();
 
             // Progress
             int currProgress = 0;
 
-            generator.SetGenerateProgressListener(new GenerateProgressListenerImpl(++currProgress, step, this));
-            generator.SetSolveProgressListener(new SolveProgressListenerImpl(++currProgress, step, this));
+            generator.SetGenerateProgressListener(new GenerateProgressListenerImpl(++currProgress, totalBlanks, this));
+            generator.SetSolveProgressListener(new SolveProgressListenerImpl(++currProgress, totalBlanks, this));
 
             // Generation runs on a pool thread so the form stays responsive and shows the progress.
             GenerateResult generateResult = await Task.Run(() => generator.Generate(0.5f));
@@ -108,8 +108,8 @@ namespace Sudoku16App
             // listeners with the next two step numbers: 1 and 2, then 3 and 4.
             while (generateResult.Rating <= 0 || generateResult.TotalDiff <= 0)
             {
-                generator.SetGenerateProgressListener(new GenerateProgressListenerImpl(++currProgress, step, this));
-                generator.SetSolveProgressListener(new SolveProgressListenerImpl(++currProgress, step, this));
+                generator.SetGenerateProgressListener(new GenerateProgressListenerImpl(++currProgress, totalBlanks, this));
+                generator.SetSolveProgressListener(new SolveProgressListenerImpl(++currProgress, totalBlanks, this));
                 generateResult = await Task.Run(() => generator.Generate(0.5f));
             }
 
@@ -311,23 +311,23 @@ namespace Sudoku16App
             registeredRefListener = false;
         }
 
-        private delegate void EventHandlerChangeData(FirebaseEvent<string> obj);
+        private delegate void EventHandlerChangeData(FirebaseEvent<string> snapshot);
         private event EventHandlerChangeData OnChangeData;
 
-        private void ChangeData(FirebaseEvent<string> obj)
+        private void ChangeData(FirebaseEvent<string> snapshot)
         {
             Enabled = false;
-            switch (obj.EventType)
+            switch (snapshot.EventType)
             {
                 case FirebaseEventType.InsertOrUpdate:
                     // An empty value returns before Enabled is restored, so the form stays
                     // disabled until a non-empty puzzle arrives.
-                    if (string.IsNullOrWhiteSpace(obj.Object))
+                    if (string.IsNullOrWhiteSpace(snapshot.Object))
                     {
                         return;
                     }
 
-                    UpdateXmlEncrypted(obj.Object);
+                    UpdateXmlEncrypted(snapshot.Object);
                     break;
                 // The leader deletes the node before generating and after the result screen.
                 // Hiding the grid lets the next insert rebuild it.
@@ -339,11 +339,11 @@ namespace Sudoku16App
             Enabled = true;
         }
 
-        private void UpdateXmlEncrypted(string str)
+        private void UpdateXmlEncrypted(string xmlEncrypted)
         {
-            MultiShareCode.roomData.roomData.sudokuData.xmlEncrypted = str;
+            MultiShareCode.roomData.roomData.sudokuData.xmlEncrypted = xmlEncrypted;
             // Base64, then AES decryption, then decompression, which gives UTF-8 puzzle XML.
-            byte[] decryptedBytes = ShareCode.DecryptAES(Convert.FromBase64String(str));
+            byte[] decryptedBytes = ShareCode.DecryptAES(Convert.FromBase64String(xmlEncrypted));
             SudokuDataVO vo = new SudokuDataVO(Encoding.UTF8.GetString(ShareCode.DecompressData(decryptedBytes)));
             InitSudoku(vo);
 
