@@ -122,19 +122,19 @@ namespace Sudoku16App
                 if (roomData.roomData?.leader == userID)
                 {
                     // 리더가 나라면 나를 제외하고 새로운 리더를 선출해요
-                    var tmp = new List<string>();
+                    var userIDs = new List<string>();
                     var users = roomData.roomData?.users;
                     if (users == null)
                         return;
 
                     foreach (var pair in users)
                     {
-                        tmp.Add(pair.Key);
+                        userIDs.Add(pair.Key);
                     }
-                    tmp.Remove(userID);
+                    userIDs.Remove(userID);
 
                     // Next(n) gives 0 to n-1, e.g. two remaining players give index 0 or 1.
-                    await roomDataRef.Child("leader").PutAsync(tmp[new Random().Next(tmp.Count)]);
+                    await roomDataRef.Child("leader").PutAsync(userIDs[new Random().Next(userIDs.Count)]);
                 }
             }
         }
@@ -219,9 +219,7 @@ namespace Sudoku16App
 
         private async Task<UserReadVO> GetUserData(string userID)
         {
-            var userMeta = await ShareCode.dbClient.Child("users").Child(userID).OnceSingleAsync<UserReadVO>();
-
-            return userMeta;
+            return await ShareCode.dbClient.Child("users").Child(userID).OnceSingleAsync<UserReadVO>();
         }
 
         private async Task RefreshUserList()
@@ -232,11 +230,11 @@ namespace Sudoku16App
 
         private async Task RefreshUserListInternal()
         {
-            var tData = roomData.roomData;
-            if (tData == null)
+            var room = roomData.roomData;
+            if (room == null)
                 return;
 
-            var users = tData?.users;
+            var users = room?.users;
             if (users == null)
                 return;
 
@@ -267,7 +265,7 @@ namespace Sudoku16App
                 };
                 userList.Add(userData);
 
-                if (tData.leader != userID && multiVO.ready == false)
+                if (room.leader != userID && multiVO.ready == false)
                 {
                     allReady = false;
                 }
@@ -278,7 +276,7 @@ namespace Sudoku16App
 
             string myUserID = ShareCode.authUser.LocalId;
 
-            if (tData.leader == myUserID)
+            if (room.leader == myUserID)
             {
                 BtnReady.Text = "시작하기";
                 BtnReady.Enabled = allReady;
@@ -294,11 +292,11 @@ namespace Sudoku16App
         #endregion
 
         #region //from firebase
-        private delegate void EventHandlerChangeData(MultiRoomMetaFireVO.RoomDataFire obj);
+        private delegate void EventHandlerChangeData(MultiRoomMetaFireVO.RoomDataFire newRoomData);
         private event EventHandlerChangeData OnChangeData;
-        private async void ChangeData(MultiRoomMetaFireVO.RoomDataFire obj)
+        private async void ChangeData(MultiRoomMetaFireVO.RoomDataFire newRoomData)
         {
-            roomData.roomData = obj;
+            roomData.roomData = newRoomData;
 
             await RefreshUserList();
 
@@ -333,12 +331,12 @@ namespace Sudoku16App
 
         private void ShowUserInfoDialog(string userID)
         {
-            var loadingDialog = new UserInfoForm();
+            var userInfoDialog = new UserInfoForm();
 
-            loadingDialog.SetUser(userID);
+            userInfoDialog.SetUser(userID);
 
-            loadingDialog.ShowDialog();
-            loadingDialog.Dispose();
+            userInfoDialog.ShowDialog();
+            userInfoDialog.Dispose();
         }
     }
 }
