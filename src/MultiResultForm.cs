@@ -91,12 +91,12 @@ namespace Sudoku16App
             // 유저VO 가공
             var userVO = new UserWriteVO(ShareCode.currentUserData);
             var addExp = Math.Max(Math.Pow(18.4011, 0.8) * myScore, 0);
-            var timeManager = ShareCode.GetNetworkTime();
-            var getUser = new GetUserDAO();
+            var networkTime = ShareCode.GetNetworkTime();
+            var getUserDAO = new GetUserDAO();
             userVO.totalExp += addExp;
-            userVO.expRating = getUser.CalcExpRating(userVO.expRating, timeManager) + addExp;
+            userVO.expRating = getUserDAO.CalcExpRating(userVO.expRating, networkTime) + addExp;
 
-            userVO.UpdatePvpRating(this.CalcNewPvpRating(myRating, mS, mE, (double)myScore));
+            userVO.UpdatePvpRating(this.CalcNewPvpRating(myRating, mS, mE, myScore));
             await ShareCode.dbClient.Child("users").Child(myUID).PutAsync(userVO);
 
             // 결과창에 나타낼 새로운 값 가공
@@ -117,7 +117,7 @@ namespace Sudoku16App
                     return u2.Score.CompareTo(u1.Score);
                 }
             });
-            var level = getUser.GetPvpRatingLevel(newRating, userVO.pvpMatched);
+            var level = getUserDAO.GetPvpRatingLevel(newRating, userVO.pvpMatched);
             var color = ShareCode.PVP_RATING_COLORS[level];
 
             this.LblMyNewRating.Text = $"{(int)newRating}";
@@ -143,16 +143,16 @@ namespace Sudoku16App
 
         private double CalcNewPvpRating(double myRating, double mS, double mE, double myScore)
         {
-            int myTurn = Math.Max(this.userList.Count, 2) - 1;
-            double kFactor = Math.Sqrt(4011d / myTurn);
+            int opponentCount = Math.Max(this.userList.Count, 2) - 1;
+            double kFactor = Math.Sqrt(4011d / opponentCount);
             double formulaScore = Math.Pow(Math.Abs(myScore), 0.2) * Math.Sign(myScore);
             return myRating + (kFactor * (mS - mE)) + formulaScore;
         }
 
         private double CalcE(double myRating, double otherRating)
         {
-            var hClevel = Math.Pow(20184011.0, 0.4);
-            return 1 / (1 + Math.Pow(10, (otherRating - myRating) / hClevel));
+            var ratingScale = Math.Pow(20184011.0, 0.4);
+            return 1 / (1 + Math.Pow(10, (otherRating - myRating) / ratingScale));
         }
 
         // 멀티유저 점수 불러오기
