@@ -16,7 +16,7 @@ namespace Sudoku16App
 	public class MultiLobbyForm : Form
 	{
 		private readonly List<MultiRoomMetaVO> roomMetaList = new List<MultiRoomMetaVO>();
-		private readonly Dictionary<string, MultiUserInfo> uidList = new Dictionary<string, MultiUserInfo>();
+		private readonly Dictionary<string, MultiUserInfo> userInfos = new Dictionary<string, MultiUserInfo>();
 
 		private string afterRoomID = "";
         private int start = 0;
@@ -148,9 +148,9 @@ namespace Sudoku16App
 				MultiRoomView roomView = new MultiRoomView();
 				roomView.Top = roomView.Height * i + PnlRoomList.AutoScrollPosition.Y;
 				roomView.SetRoomData(i + 1, room);
-				if (uidList.ContainsKey(room.LeaderID))
+				if (userInfos.ContainsKey(room.LeaderID))
 				{
-					MultiUserInfo leaderInfo = uidList[room.LeaderID];
+					MultiUserInfo leaderInfo = userInfos[room.LeaderID];
 					roomView.SetLeader(leaderInfo.Nickname, leaderInfo.ColorCode);
 				}
 				roomView.EnterRoom += EnterRoom;
@@ -247,13 +247,13 @@ namespace Sudoku16App
                         {
                             string userID = user.Key;
                             MultiUserInfo userInfo = await GetUserData(userID);
-                            if (uidList.ContainsKey(userID))
+                            if (userInfos.ContainsKey(userID))
                             {
-                                uidList[userID] = userInfo;
+                                userInfos[userID] = userInfo;
                             }
                             else
                             {
-                                uidList.Add(userID, userInfo);
+                                userInfos.Add(userID, userInfo);
                             }
                         }
                         string leaderID = roomData.leader;
