@@ -43,7 +43,7 @@ namespace Sudoku16App.DAO
             double totalExp = plainExp ?? ShareCode.currentUserData.totalExp;
             double cumulativeExpMin = 0;
             double cumulativeExpMax = 0;
-            ShareCode.LevelExp dummyLevelExp = new ShareCode.LevelExp(0, default(int));
+            ShareCode.LevelExp reachedLevelExp = new ShareCode.LevelExp(0, default(int));
 
             // Search Level
             foreach (ShareCode.LevelExp levelExp in ShareCode.levelEXPs)
@@ -54,7 +54,7 @@ namespace Sudoku16App.DAO
                     cumulativeExpMin = cumulativeExpMax;
                     // The colour comes from the last level reached. Level 0 keeps the default
                     // colour.
-                    dummyLevelExp = levelExp;
+                    reachedLevelExp = levelExp;
                     level++;
                 }
                 else
@@ -76,7 +76,7 @@ namespace Sudoku16App.DAO
                 if (expPer < 0.0) expPer = 0.0;
                 if (expPer > 1.0) expPer = 1.0;
             }
-            return new ExpPerResult(level, expPer, dummyLevelExp.ColorCode);
+            return new ExpPerResult(level, expPer, reachedLevelExp.ColorCode);
         }
 
         /// <summary>
@@ -84,23 +84,23 @@ namespace Sudoku16App.DAO
         /// grows by a factor that shrinks by 0.012 (1.4, 1.388, ...). The result ranges from 1 to
         /// EXP_RATING_LEVELS.Length.
         /// </summary>
-        public int GetExpRatingLevel(double? plainExp)
+        public int GetExpRatingLevel(double? plainRating)
         {
-            double totalExp = plainExp ?? 0;
+            double rating = plainRating ?? 0;
             int ratingLevel = ShareCode.EXP_RATING_LEVELS.Length;
             double threshold = Math.Sqrt(20184011.0);
 
-            double x = 1.4;
+            double growth = 1.4;
 
-            if (totalExp < threshold)
+            if (rating < threshold)
             {
                 return 1;
             }
             for (int i = 2; i < ratingLevel; i++)
             {
-                threshold *= x;
-                x -= 0.012;
-                if (totalExp < threshold)
+                threshold *= growth;
+                growth -= 0.012;
+                if (rating < threshold)
                 {
                     return i;
                 }
@@ -134,18 +134,18 @@ namespace Sudoku16App.DAO
             {
                 return 0;
             }
-            double rating = (double)(plainRating ?? 0);
-            double mus = 2000;
+            double rating = plainRating ?? 0;
+            double baseRating = 2000;
 
             double pow = 1.4;
             double delta = Math.Pow(18.4011, pow);
 
-            double[] list = { 1.11, 2.21, 3.3, 4.38, 5.45, 6.51, 7.56, 8.6, 9.63 };
+            double[] multipliers = { 1.11, 2.21, 3.3, 4.38, 5.45, 6.51, 7.56, 8.6, 9.63 };
 
             int level = 1;
-            foreach (double con in list)
+            foreach (double multiplier in multipliers)
             {
-                if (rating >= mus + delta * con)
+                if (rating >= baseRating + delta * multiplier)
                 {
                     level++;
                 }
