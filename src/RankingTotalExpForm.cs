@@ -70,13 +70,13 @@ namespace Sudoku16App
             // instead of redrawing them.
             for (int i = start; i < rankingList.Count; i++)
             {
-                UserReadVO ur = rankingList[i];
+                UserReadVO user = rankingList[i];
 
                 RankingTotalExpView ranking = new RankingTotalExpView();
                 // Rows are stacked by absolute rank index, so row i sits i row-heights down the
                 // panel.
                 ranking.Top = ranking.Height * i + PnlRankingList.AutoScrollPosition.Y;
-                ranking.SetRankData(i + 1, ur);
+                ranking.SetRankData(i + 1, user);
                 ranking.UserInfoClick += new RankingTotalExpView.UserInfoEventHandler(ShowUserInfoDialog);
 
                 PnlRankingList.Controls.Add(ranking);
@@ -156,10 +156,10 @@ namespace Sudoku16App
                 // After the sort this ends as the smallest totalExp in the batch, which is the
                 // bound for the next page.
                 beforeScore = item.Object.totalExp;
-                string nickname = item.Key;
+                string uid = item.Key;
                 // A key already listed on an earlier page is skipped, so each key appears once.
-                if (uidList.Contains(nickname)) continue;
-                uidList.Add(nickname);
+                if (uidList.Contains(uid)) continue;
+                uidList.Add(uid);
                 rankingList.Add(item.Object);
             }
         }
