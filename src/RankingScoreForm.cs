@@ -75,16 +75,16 @@ namespace Sudoku16App
         {
             for (int i = start; i < rankingList.Count; i++)
             {
-                SudokuRecordReadVO ur = rankingList[i];
+                SudokuRecordReadVO record = rankingList[i];
 
                 RankingScoreView ranking = new RankingScoreView();
                 ranking.Top = ranking.Height * i + PnlRankingList.AutoScrollPosition.Y;
-                ranking.SetRankData(i + 1, ur);
+                ranking.SetRankData(i + 1, record);
                 // The nickname was stored when the row was added and may be null if the user node
                 // was absent.
-                if (uidList.ContainsKey(ur.userID))
+                if (uidList.ContainsKey(record.userID))
                 {
-                    ranking.SetNickname(uidList[ur.userID]);
+                    ranking.SetNickname(uidList[record.userID]);
                 }
                 ranking.UserInfoClick += new RankingScoreView.UserInfoEventHandler(ShowUserInfoDialog);
 
@@ -172,13 +172,13 @@ namespace Sudoku16App
 
             var data = await query.OnceAsync<SudokuRecordReadVO>();
 
-            List<SudokuRecordReadVO> dataSplit = new List<SudokuRecordReadVO>();
+            List<SudokuRecordReadVO> records = new List<SudokuRecordReadVO>();
             foreach (var item in data)
             {
-                dataSplit.Add(item.Object);
+                records.Add(item.Object);
             }
             // Score descending. Equal scores put the earlier timestamp first.
-            dataSplit.Sort(delegate (SudokuRecordReadVO o1, SudokuRecordReadVO o2)
+            records.Sort(delegate (SudokuRecordReadVO o1, SudokuRecordReadVO o2)
             {
                 if (o1.score.CompareTo(o2.score) != 0)
                 {
@@ -189,7 +189,7 @@ namespace Sudoku16App
 
             int resultCount = -beforeCount;
             int validCount = 0;
-            foreach (var scoreData in dataSplit)
+            foreach (var scoreData in records)
             {
                 resultCount++;
 
@@ -210,7 +210,7 @@ namespace Sudoku16App
                     validCount++;
                 }
             }
-            beforeCount = dataSplit.Count(record => record.score == beforeScore);
+            beforeCount = records.Count(record => record.score == beforeScore);
             return new RankingLoadResultData
             {
                 ResultCount = resultCount,
@@ -220,9 +220,7 @@ namespace Sudoku16App
 
         private async Task<string> GetUserNickname(string userID)
         {
-            var read = dbClient.Child("users").Child(userID);
-
-            UserReadVO userData = await read.OnceSingleAsync<UserReadVO>();
+            UserReadVO userData = await dbClient.Child("users").Child(userID).OnceSingleAsync<UserReadVO>();
             // Null when the user node does not exist.
             return userData?.nickname;
         }
