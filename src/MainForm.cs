@@ -241,10 +241,10 @@ namespace Sudoku16App
             int level = getUserDAO.GetExpRatingLevel(ShareCode.currentUserData.expRating);
             // GetExpRatingLevel is treated as 1-based. A level of L reads EXP_RATING_LEVELS[L−1],
             // so levels outside 1..Length throw here.
-            ShareCode.ExpRatingLevel eRL = ShareCode.EXP_RATING_LEVELS[level - 1];
+            ShareCode.ExpRatingLevel ratingLevel = ShareCode.EXP_RATING_LEVELS[level - 1];
 
-            LblWelcome.Text = $"{ShareCode.currentUserData.nickname} ({eRL.LevelText})님 환영합니다.";
-            LblWelcome.ForeColor = ShareCode.ParseColorCode(255, eRL.ColorCode);
+            LblWelcome.Text = $"{ShareCode.currentUserData.nickname} ({ratingLevel.LevelText})님 환영합니다.";
+            LblWelcome.ForeColor = ShareCode.ParseColorCode(255, ratingLevel.ColorCode);
 
             // 누적 경험치에 대한 레벨과 레벨 내 경험치 퍼센트, 색상 코드를 표시한다.
             GetUserDAO.ExpPerResult result = getUserDAO.GetLevelExp(null);
@@ -305,11 +305,11 @@ namespace Sudoku16App
             };
 
             // FirebaseKeyGenerator keys are time-ordered, so history entries sort by creation.
-            var token = Firebase.Database.FirebaseKeyGenerator.Next();
+            var historyKey = Firebase.Database.FirebaseKeyGenerator.Next();
 
             await ShareCode.dbClient
                 .Child("itemHistories")
-                .Child(token)
+                .Child(historyKey)
                 .PutAsync(historyFireVO);
 
             // 버프 아이템 보유 개수를 갱신한다.
