@@ -45,13 +45,13 @@ namespace Sudoku16App
 
         private async void BtnOkay_Click(object sender, EventArgs e)
         {
-            int sLength = this.GetStringBytes(this.TxtNickname.Text);
-            if (sLength < 4)
+            int nicknameLength = this.GetStringBytes(this.TxtNickname.Text);
+            if (nicknameLength < 4)
             {
                 this.ShowNoticeWarningMessageBox("닉네임이 너무 짧습니다.");
                 return;
             }
-            else if (sLength > 24)
+            else if (nicknameLength > 24)
             {
                 this.ShowNoticeWarningMessageBox("닉네임이 너무 깁니다.");
                 return;
@@ -102,14 +102,14 @@ namespace Sudoku16App
             this.Enabled = false;
             try
             {
-                string UID = ShareCode.authUser.LocalId;
-                UserReadVO markUser = new UserReadVO
+                string uid = ShareCode.authUser.LocalId;
+                UserReadVO newUser = new UserReadVO
                 {
                     nickname = this.TxtNickname.Text,
                     hintCoupon = 8
                 };
 
-                await ShareCode.dbClient.Child("users").Child(UID).PutAsync<UserReadVO>(markUser);
+                await ShareCode.dbClient.Child("users").Child(uid).PutAsync<UserReadVO>(newUser);
             }
             catch (Exception)
             {
