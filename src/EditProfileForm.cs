@@ -71,8 +71,7 @@ namespace Sudoku16App
         // 프로필 데이터 불러오기
         private void LoadProfileData()
         {
-            Image profileImage = LoadProfileImage(profileImageEncoded);
-            PicProfileImage.Image = profileImage;
+            PicProfileImage.Image = LoadProfileImage(profileImageEncoded);
 
             LblUserID.Text = ShareCode.authUser.LocalId;
             LblEmail.Text = ShareCode.authUser.Email;
@@ -114,8 +113,8 @@ namespace Sudoku16App
                 using Stream file = OpenProfileImageDialog.OpenFile();
                 using Bitmap original = new Bitmap(file);
 
-                EncoderParameters p = new EncoderParameters(1);
-                p.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 60L);
+                EncoderParameters encoderParams = new EncoderParameters(1);
+                encoderParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 60L);
 
                 using MemoryStream ms = new MemoryStream();
                 original.Save(ms, ImageFormat.Png);
@@ -127,14 +126,13 @@ namespace Sudoku16App
                 // The bitmap is stretched to 128×128 without keeping the aspect ratio, matching
                 // the 128×128 picture box.
                 using Bitmap small = new Bitmap(png, 128, 128);
-                small.Save(msJpg, GetEncoderInfo("image/jpeg"), p);
+                small.Save(msJpg, GetEncoderInfo("image/jpeg"), encoderParams);
 
                 // Assigned only after encoding succeeds, so a failed file keeps the previous image
                 // and encoded value.
                 profileImageEncoded = Convert.ToBase64String(msJpg.ToArray());
 
-                Image profileImage = LoadProfileImage(profileImageEncoded);
-                PicProfileImage.Image = profileImage;
+                PicProfileImage.Image = LoadProfileImage(profileImageEncoded);
             }
             catch (Exception)
             {
@@ -190,8 +188,7 @@ namespace Sudoku16App
         {
             // 수정중인 내용을 불러온 내용으로 되돌림
             profileImageEncoded = ShareCode.currentUserData.profileImage;
-            Image profileImage = LoadProfileImage(profileImageEncoded);
-            PicProfileImage.Image = profileImage;
+            PicProfileImage.Image = LoadProfileImage(profileImageEncoded);
         }
 
         // 프로필 정보 저장
