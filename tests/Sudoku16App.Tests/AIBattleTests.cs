@@ -151,7 +151,6 @@ namespace Sudoku16App.Tests
             }
         }
 
-        /// <summary>Clicks MainForm's AI battle button, picks the level in its prompt and waits for the puzzle.</summary>
         [Fact]
         public void ABattleClosedWhileItsPuzzleIsMadeMakesNoMoves()
         {
@@ -221,6 +220,7 @@ namespace Sudoku16App.Tests
             }
         }
 
+        /// <summary>Clicks MainForm's AI battle button, picks the level in its prompt and waits for the puzzle.</summary>
         private static AIBattlePlayForm StartBattle(Ui ui, MainForm main, string level)
         {
             Action<Form> onDialog = ui.OnDialog;
