@@ -101,7 +101,7 @@ namespace Sudoku16App
 			roomMetaList.Clear();
 			afterRoomID = "";
 			start = 0;
-			PnlRoomList.Controls.Clear();
+			Program.ClearRows(PnlRoomList);
 			PrepareRoomList();
 		}
 

@@ -168,7 +168,7 @@ namespace Sudoku16App
 
         private void AddUserData()
         {
-            PnlMultiUserList.Controls.Clear();
+            Program.ClearRows(PnlMultiUserList);
 
             for (int i = 0; i < multiUserMetaList.Count; i++)
             {

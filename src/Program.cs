@@ -103,6 +103,18 @@ namespace Sudoku16App
             LoadEmbedFont();
             control.Font = GetFont(fontSize);
         }
+
+        /// <summary>
+        /// Empties a list panel before its rows are built again. Controls.Clear alone only takes
+        /// the rows out and leaves their window handles behind; disposing a row also takes it out.
+        /// </summary>
+        public static void ClearRows(Control panel)
+        {
+            while (panel.Controls.Count > 0)
+            {
+                panel.Controls[0].Dispose();
+            }
+        }
         #endregion
 
         #region Sudoku Settings

@@ -88,8 +88,7 @@ namespace Sudoku16App
 			uidList.Clear();
 			beforeScore = int.MaxValue;
 			start = 0;
-			foreach (Control row in PnlRankingList.Controls.Cast<Control>().ToList()) row.Dispose();
-			PnlRankingList.Controls.Clear();
+			Program.ClearRows(PnlRankingList);
 			await LoadRanking();
 		}
 

@@ -124,8 +124,7 @@ namespace Sudoku16App
             beforeScore = int.MaxValue;
             beforeCount = 0;
             start = 0;
-            foreach (Control view in PnlRankingList.Controls.Cast<Control>().ToList()) view.Dispose();
-            PnlRankingList.Controls.Clear();
+            Program.ClearRows(PnlRankingList);
             await LoadRanking();
         }
 

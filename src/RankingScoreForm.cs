@@ -101,7 +101,7 @@ namespace Sudoku16App
             beforeScore = int.MaxValue;
             beforeCount = 0;
             start = 0;
-            PnlRankingList.Controls.Clear();
+            Program.ClearRows(PnlRankingList);
 
             await LoadRanking();
         }
@@ -232,7 +232,7 @@ namespace Sudoku16App
             beforeScore = int.MaxValue;
             beforeCount = 0;
             start = 0;
-            PnlRankingList.Controls.Clear();
+            Program.ClearRows(PnlRankingList);
         }
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace Sudoku16App
                 beforeScore = int.MaxValue;
                 beforeCount = 0;
                 start = 0;
-                PnlRankingList.Controls.Clear();
+                Program.ClearRows(PnlRankingList);
             }
         }
 
@@ -261,7 +261,7 @@ namespace Sudoku16App
                 beforeScore = int.MaxValue;
                 beforeCount = 0;
                 start = 0;
-                PnlRankingList.Controls.Clear();
+                Program.ClearRows(PnlRankingList);
             }
         }
 
@@ -274,7 +274,7 @@ namespace Sudoku16App
                 beforeScore = int.MaxValue;
                 beforeCount = 0;
                 start = 0;
-                PnlRankingList.Controls.Clear();
+                Program.ClearRows(PnlRankingList);
             }
         }
 

@@ -96,7 +96,7 @@ namespace Sudoku16App
             uidList.Clear();
             beforeScore = int.MaxValue;
             start = 0;
-            PnlRankingList.Controls.Clear();
+            Program.ClearRows(PnlRankingList);
 
             await LoadRanking();
         }

@@ -47,12 +47,7 @@ namespace Sudoku16App
 
         private void RefreshData()
         {
-            // Disposing a view also takes it out of the panel.
-            while (PnlSnapshotList.Controls.Count > 0)
-            {
-                PnlSnapshotList.Controls[0].Dispose();
-            }
-            PnlSnapshotList.Controls.Clear();
+            Program.ClearRows(PnlSnapshotList);
             for (int i = 0; i < snapshotList.Count; i++)
             {
                 SudokuSnapshotView sudokuSnapshotView = new SudokuSnapshotView();
