@@ -35,7 +35,7 @@ namespace Sudoku16App.Tests
 
                 foreach (CellView cell in Ui.Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList())
                 {
-                    Ui.Enter(grid, cell, sudoku.SudokuAnswer.getCellValue(cell.Column, cell.Row));
+                    Ui.Enter(grid, cell, Ui.AnswerDigit(grid, cell));
                 }
                 ui.PumpUntil(() => main.Visible);
 
@@ -84,7 +84,7 @@ namespace Sudoku16App.Tests
                 // Random hint: one empty cell gets its answer, locked as a hint cell.
                 long hintTime = UseHint(ui, play, grid, "BtnRandomHint");
                 CellView random = HintCells(grid).Single();
-                Assert.Equal(sudoku.SudokuAnswer.getCellValue(random.Column, random.Row), random.ValueIndex + 1);
+                Assert.Equal(Ui.AnswerDigit(grid, random), random.ValueIndex + 1);
                 Assert.True(random.IsLocked);
 
                 // A second hint within HINT_WAIT_MILLIS is refused without using a coupon.
@@ -98,14 +98,14 @@ namespace Sudoku16App.Tests
                 // Cell hint: the selected cell gets its answer.
                 ui.PumpUntil(() => ShareCode.clock.ElapsedMilliseconds > hintTime + 10000, 15000);
                 hintTime = UseHint(ui, play, grid, "BtnCellHint");
-                Assert.Equal(sudoku.SudokuAnswer.getCellValue(selected.Column, selected.Row), selected.ValueIndex + 1);
+                Assert.Equal(Ui.AnswerDigit(grid, selected), selected.ValueIndex + 1);
                 Assert.Equal(2, HintCells(grid).Count);
 
                 // Kind hint: a cell the solver can deduce gets its answer.
                 ui.PumpUntil(() => ShareCode.clock.ElapsedMilliseconds > hintTime + 10000, 15000);
                 hintTime = UseHint(ui, play, grid, "BtnKindHint");
                 CellView kind = HintCells(grid).Single(c => c != random && c != selected);
-                Assert.Equal(sudoku.SudokuAnswer.getCellValue(kind.Column, kind.Row), kind.ValueIndex + 1);
+                Assert.Equal(Ui.AnswerDigit(grid, kind), kind.ValueIndex + 1);
 
                 // Auto-fill notes: the notes are filled (what they hold is SlipTests' part).
                 ui.PumpUntil(() => ShareCode.clock.ElapsedMilliseconds > hintTime + 10000, 15000);
@@ -154,8 +154,8 @@ namespace Sudoku16App.Tests
                 SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(play).Single();
                 SudokuDataVO saved = grid.SudokuVO;
                 List<CellView> empty = Ui.Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList();
-                Ui.Enter(grid, empty[0], saved.SudokuAnswer.getCellValue(empty[0].Column, empty[0].Row));
-                Ui.Enter(grid, empty[1], saved.SudokuAnswer.getCellValue(empty[1].Column, empty[1].Row) % 16 + 1);
+                Ui.Enter(grid, empty[0], Ui.AnswerDigit(grid, empty[0]));
+                Ui.Enter(grid, empty[1], Ui.AnswerDigit(grid, empty[1]) % 16 + 1);
                 Ui.Enter(grid, empty[2], 5, MouseButtons.Right);
 
                 Ui.Click(grid, "BtnSave");
@@ -220,11 +220,11 @@ namespace Sudoku16App.Tests
                 SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(play).Single();
                 SudokuDataVO sudoku = grid.SudokuVO;
                 List<CellView> empty = Ui.Cells(grid).Cast<CellView>().Where(c => c.ValueIndex < 0).ToList();
-                int correct = sudoku.SudokuAnswer.getCellValue(empty[0].Column, empty[0].Row);
+                int correct = Ui.AnswerDigit(grid, empty[0]);
                 Ui.Enter(grid, empty[0], correct);
                 // A wrong digit, not the correct one's: two equal digits in a row would both be
                 // conflicts, and a conflict earns nothing.
-                int wrong = sudoku.SudokuAnswer.getCellValue(empty[1].Column, empty[1].Row) % 16 + 1;
+                int wrong = Ui.AnswerDigit(grid, empty[1]) % 16 + 1;
                 Ui.Enter(grid, empty[1], wrong == correct ? wrong % 16 + 1 : wrong);
 
                 play.Close();
@@ -255,8 +255,8 @@ namespace Sudoku16App.Tests
                 SudokuPlayForm play = NewGame(ui, main, 0);
                 SudokuGridLayout grid = Ui.Descendants<SudokuGridLayout>(play).Single();
                 CellView cell = Ui.Cells(grid).Cast<CellView>().First(c => c.ValueIndex < 0);
-                Ui.Enter(grid, cell, grid.SudokuVO.SudokuAnswer.getCellValue(cell.Column, cell.Row));
-                Assert.Equal(grid.SudokuVO.SudokuAnswer.getCellValue(cell.Column, cell.Row), cell.ValueIndex + 1);
+                Ui.Enter(grid, cell, Ui.AnswerDigit(grid, cell));
+                Assert.Equal(Ui.AnswerDigit(grid, cell), cell.ValueIndex + 1);
 
                 Ui.Click(grid, "BtnSave");
                 Assert.Equal("사용자 로그인이 필요한 기능입니다.", ui.Messages.Last());
